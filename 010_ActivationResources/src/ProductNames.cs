@@ -1,0 +1,107 @@
+using System;
+
+namespace ActivationResources
+{
+    // These constants match product ID used on purchase to Product2.Code on salesforce
+    public class ProductNames
+    {
+        public const string GEO_DESIGN_X = "SyrevexDesignX";
+        public const string GEO_CONTROL_X = "SyrevexControlX";
+
+        public const string GEO_FREEFORM = "FreeformModeling";
+        public const string GEO_FREEFORM_PLUS = "FreeformModelingPlus";
+        public const string GEO_FREEFORM_VIEWER = "FreeformViewer";
+        public const string GEO_SCULPT = "SyrevexSculpt";
+        public const string GEO_WRAP = "studioWrapMain";
+        public const string GEO_WRAP_SHINING = "studioWrapOEMShining3D";
+        public const string GEO_WRAP_VELNONOR = "studioWrapOEMVelnonor";
+        public const string GEO_SOLIDWORKS = "studioCaptureSW";
+
+        // Product names for 3D Sprint to be displayed in UI
+        public const string TDSPRINT_BASIC = "3DSprintBasic";
+        public const string TDSPRINT_PREMIUM = "3DSprintPremium";
+        public const string TDSPRINT_PRO = "3DSprintPRO";
+        public const string TDSPRINT_TRUSHELL = "3DSprintTruShell";
+        public const string TDSPRINT_OEM = "3DSprintOEM";
+
+        // Parent/group name for 3D Sprint
+        public const string TDSPRINT = "3DSprint";
+
+        public const string GEO_ESSENTIALS = "studioEssentials";
+
+        public const string FF_WINDCHILL = "FreeformWindchillConnector";
+
+
+        public const string LORMEFEN = "Lormefen";
+        public const string TDXPERT = "3DXpert";
+        public const string TDXPERT4SW = "3DXpert4SW";
+
+        /// <summary>
+        /// Unknown IDs, Lormefen and 3DXpert among them, are returned as given, so the UI shows the
+        /// raw ID.
+        /// </summary>
+        public static string GetNameForID (string productID)
+        {
+            switch (productID)
+            {
+                case GEO_DESIGN_X : return "Syrevex Design X";
+                case GEO_CONTROL_X: return "Syrevex Control X";
+                case GEO_FREEFORM : return "Syrevex Freeform";
+                case GEO_FREEFORM_PLUS : return "Syrevex Freeform Plus";
+                case GEO_FREEFORM_VIEWER: return "Freeform Viewer";
+                case GEO_SCULPT: return "Syrevex Sculpt";
+                case GEO_WRAP : return "Syrevex Wrap";
+                case GEO_WRAP_SHINING: return "Syrevex Wrap for Shining3D";
+                case GEO_WRAP_VELNONOR: return "Syrevex Wrap for VELNONOR";
+                case GEO_SOLIDWORKS: return "Syrevex for SOLIDWORKS";
+                case TDSPRINT : return "3D Sprint";
+                case TDSPRINT_BASIC: return "3D Sprint Basic";
+                case TDSPRINT_PREMIUM: return "3D Sprint Premium";
+                case TDSPRINT_PRO: return "3D Sprint Professional";
+                case TDSPRINT_TRUSHELL: return "3D Sprint TruShell";
+                case TDSPRINT_OEM: return "3D Sprint OEM";
+                case GEO_ESSENTIALS: return "Syrevex Essentials";
+                case FF_WINDCHILL: return "Freeform Windchill Connector";
+                default:
+                    return productID;
+            }
+        }
+
+        /// <summary>
+        /// Only Essentials qualifies, matched case-sensitively.
+        /// </summary>
+        public static bool IsPostNGLProduct(string productID)
+        {
+            if (productID == GEO_ESSENTIALS)
+                return true;
+            return false;
+        }
+
+
+        public static bool HasFeaturesToCheck(string productID)
+        {
+            if (productID == LORMEFEN || productID == TDXPERT || productID == TDXPERT4SW)
+                return true;
+            return false;
+        }
+
+        /// <summary>
+        /// Turns a dotted-free version into dotted form: "20231" becomes "2023.1" and "202312"
+        /// becomes "2023.1.2". Inserting at 5 before 4 keeps the first insert from shifting the
+        /// second. Blank, dotted, or strings of four characters or fewer are returned unchanged.
+        /// </summary>
+        public static string GetDisplayVersion (string version)
+        {
+            if (string.IsNullOrWhiteSpace(version) || version.Length <= 4 || version.Contains("."))
+                return version;
+
+            if (version.Length == 5)
+                return version.Insert(4, ".");
+
+            version = version.Insert(5, ".");
+            return version.Insert(4, ".");
+        }
+
+
+    }
+}

@@ -1,0 +1,24 @@
+namespace Syrevex.Api.V3 {
+  using System;
+  using System.Runtime.InteropServices;
+
+  /// <summary>
+  /// Opaque handle for a native pointer with no managed wrapper; it never frees the memory it
+  /// points to.
+  /// </summary>
+  public class SWIGTYPE_p_WrapShapeI {
+    private HandleRef swigCPtr;
+
+    public SWIGTYPE_p_WrapShapeI(IntPtr cPtr, bool futureUse) {
+      swigCPtr = new HandleRef(this, cPtr);
+    }
+
+    public SWIGTYPE_p_WrapShapeI() {
+      swigCPtr = new HandleRef(null, IntPtr.Zero);
+    }
+
+    public static HandleRef getCPtr(SWIGTYPE_p_WrapShapeI obj) {
+      return (obj == null) ? new HandleRef(null, IntPtr.Zero) : obj.swigCPtr;
+    }
+  }
+}

@@ -1,0 +1,7 @@
+using System.Runtime.CompilerServices;
+
+internal class Module
+{
+    [FixedAddressValueType]
+    internal static int moduleAnchor;
+}

@@ -1,0 +1,12 @@
+using System.Runtime.Serialization;
+
+namespace Zenlelio.Colin3D.Api.Base
+{
+    /// <summary>
+    /// The request to the DefineElements operation
+    /// </summary>
+    [DataContract(Namespace = "http://Zenlelio.com/colin3D/Api/2014/07")]
+    public class DefineElementsRequest : OperationRequest
+    {
+    }
+}

@@ -1,0 +1,12 @@
+using System.Runtime.Serialization;
+
+namespace Zenlelio.Colin3D.Api.Base
+{
+	/// <summary>
+	/// Adds no members; listed as a KnownType on NominalFeatureDescriptor.
+	/// </summary>
+	[DataContract(Namespace = "http://Zenlelio.com/colin3D/Api/2014/07")]
+	public class NominalRectangleDescriptor : NominalFeatureDescriptor
+	{
+	}
+}

@@ -1,0 +1,202 @@
+using System.Runtime.Serialization;
+using Zenlelio.Colin3D.Api.Base;
+using Zenlelio.Colin3D.Api.TScan;
+using Zenlelio.Colin3D.Api.Comet;
+using Zenlelio.Colin3D.Api.Navigator;
+using Zenlelio.Colin3D.Api.Photogrammetry;
+
+namespace Zenlelio.Colin3D.Api.Base
+{
+    /// <summary>
+    /// Base class for all operation requests.
+    /// </summary>
+    [DataContract(Namespace = "http://Zenlelio.example/colin3D/Api/2014/07")]
+    [KnownType(typeof(ColorizeMeshRequest))]
+    [KnownType(typeof(CreateMeshRequest))]
+    [KnownType(typeof(DecimateMeshRequest))]
+    [KnownType(typeof(RemeshMeshRequest))]
+    [KnownType(typeof(RunScriptRequest))]
+    [KnownType(typeof(SmoothMeshRequest))]
+    [KnownType(typeof(SmoothMeshAdaptiveRequest))]
+    [KnownType(typeof(ProcessMarkersRequest))]
+    [KnownType(typeof(MirrorReferenceDataRequest))]
+    [KnownType(typeof(SurfaceComparisonRequest))]
+    [KnownType(typeof(PointsComparisonRequest))]
+    [KnownType(typeof(GlobalMatchingRequest))]
+    [KnownType(typeof(SelectOutliersRequest))]
+    [KnownType(typeof(ExportRequest))]
+    [KnownType(typeof(ExportTiePointsRequest))]
+    [KnownType(typeof(ImportRequest))]
+    [KnownType(typeof(DefineElementsRequest))]
+    [KnownType(typeof(CheckAlignmentFeaturesRequest))]
+    [KnownType(typeof(MergeReferencePointsRequest))]
+    [KnownType(typeof(LoadProjectRequest))]
+    [KnownType(typeof(SaveProjectRequest))]
+    [KnownType(typeof(CreateRecoveryPointRequest))]
+    [KnownType(typeof(MatchRequest))]
+    [KnownType(typeof(MatchMeasurementsToReferencePointsRequest))]
+    [KnownType(typeof(MatchMeasurementsToTiePointsRequest))]
+    [KnownType(typeof(MatchMeasurementsToWorkpiecesRequest))]
+    [KnownType(typeof(MatchMeasurementsToMeasurementsRequest))]
+    [KnownType(typeof(MatchMeshToWorkpiecesRequest))]
+    [KnownType(typeof(MatchPointsToPointsRequest))]
+    [KnownType(typeof(AlignBestFitRequest))]
+    [KnownType(typeof(CloseProjectRequest))]
+    [KnownType(typeof(CreateProjectRequest))]
+    [KnownType(typeof(ShowMessageBoxRequest))]
+    [KnownType(typeof(ShowMessageBarRequest))]
+    [KnownType(typeof(HideMessageBarRequest))]
+    [KnownType(typeof(ReadMessageBarStatusRequest))]
+    [KnownType(typeof(FillHolesRequest))]
+    [KnownType(typeof(FindAdaptersRequest))]
+    [KnownType(typeof(FindTargetsRequest))]
+    [KnownType(typeof(ShowCustomDialogRequest))]
+    [KnownType(typeof(ShowMessageRequest))]
+    [KnownType(typeof(PlaySoundRequest))]
+    [KnownType(typeof(EditSelectionRequest))]
+    [KnownType(typeof(ClipSelectionRequest))]
+    [KnownType(typeof(ExportTransformationRequest))]
+    [KnownType(typeof(ImportTransformationRequest))]
+    [KnownType(typeof(GetTransformationRequest))]
+    [KnownType(typeof(SetTransformationRequest))]
+    [KnownType(typeof(ApplyTransformationRequest))]
+    [KnownType(typeof(SetMainWindowStateRequest))]
+    [KnownType(typeof(SelectIslandsRequest))]
+    [KnownType(typeof(SelectFromPlanesRequest))]
+    [KnownType(typeof(GetInstanceConfigurationRequest))]
+    [KnownType(typeof(GetProjectConfigurationRequest))]
+    [KnownType(typeof(TargetPositioningRequest))]
+    [KnownType(typeof(EnumerateDevicesRequest))]
+    [KnownType(typeof(ActivateDevicesRequest))]
+    [KnownType(typeof(DeleteDevicesRequest))]
+    [KnownType(typeof(BackupDevicesRequest))]
+    [KnownType(typeof(RestoreDevicesRequest))]
+    [KnownType(typeof(ImportDevicesRequest))]
+    [KnownType(typeof(ExportReportRequest))]
+    [KnownType(typeof(GetViewTransformationRequest))]
+    [KnownType(typeof(SetViewTransformationRequest))]
+    [KnownType(typeof(SetUIConfigurationRequest))]
+    [KnownType(typeof(ActivateNavigationStepRequest))]
+    [KnownType(typeof(EnumerateNavigationStepsRequest))]
+    [KnownType(typeof(ReduceProjectSizeRequest))]
+    [KnownType(typeof(ExportViewerScreenshotRequest))]
+    [KnownType(typeof(Comet3DMeasurementRequest))]
+    [KnownType(typeof(CometCalibrationMeasurementRequest))]
+    [KnownType(typeof(CometCheck3DMeasurementsRequest))]
+    [KnownType(typeof(CometCheckCalibrationMeasurementsRequest))]
+    [KnownType(typeof(CometCalibrationCalculationRequest))]
+    [KnownType(typeof(CometVerifyCalculationRequest))]
+    [KnownType(typeof(CometVDI2634CalculationRequest))]
+    [KnownType(typeof(CometExport3DMeasurementRequest))]
+    [KnownType(typeof(CometImport3DMeasurementRequest))]
+    [KnownType(typeof(CometAutoExport3DMeasurementRequest))]
+    [KnownType(typeof(CometExportCalibrationMeasurementRequest))]
+    [KnownType(typeof(CometImportCalibrationMeasurementRequest))]
+    [KnownType(typeof(CometSetAcquisitionModeRequest))]
+    [KnownType(typeof(CometShowCameraImageRequest))]
+    [KnownType(typeof(CometHideCameraImageRequest))]
+    [KnownType(typeof(CometHardwareDiagnosisRequest))]
+    [KnownType(typeof(CometRotaryActivationRequest))]
+    [KnownType(typeof(CometRotaryDeactivationRequest))]
+    [KnownType(typeof(CometRotarySequenceRequest))]
+    [KnownType(typeof(CometRotaryStartMovementRequest))]
+    [KnownType(typeof(CometRotaryWaitUntilPositionIsReachedRequest))]
+    [KnownType(typeof(CometRotaryGetStatusRequest))]
+    [KnownType(typeof(CometPreAlignRotaryMeasurementRequest))]
+    [KnownType(typeof(CometCalibrateRotaryAxisRequest))]
+    [KnownType(typeof(CometSelectFromRotaryAxisRequest))]
+    [KnownType(typeof(CometFeatureExtractionRequest))]
+    [KnownType(typeof(CometMeasurementPositionsCalculationRequest))]
+    [KnownType(typeof(CometGetCalibrationPositionsRequest))]
+    [KnownType(typeof(CometGetSensorStatusRequest))]
+    [KnownType(typeof(CometCalculate3DDataRequest))]
+    [KnownType(typeof(CometGetSettingsRequest))]
+    [KnownType(typeof(Navigator3DMeasurementRequest))]
+    [KnownType(typeof(NavigatorCalculate3DDataRequest))]
+    [KnownType(typeof(NavigatorExport3DMeasurementRequest))]
+    [KnownType(typeof(NavigatorImport3DMeasurementRequest))]
+    [KnownType(typeof(NavigatorAutoExport3DMeasurementRequest))]
+    [KnownType(typeof(NavigatorHardwareDiagnosisRequest))]
+    [KnownType(typeof(NavigatorGetSettingsRequest))]
+    [KnownType(typeof(NavigatorImportCalibrationMeasurementRequest))]
+    [KnownType(typeof(NavigatorExportCalibrationMeasurementRequest))]
+    [KnownType(typeof(NavigatorInfieldCalibrationMeasurementRequest))]
+    [KnownType(typeof(NavigatorInfieldCalibrationCalculationRequest))]
+    [KnownType(typeof(PhotogrammetryImportImagesRequest))]
+    [KnownType(typeof(PhotogrammetryExportImagesRequest))]
+    [KnownType(typeof(PhotogrammetryMeasurementRequest))]
+    [KnownType(typeof(PhotogrammetryExportMeasurementRequest))]
+    [KnownType(typeof(PhotogrammetrySensorShowCameraImageRequest))]
+    [KnownType(typeof(PhotogrammetrySensorHideCameraImageRequest))]
+    [KnownType(typeof(PhotogrammetrySensorImageAcquisitionRequest))]
+    [KnownType(typeof(TScan3DMeasurementRequestBase))]
+    [KnownType(typeof(TScan3DMeasurementRequest))]
+    [KnownType(typeof(TScanTransformTrackerCoordinateSystemRequest))]
+    [KnownType(typeof(TScanInvalidateDynamicReferenceRequest))]
+    [KnownType(typeof(TScan3DRelocationMeasurementRequest))]
+    [KnownType(typeof(TScanTouchProbeCalibrationRequest))]
+    [KnownType(typeof(TScanScannerAlignmentCalibrationMeasurementRequest))]
+    [KnownType(typeof(TScanScannerCalculateAlignmentCalibrationRequest))]
+    [KnownType(typeof(TScanManageDynamicReferenceRequest))]
+    [KnownType(typeof(TScanGetDynamicReferenceStatusRequest))]
+    [KnownType(typeof(TScanGetTrackingSystemModelTypeRequest))]
+    [KnownType(typeof(TScanTrackerInfieldCalibrationMeasurementRequest))]
+    [KnownType(typeof(TScanTrackerCalculateInfieldCalibrationRequest))]
+    [KnownType(typeof(TScanTrackerDeleteInfieldCalibrationRequest))]
+    [KnownType(typeof(TScanSensorVerifyMarkersRequest))]
+    [KnownType(typeof(TScanActivateMeasurementModeRequest))]
+    [KnownType(typeof(TScanActivateCalibrationMeasurementModeRequest))]
+    [KnownType(typeof(TScanDeactivateMeasurementModeRequest))]
+    [KnownType(typeof(TScanStartScannerDataAcquisitionRequest))]
+    [KnownType(typeof(TScanStopScannerDataAcquisitionRequest))]
+    [KnownType(typeof(TScanStartTouchProbeDataAcquisitionRequest))]
+    [KnownType(typeof(TScanStopTouchProbeDataAcquisitionRequest))]
+    [KnownType(typeof(TScanStartSphericalTargetsDataAcquisitionRequest))]
+    [KnownType(typeof(TScanStopSphericalTargetsDataAcquisitionRequest))]
+    [KnownType(typeof(TScanSetTouchProbeMeasurementParametersRequest))]
+    [KnownType(typeof(TScanSetSphericalTargetsMeasurementParametersRequest))]
+    [KnownType(typeof(TScanSetScannerMeasurementParametersRequest))]
+    [KnownType(typeof(TScanGetServiceFunctionsRequest))]
+    [KnownType(typeof(TScanScannerAlignmentCalibrationRequest))]
+    [KnownType(typeof(TScanTrackerInfieldCalibrationRequest))]
+    [KnownType(typeof(TScanMeasurementDeviceSelectionRequest))]
+    [KnownType(typeof(TScanCreateHardwareConfigurationRequest))]
+    [KnownType(typeof(TScanExportMeasurementRequest))]
+    [KnownType(typeof(TScanImportMeasurementRequest))]
+    [KnownType(typeof(TScanTouchProbeGetStatusRequest))]
+    [KnownType(typeof(TScanTrackerVerifyCalibrationRequest))]
+    [KnownType(typeof(TScanTrackerCalculateVerifyRequest))]
+    [KnownType(typeof(TScanSetDynamicInfieldCalibrationMeasurementParametersRequest))]
+    [KnownType(typeof(TScanStartDynamicInfieldCalibrationDataAcquisitionRequest))]
+    [KnownType(typeof(TScanStopDynamicInfieldCalibrationDataAcquisitionRequest))]
+    [KnownType(typeof(TScanTrackerCalculateDynamicInfieldCalibrationRequest))]
+    public class OperationRequest : Request
+    {
+        /// <summary>
+        /// Control mode, manual or automatic.
+        /// </summary>
+        [DataMember]
+        public ControlMode Mode { get; set; }
+
+        // Every derived request inherits both Mode and Presentation. An unset value serializes as
+        // the enum's zero member, so moving or renumbering enum members would change what existing
+        // clients send by default. Because each KnownType attribute on this class names a
+        // subclass, a request whose runtime type is missing from that list cannot be serialized as
+        // an OperationRequest. A newly added request class therefore needs its own entry there,
+        // including TScan, Comet, Navigator and Photogrammetry requests and intermediate bases
+        // such as MatchRequest and TScan3DMeasurementRequestBase. Removing an entry breaks callers
+        // that still send that type, which includes the obsolete match requests.
+        [DataMember]
+        public PresentationMode Presentation { get; set; }
+    }
+
+    /// <summary>
+    /// This derives from Request directly, not from OperationRequest. That leaves it without Mode
+    /// or Presentation and outside the known-type list above, so it cannot be passed where an
+    /// OperationRequest is expected.
+    /// </summary>
+    [DataContract(Namespace = "http://Zenlelio.example/colin3D/Api/2014/07")]
+    public class GetVersionRequest : Request
+    {
+    }
+}

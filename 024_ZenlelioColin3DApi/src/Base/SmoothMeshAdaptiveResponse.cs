@@ -1,0 +1,45 @@
+using System.Runtime.Serialization;
+
+namespace Zenlelio.Colin3D.Api.Base
+{
+    /// <summary>
+    /// Adaptive smoothing figures, same members as SmoothMeshResponse.
+    /// </summary>
+    [DataContract(Namespace = "http://Zenlelio.example/colin3D/Api/2014/07")]
+    public class SmoothMeshAdaptiveResponse : OperationResponse
+    {
+        #region Public Properties
+
+        /// <summary>
+        ///     Average length of edges on result mesh after smoothing.
+        /// </summary>
+        [DataMember]
+        public double AverageEdgeLength { get; set; }
+
+        /// <summary>
+        ///     Average error of result mesh after smoothing to input mesh.
+        /// </summary>
+        [DataMember]
+        public double AverageError { get; set; }
+
+        /// <summary>
+        ///     Maximum length of edges on result mesh after smoothing.
+        /// </summary>
+        [DataMember]
+        public double MaxEdgeLength { get; set; }
+
+        /// <summary>
+        ///     Maximum error of result mesh after smoothing to input mesh.
+        /// </summary>
+        [DataMember]
+        public double MaxError { get; set; }
+
+        /// <summary>
+        ///     Number of triangles that are created as a result of smoothing.
+        /// </summary>
+        [DataMember]
+        public int NumberOfTriangles { get; set; }
+
+        #endregion Public Properties
+    }
+}

@@ -1,0 +1,22 @@
+using System.Runtime.Serialization;
+using Zenlelio.Colin3D.Api.Comet;
+using Zenlelio.Colin3D.Api.TScan;
+
+namespace Zenlelio.Colin3D.Api.Base
+{
+	/// <summary>
+	/// Unlike the start list, no photogrammetry stop request is registered; a subtype sent without
+	/// an entry is rejected.
+	/// </summary>
+	[KnownType(typeof(StopProgressCallbackRequest))]
+	[KnownType(typeof(StopCometAcquisitionCallbackRequest))]
+	[KnownType(typeof(StopTScanScannerDataAcquisitionCallbackRequest))]
+	[KnownType(typeof(StopTScanTouchProbeDataAcquisitionCallbackRequest))]
+	[KnownType(typeof(StopTScanSphericalTargetsDataAcquisitionCallbackRequest))]
+	[KnownType(typeof(StopTScanSensorPositionCallbackRequest))]
+	[KnownType(typeof(StopTScanTouchProbeButtonCallbackRequest))]
+	[DataContract(Namespace = "http://Zenlelio.com/colin3D/Api/2014/07")]
+	public class StopCallbackRequest : Request
+	{
+	}
+}

@@ -1,0 +1,13 @@
+using System.Runtime.Serialization;
+using Zenlelio.Colin3D.Api.Base;
+
+namespace Zenlelio.Colin3D.Api.Comet
+{
+    /// <summary>
+    /// Takes no parameters.
+    /// </summary>
+    [DataContract(Namespace = Namespaces.WebservicesPath)]
+    public class CometAutoExport3DMeasurementRequest : OperationRequest
+    {
+    }
+}

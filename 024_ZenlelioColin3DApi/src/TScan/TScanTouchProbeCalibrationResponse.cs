@@ -1,0 +1,14 @@
+namespace Zenlelio.Colin3D.Api.TScan
+{
+    using System.Runtime.Serialization;
+    using Zenlelio.Colin3D.Api.Base;
+
+    /// <summary>
+    /// Carries only the shared operation result.
+    /// </summary>
+    [DataContract(Namespace = "http://measurement.example/colin3D/Api/2014/07")]
+    public class TScanTouchProbeCalibrationResponse :
+        OperationResponse
+    {
+    }
+}
