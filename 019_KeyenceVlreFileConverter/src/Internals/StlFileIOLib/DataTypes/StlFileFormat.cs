@@ -1,0 +1,6 @@
+namespace Keyence.VlreFileConverter.Internals.StlFileIOLib.DataTypes;
+
+internal enum StlFileFormat
+{
+    Ascii,
+}
