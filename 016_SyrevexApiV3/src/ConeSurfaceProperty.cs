@@ -156,7 +156,7 @@ namespace Syrevex.Api.V3 {
             if (csharpapiv3PINVOKE.SWIGPendingException.Pending) throw csharpapiv3PINVOKE.SWIGPendingException.Retrieve();
         }
 
-        public override string typeString() {
+        internal override string typeString() {
             string ret = csharpapiv3PINVOKE.ConeSurfaceProperty_typeString(swigCPtr);
             if (csharpapiv3PINVOKE.SWIGPendingException.Pending) throw csharpapiv3PINVOKE.SWIGPendingException.Retrieve();
             return ret;

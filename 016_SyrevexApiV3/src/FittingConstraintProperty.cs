@@ -154,7 +154,7 @@ public class FittingConstraintProperty : ObjectProperty {
     if (csharpapiv3PINVOKE.SWIGPendingException.Pending) throw csharpapiv3PINVOKE.SWIGPendingException.Retrieve();
   }
 
-  public override string typeString() {
+  internal override string typeString() {
     string ret = csharpapiv3PINVOKE.FittingConstraintProperty_typeString(swigCPtr);
     if (csharpapiv3PINVOKE.SWIGPendingException.Pending) throw csharpapiv3PINVOKE.SWIGPendingException.Retrieve();
     return ret;

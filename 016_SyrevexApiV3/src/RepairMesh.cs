@@ -183,7 +183,7 @@ namespace Syrevex.Api.V3
           return (OrientedTriangleStackList)this["holeEdgePathList"];
       }
       set {
-          this["holeEdgePathList"] = (DataObject) value;
+          this["holeEdgePathList"] = value;
       }
     }
         

@@ -107,6 +107,11 @@ public class SetIter : Primitive, IDisposable, System.Collections.Generic.IEnume
     return ret;
   }
 
+  // What the Current getters assert: the wrapper still holds its native iterator.
+  private bool isNull() {
+    return swigCPtr.Handle == IntPtr.Zero;
+  }
+
   private void reset() {
     csharpapiv3PINVOKE.SetIter_reset(swigCPtr);
     if (csharpapiv3PINVOKE.SWIGPendingException.Pending) throw csharpapiv3PINVOKE.SWIGPendingException.Retrieve();

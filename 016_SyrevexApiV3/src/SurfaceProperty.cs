@@ -106,7 +106,7 @@ public class SurfaceProperty : ObjectProperty, IProperty {
       csharpapiv3PINVOKE.GeoString_setWCharT__SWIG_1(swig_interal_temp_name_826c7224Handle, name);
     }
     try {
-      IntPtr temp_value_e463b255 = DataObject.getCPtr(value);
+      IntPtr temp_value_e463b255 = DataObject.getCPtr(value).Handle;
       IntPtr ret = csharpapiv3PINVOKE.new_SurfaceProperty__SWIG_1(swig_interal_temp_name_826c7224Handle, temp_value_e463b255, readOnly, notifyOnChange);
       return ret;
     } finally {

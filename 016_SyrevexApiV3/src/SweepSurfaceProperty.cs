@@ -143,7 +143,7 @@ public class SweepSurfaceProperty : ObjectProperty {
     if (csharpapiv3PINVOKE.SWIGPendingException.Pending) throw csharpapiv3PINVOKE.SWIGPendingException.Retrieve();
   }
 
-  public override string typeString() {
+  internal override string typeString() {
     string ret = csharpapiv3PINVOKE.SweepSurfaceProperty_typeString(swigCPtr);
     if (csharpapiv3PINVOKE.SWIGPendingException.Pending) throw csharpapiv3PINVOKE.SWIGPendingException.Retrieve();
     return ret;

@@ -165,7 +165,7 @@ public class FileOpenOptionsProperty : ObjectProperty {
     if (csharpapiv3PINVOKE.SWIGPendingException.Pending) throw csharpapiv3PINVOKE.SWIGPendingException.Retrieve();
   }
 
-  public override string typeString() {
+  internal override string typeString() {
     string ret = csharpapiv3PINVOKE.FileOpenOptionsProperty_typeString(swigCPtr);
     if (csharpapiv3PINVOKE.SWIGPendingException.Pending) throw csharpapiv3PINVOKE.SWIGPendingException.Retrieve();
     return ret;

@@ -104,7 +104,7 @@ public class TriangleSelection : SelectionBase, System.Collections.Generic.IEnum
   /// <summary>
   /// Typed overload that forwards the enum as its integer value to the native boolean operation.
   /// </summary>
-  public bool boolean(TriangleSelection other, TriangleSelection.OperationTypes operation) {
+  public bool boolean(TriangleSelection other, OperationTypes operation) {
     return boolean(other, (int)operation);
   }
 

@@ -138,7 +138,7 @@ public class ValidateInfoProperty : ObjectProperty {
     if (csharpapiv3PINVOKE.SWIGPendingException.Pending) throw csharpapiv3PINVOKE.SWIGPendingException.Retrieve();
   }
 
-  public override string typeString() {
+  internal override string typeString() {
     string ret = csharpapiv3PINVOKE.ValidateInfoProperty_typeString(swigCPtr);
     if (csharpapiv3PINVOKE.SWIGPendingException.Pending) throw csharpapiv3PINVOKE.SWIGPendingException.Retrieve();
     return ret;
