@@ -13,7 +13,13 @@ namespace TelemetryLib_DotNet
         Initialised = 1,
         Validated = 2,
         ValidationFailed = 3,
-        Errored = 4
+        Errored = 4,
+        /// <summary>
+        /// The names TelemetryBridge uses: a manager that passed its checks is Started, one whose
+        /// start failed is Stopped.
+        /// </summary>
+        Started = Validated,
+        Stopped = Errored
     }
 
     public enum EventStatus

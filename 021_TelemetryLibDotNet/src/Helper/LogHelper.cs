@@ -15,7 +15,7 @@ namespace TelemetryLib_DotNet.Helper
             {
                 if (Utilities.Logger != null)
                 {
-                    Utilities.Logger.Error(exception);
+                    Utilities.Logger.Error(exception.ToString());
                 }
                 else
                 {

@@ -34,7 +34,7 @@ namespace TelemetryLib
             {
                 // With no client directory configured, the file sits next to the executing
                 // assembly.
-                dbName = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\" + "Events.db";
+                dbName = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "Events.db");
             }
             else
             {
@@ -118,9 +118,10 @@ namespace TelemetryLib
 
         public static void InsertEvent(AnalyticsEvent eventObj)
         {
+            bool lockTaken = false;
             try
             {
-                if (!LockMutex())
+                if (!(lockTaken = LockMutex()))
                 {
                     return;
                 }
@@ -137,9 +138,7 @@ namespace TelemetryLib
             }
             finally
             {
-                // Runs even when LockMutex returned false, so ReleaseMutex is then called on a
-                // mutex this thread does not own.
-                mutex.ReleaseMutex();
+                if (lockTaken) mutex.ReleaseMutex();
             }
         }
 
@@ -150,9 +149,10 @@ namespace TelemetryLib
                 // -1 is returned when the lock could not be taken within the timeout.
                 double count = -1;
 
+                bool lockTaken = false;
                 try
                 {
-                    if (!LockMutex())
+                    if (!(lockTaken = LockMutex()))
                     {
                         return count;
                     }
@@ -164,7 +164,7 @@ namespace TelemetryLib
                 }
                 finally
                 {
-                    mutex.ReleaseMutex();
+                    if (lockTaken) mutex.ReleaseMutex();
                 }
 
                 return count;
@@ -180,9 +180,10 @@ namespace TelemetryLib
             {
                 double count = -1;
 
+                bool lockTaken = false;
                 try
                 {
-                    if (!LockMutex())
+                    if (!(lockTaken = LockMutex()))
                     {
                         return count;
                     }
@@ -194,7 +195,7 @@ namespace TelemetryLib
                 }
                 finally
                 {
-                    mutex.ReleaseMutex();
+                    if (lockTaken) mutex.ReleaseMutex();
                 }
 
                 return count;
@@ -204,9 +205,10 @@ namespace TelemetryLib
         {
             // Starts as true, so a lock timeout reports multiple versions.
             bool isMulitpleVersionData = true;
+            bool lockTaken = false;
             try
             {
-                if (!LockMutex())
+                if (!(lockTaken = LockMutex()))
                     return isMulitpleVersionData;
                 using (LiteDatabase dbConnection = CreateConnection())
                 {
@@ -221,7 +223,7 @@ namespace TelemetryLib
             }    
             finally
             {
-                mutex.ReleaseMutex();
+                if (lockTaken) mutex.ReleaseMutex();
             }
             return isMulitpleVersionData;
         }
@@ -232,9 +234,10 @@ namespace TelemetryLib
         public async static Task<string> GetFirstEventVersion()
         {
             string oldVersion = string.Empty;
+            bool lockTaken = false;
             try
             {
-                if(!LockMutex())
+                if (!(lockTaken = LockMutex()))
                     return oldVersion;
                 using (LiteDatabase dbConnection = CreateConnection())
                 {
@@ -252,7 +255,7 @@ namespace TelemetryLib
             }
             finally
             {
-                mutex.ReleaseMutex();
+                if (lockTaken) mutex.ReleaseMutex();
             }
             return oldVersion;
         }
@@ -264,9 +267,10 @@ namespace TelemetryLib
         {
             List<EventModel> eventList = null;
             ILiteQueryable<EventModel> query = null;
+            bool lockTaken = false;
             try
             {
-                if (!LockMutex())
+                if (!(lockTaken = LockMutex()))
                 {
                     return eventList;
                 }
@@ -281,7 +285,7 @@ namespace TelemetryLib
             }
             finally
             {
-                mutex.ReleaseMutex();
+                if (lockTaken) mutex.ReleaseMutex();
             }
 
             return eventList;
@@ -294,9 +298,10 @@ namespace TelemetryLib
         {
             List<EventModel> eventList = null;
             ILiteQueryable<EventModel> query = null;
+            bool lockTaken = false;
             try
             {
-                if (!LockMutex())
+                if (!(lockTaken = LockMutex()))
                 {
                     return eventList;
                 }
@@ -323,7 +328,7 @@ namespace TelemetryLib
             }
             finally
             {
-                mutex.ReleaseMutex();
+                if (lockTaken) mutex.ReleaseMutex();
             }
 
             return eventList;
@@ -343,14 +348,39 @@ namespace TelemetryLib
         }
 
         /// <summary>
+        /// Puts a batch that could not be sent back among the pending events.
+        /// </summary>
+        public static void ResetPickedUpFlag(List<EventModel> eventBatch)
+        {
+            bool lockTaken = false;
+            try
+            {
+                if (!(lockTaken = LockMutex()))
+                {
+                    return;
+                }
+
+                using (LiteDatabase dbConnection = CreateConnection())
+                {
+                    UpdatePickedUpFlag(eventBatch, GetEventModelCollection(dbConnection), false).Wait();
+                }
+            }
+            finally
+            {
+                if (lockTaken) mutex.ReleaseMutex();
+            }
+        }
+
+        /// <summary>
         /// Removes a sent batch; by default it keeps the last license event so it can be sent
         /// again.
         /// </summary>
         public static void DeleteEvents(List<EventModel> eventBatch, bool isNextLicenseInfoEvent, bool deleteWholeBatch = false)
         {
+            bool lockTaken = false;
             try
             {
-                if (!LockMutex())
+                if (!(lockTaken = LockMutex()))
                 {
                     return;
                 }
@@ -394,7 +424,7 @@ namespace TelemetryLib
             }
             finally
             {
-                mutex.ReleaseMutex();
+                if (lockTaken) mutex.ReleaseMutex();
             }
         }
     }
