@@ -53,7 +53,7 @@ namespace VXelementsAdvancedScanApi
                 // return true if the installation path is valide
                 if (!string.IsNullOrEmpty(vsPath) &&
                     Directory.Exists(vsPath) &&
-                    File.Exists($"{vsPath}\\{spVxApiServerExeName}"))
+                    File.Exists($"{vsPath}{Path.DirectorySeparatorChar}{spVxApiServerExeName}"))
                     return true;
                 else
                     return false;
@@ -75,7 +75,7 @@ namespace VXelementsAdvancedScanApi
         /// Returns the object representing the connection to <c>VXelements</c>.
         /// </summary>
         /// <exception cref="VXelementsApi.VXelementsException">
-        /// Raised when the connection has not been established. The type is VXelementsApi.VXelementsException.Cause.NoConnection
+        /// Raised when the connection has not been established. The type is VXelementsApi.VXelementsException.Cause.NotConnected
         /// </exception>
         /// <seealso cref="Connect()"/>
         public static IVXelements VXelements
@@ -84,7 +84,7 @@ namespace VXelementsAdvancedScanApi
             {
                 if (mpVXelements == null)
                     throw new VXelementsApi.VXelementsException(
-                        VXelementsApi.VXelementsException.Cause.NoConnection);
+                        VXelementsApi.VXelementsException.Cause.NotConnected);
                 else
                     return mpVXelements;
             }
@@ -123,11 +123,15 @@ namespace VXelementsAdvancedScanApi
                 {
                     // Connect to or start VXelements
                     EventWaitHandle wait = new EventWaitHandle(false, EventResetMode.AutoReset, "VXelementsApiClient_WaitHandle");
+                    // Mono: a named wait handle does not reach other processes; the host's IPC port appearing (a socket in the temp folder) sets it instead
                     using (wait)
+                    using (FileSystemWatcher portWatcher = new FileSystemWatcher(Path.GetTempPath(), "VXelementsApiChannel"))
                     {
+                        portWatcher.Created += delegate { wait.Set(); };
+                        portWatcher.EnableRaisingEvents = Type.GetType("Mono.Runtime") != null;
                         Process serverProcess = new Process();
                         // Start VXelements process
-                        serverProcess.StartInfo.FileName = $"{GetInstallationPath()}\\{spVxApiServerExeName}";
+                        serverProcess.StartInfo.FileName = $"{GetInstallationPath()}{Path.DirectorySeparatorChar}{spVxApiServerExeName}";
                         serverProcess.StartInfo.UseShellExecute = false;
                         serverProcess.StartInfo.Arguments = "";
                         // SplashScreen
@@ -158,7 +162,7 @@ namespace VXelementsAdvancedScanApi
 
                             if (!vbIsReady)
                             {
-                                throw new VXelementsApi.VXelementsException(VXelementsApi.VXelementsException.Cause.ConnectionTimeout);
+                                throw new VXelementsApi.VXelementsException(VXelementsApi.VXelementsException.Cause.NotStarted);
                             }
                         }
                         wait.Close();
@@ -182,7 +186,7 @@ namespace VXelementsAdvancedScanApi
                 BinaryServerFormatterSinkProvider serverProvider = new BinaryServerFormatterSinkProvider();
                 serverProvider.TypeFilterLevel = TypeFilterLevel.Full;
                 mpChannel = new IpcChannel(props, clientProvider, serverProvider);
-                ChannelServices.RegisterChannel(mpChannel, true);
+                ChannelServices.RegisterChannel(mpChannel, Type.GetType("Mono.Runtime") == null); // Mono's ipc channel cannot be secured
 
                 // Retrieve the remoted VXelements instance
                 try
@@ -195,13 +199,13 @@ namespace VXelementsAdvancedScanApi
                         Debug.WriteLine(String.Format($"Incompatible API versions detected. Client: {VXelementsApi.IVXelements.ApiVersion}, Host: {mpVXelements.ExecutingApiVersion}"),
                             "VXelementsApi");
                         ClearConnection();
-                        throw new VXelementsApi.VXelementsException(VXelementsApi.VXelementsException.Cause.IncompatibleDevelopment);
+                        throw new VXelementsApi.VXelementsException(VXelementsApi.VXelementsException.Cause.ClientVersionIncompatible);
                     }
                 }
                 catch (RemotingException)
                 {
                     ClearConnection();
-                    throw new VXelementsApi.VXelementsException(VXelementsApi.VXelementsException.Cause.ConnectionError);
+                    throw new VXelementsApi.VXelementsException(VXelementsApi.VXelementsException.Cause.ConnectionFailed);
                 }
             }
         }

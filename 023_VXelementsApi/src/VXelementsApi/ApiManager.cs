@@ -67,7 +67,7 @@ namespace VXelementsApi
 				// check if installation path is correct
 				bReturn = (InstallationPath != null) && EverythingResume;
 				bReturn = Directory.Exists(InstallationPath) && bReturn;
-				bReturn = File.Exists(InstallationPath+"\\"+ApiManager.spVxApiServerExeName) && bReturn;
+				bReturn = File.Exists(InstallationPath+Path.DirectorySeparatorChar+ApiManager.spVxApiServerExeName) && bReturn;
 				
 				return bReturn;
 			}
@@ -115,10 +115,14 @@ namespace VXelementsApi
 				if (Process.GetProcessesByName(ApiManager.spVxApiProcessName).Length == 0)
 				{
 					WaitHandle = new System.Threading.EventWaitHandle(false, System.Threading.EventResetMode.AutoReset, "VXelementsApiClient_WaitHandle");
+					// Mono: a named wait handle does not reach other processes; the host's IPC port appearing (a socket in the temp folder) sets it instead
+					FileSystemWatcher PortWatcher = new FileSystemWatcher(Path.GetTempPath(), "VXelementsApiChannel");
+					PortWatcher.Created += delegate { WaitHandle.Set(); };
+					PortWatcher.EnableRaisingEvents = Type.GetType("Mono.Runtime") != null;
 					try
 					{
 						string InstallDir = ApiManager.GetInstallationPath();
-						string Executable = InstallDir + "\\" + ApiManager.spVxApiServerExeName;
+						string Executable = InstallDir + Path.DirectorySeparatorChar + ApiManager.spVxApiServerExeName;
 						string Arguments  = "";
 						ApiManager.CreateProcess(Executable, Arguments, InstallDir);
 
@@ -145,6 +149,7 @@ namespace VXelementsApi
 					finally
 					{
 						// close WaitHandle
+						PortWatcher.Dispose();
 						WaitHandle.Close();
 					}
 				}
@@ -164,8 +169,8 @@ namespace VXelementsApi
 				ServerProvider.TypeFilterLevel = TypeFilterLevel.Full;
 				ApiManager.mpChannel = new IpcChannel(Properties, ClientProvider, ServerProvider);
 			
-				// register an ipc channel for interprocess communication
-				System.Runtime.Remoting.Channels.ChannelServices.RegisterChannel(mpChannel, true);
+				// register an ipc channel for interprocess communication (Mono's ipc channel cannot be secured)
+				System.Runtime.Remoting.Channels.ChannelServices.RegisterChannel(mpChannel, Type.GetType("Mono.Runtime") == null);
 
 				try
 				{

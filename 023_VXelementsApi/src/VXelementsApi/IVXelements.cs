@@ -47,6 +47,11 @@ namespace VXelementsApi
         #region Properties
 
         /// <summary>
+        /// Version of this client API; a running instance must execute at least this version.
+        /// </summary>
+        const int ApiVersion = 7;
+
+        /// <summary>
         /// Version of the API the running instance is built with.
         /// </summary>
         int ExecutingApiVersion { get; }

@@ -15,6 +15,11 @@ namespace VXelementsApi
 	}
 
 	[Obfuscation(Exclude = true)]
+	public interface VXevent : VXeventBase<VXeventInvoker>
+	{
+	}
+
+	[Obfuscation(Exclude = true)]
 	public class VXeventInvoker : MarshalByRefObject
 	{
 		#region Methods

@@ -246,6 +246,16 @@ namespace VXelementsApi.VXprobe
 		#endregion
 	}
 
+	[Obfuscation(Exclude = true)]
+	public interface SingleProbingMeasurementEvent : VXeventBase<SingleProbingMeasurementEventInvoker>
+	{
+	}
+
+	[Obfuscation(Exclude = true)]
+	public interface MultipleProbingMeasurementsEvent : VXeventBase<MultipleProbingMeasurementsEventInvoker>
+	{
+	}
+
 	#endregion
 
 
@@ -514,6 +524,21 @@ namespace VXelementsApi.VXtrack
 		#endregion
 	}
 	#endregion
+
+	[Obfuscation(Exclude=true)]
+	public interface IVXtrack
+	{
+	}
+
+	[Obfuscation(Exclude=true)]
+	public interface ITrackingModel
+	{
+	}
+
+	[Obfuscation(Exclude=true)]
+	public interface ITrackingEntity
+	{
+	}
 
 	[Obfuscation(Exclude=true)]
 	public interface ITrackingCodedTarget : ITrackingEntity
