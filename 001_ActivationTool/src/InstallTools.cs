@@ -86,7 +86,7 @@ namespace ActivationTool
                 // The activation call is skipped whenever ErrorDebug holds a value.
                 if (!ActivationResources.Requests.ErrorDebug.HasValue)
                 { 
-                    esLib.Activate(ref requestData);
+                    return esLib.Activate(ref requestData);
                 }
             }
             catch (Exception e)

@@ -331,12 +331,12 @@ namespace ActivationResources
                     requestFilePath = data.requestFilePath;
                     ShowOfflineMessage();
                 }
-                else if (result == (int)ESError.ES_ERROR_DONGLE_NOT_REGISTERED)
+                else if (result == (int)ESError.ES_BLOCKED_DONGLE)
                 {
                     string donglesRegisteredErrorString = string.Format(ErrorStrings.GetStringForError((ESError)result), dongleSN);
                     ShowMessage(donglesRegisteredErrorString, true);
                 }
-                else if (result == (int)ESError.ES_ERROR_OVERMAX_DONGLES)
+                else if (result == (int)ESError.ES_OVER_MAX_DONGLE)
                 {
                     WarningDialog d = new WarningDialog();
                     d.IsError = true;
@@ -369,19 +369,19 @@ namespace ActivationResources
                     d.ShowDialog();
                     dialogShade.Visibility = Visibility.Hidden;
                 }
-                else if (result == (int)ESError.ES_ERROR_ACTIVATING_NETWORK_ON_CLIENT)
+                else if (result == (int)ESError.ES_ACTIVATED_NETWORK)
                 {
                     string message = ErrorStrings.GetStringForError((ESError)result) + Environment.NewLine + Environment.NewLine +Properties.Resources.ACTIVATING_NETWORK_ON_CLIENT_ERROR;
                     ShowMessage(message, true);
                 }
-                else if((result == (int)ESError.ES_ERROR_WRONG_ACTIVATION_PRODUCT) && !string.IsNullOrWhiteSpace(data.actualProductID))
+                else if((result == (int)ESError.ES_PRODUCT_NOT_MATCH) && !string.IsNullOrWhiteSpace(data.actualProductID))
                 {
                     string productName = ProductNames.GetNameForID(data.actualProductID);
                     string message = ErrorStrings.GetStringForError((ESError)result) + Environment.NewLine + Environment.NewLine + string.Format(Properties.Resources.ACTIVATING_WRONG_PRODUCT_BLURB, productName);
                     ShowMessage(message, true);
                 }
                 // "Max reached but deactivation was requested."
-                else if (result == (int)ESError.ES_ERROR_OVERMAX_AMOUNT)
+                else if (result == (int)ESError.ES_OVER_MAX_AMOUNT)
                 {
                     dialogShade.Visibility = Visibility.Visible;
 
@@ -416,7 +416,7 @@ namespace ActivationResources
                     d.ShowDialog();
                     dialogShade.Visibility = Visibility.Hidden;
                 }
-                else if (result == (int)ESError.ES_ERROR_COMPLIANT_REQUIRED)
+                else if (result == (int)ESError.ES_NEEDS_COMPLIANT_ACTIVATION)
                 {
                     ShowMessage(Properties.Resources.ES_NEEDS_COMPLIANT_ACTIVATION, false);
                     // The replacement window gets the same inputs and the code already typed. It
@@ -428,7 +428,7 @@ namespace ActivationResources
                     av.Show();
                     Close();
                 }
-                else if (result == (int)ESError.ES_ERROR_NONCOMPLIANT)
+                else if (result == (int)ESError.ES_NON_COMPLIANT_SCREEN)
                 {
                     dialogShade.Visibility = Visibility.Visible;
 
@@ -515,7 +515,7 @@ namespace ActivationResources
                     if (CmlInstaller.IsLicenseFile(dialog.FileName))
                     {
                         CmlInstallResult res = CmlInstaller.InstallLocal(dialog.FileName, productID);
-                        if (res == CmlInstallResult.InstallSuccess)
+                        if (res == CmlInstallResult.Success)
                         {
                             ShowMessage(Properties.Resources.OFFLINE_ACTIVATE_SUCCESS, false);
                             ESWindow.Terminate(0);
@@ -827,7 +827,7 @@ namespace ActivationResources
                 if (CmlInstaller.IsLicenseFile(file))
                 {
                     CmlInstallResult res = CmlInstaller.InstallLocal(file, productID);
-                    if (res == CmlInstallResult.InstallSuccess)
+                    if (res == CmlInstallResult.Success)
                     {
                         ShowMessage(Properties.Resources.OFFLINE_ACTIVATE_SUCCESS, false);
                         // A successful install ends the process, the same as a license chosen

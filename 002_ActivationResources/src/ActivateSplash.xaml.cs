@@ -1,5 +1,4 @@
 using EntitlementServices;
-using SyrevexStringsManaged;
 using Microsoft.Win32;
 using System;
 using System.Collections.Generic;

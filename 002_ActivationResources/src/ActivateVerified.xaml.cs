@@ -730,7 +730,7 @@ namespace ActivationResources
                     // dismissed.
                     ESWindow.Terminate((int)ESError.ES_SUCCESS);
                 }
-                else if (ErrorStrings.IsOfflineError((EntitlementServices.ESError)ret))
+                else if (ErrorStrings.IsOfflineError((ESError)ret))
                 {
                     // The library fills in the request file path on an offline result. The Save
                     // button in the offline dialog copies that file and does nothing while the
@@ -738,13 +738,13 @@ namespace ActivationResources
                     this.requestFilePath = requestData.requestFilePath;
                     this.ShowOfflineMessage();
                 }
-                else if (ret == (int)ESError.ES_PRODUCT_ALREADY_ACTIVE)
+                else if (ret == (int)ESError.ES_BLOCKED_DONGLE)
                 {
-                    string dongleMessage = string.Format(ErrorStrings.GetStringForError((EntitlementServices.ESError)ret), this.dongleSN);
+                    string dongleMessage = string.Format(ErrorStrings.GetStringForError((ESError)ret), this.dongleSN);
                     ShowMessage(dongleMessage, true);
                 }
                 // ES_ALLOWED_DONGLES_EXCEEDED
-                else if (ret == (int)ESError.ES_ALLOWED_DONGLES_EXCEEDED)
+                else if (ret == (int)ESError.ES_OVER_MAX_DONGLE)
                 {
                     WarningDialog warning = new WarningDialog();
                     warning.IsError = true;
@@ -778,12 +778,12 @@ namespace ActivationResources
                     warning.ShowDialog();
                     this.dialogShade.Visibility = Visibility.Hidden;
                 }
-                else if (ret == (int)ESError.ES_PENDING_ACTIVATION)
+                else if (ret == (int)ESError.ES_PENDING_SCREEN)
                 {
                     ShowMessage(ActivationResources.Properties.Resources.ES_PENDING_ACTIVATION, true);
                 }
                 // ES_NON_COMPLIANT_ACTIVATION
-                else if (ret == (int)ESError.ES_NON_COMPLIANT_ACTIVATION)
+                else if (ret == (int)ESError.ES_NON_COMPLIANT_SCREEN)
                 {
                     this.dialogShade.Visibility = Visibility.Visible;
                     WarningDialog warning = new WarningDialog
@@ -807,26 +807,26 @@ namespace ActivationResources
                     this.dialogShade.Visibility = Visibility.Hidden;
                 }
                 // ES_ACTIVATING_NETWORK_ON_CLIENT
-                else if (ret == (int)ESError.ES_ACTIVATING_NETWORK_ON_CLIENT)
+                else if (ret == (int)ESError.ES_ACTIVATED_NETWORK)
                 {
-                    string msg = ErrorStrings.GetStringForError((EntitlementServices.ESError)ret) +
+                    string msg = ErrorStrings.GetStringForError((ESError)ret) +
                                 Environment.NewLine + Environment.NewLine +
                                 ActivationResources.Properties.Resources.ACTIVATING_NETWORK_ON_CLIENT_ERROR;
                     ShowMessage(msg, true);
                 }
                 // ES_ACTIVATING_WRONG_PRODUCT
-                else if (ret == (int)ESError.ES_ACTIVATING_WRONG_PRODUCT &&
+                else if (ret == (int)ESError.ES_PRODUCT_NOT_MATCH &&
                             !string.IsNullOrWhiteSpace(requestData.actualProductID))
                 {
                     string licensedProduct = ProductNames.GetNameForID(requestData.actualProductID);
-                    string msg = ErrorStrings.GetStringForError((EntitlementServices.ESError)ret) +
+                    string msg = ErrorStrings.GetStringForError((ESError)ret) +
                                 Environment.NewLine + Environment.NewLine +
                                 string.Format(ActivationResources.Properties.Resources.ACTIVATING_WRONG_PRODUCT_BLURB, licensedProduct);
 
                     ShowMessage(msg, true);
                 }
                 // ES_OVERMAX_ATTEMPTS
-                else if (ret == (int)ESError.ES_OVERMAX_ATTEMPTS)
+                else if (ret == (int)ESError.ES_OVER_MAX_AMOUNT)
                 {
                     this.dialogShade.Visibility = Visibility.Visible;
                     WarningDialog warning = new WarningDialog();
@@ -865,7 +865,7 @@ namespace ActivationResources
                 }
                 else
                 {
-                    ShowMessage(ErrorStrings.GetStringForError((EntitlementServices.ESError)ret), true);
+                    ShowMessage(ErrorStrings.GetStringForError((ESError)ret), true);
                 }
             }
             catch (Exception ex)
@@ -923,7 +923,7 @@ namespace ActivationResources
                     {
                         CmlInstallResult result = CmlInstaller.InstallLocal(dlg.FileName, this.productID);
 
-                        if (result == CmlInstallResult.INSTALL_SUCCESS)
+                        if (result == CmlInstallResult.Success)
                         {
                             ShowMessage(ActivationResources.Properties.Resources.OFFLINE_ACTIVATE_SUCCESS, false);
                             ESWindow.Terminate((int)ESError.ES_SUCCESS);
@@ -1232,7 +1232,7 @@ namespace ActivationResources
                     this.chkAccept.IsTabStop = true;
                     this.txtEmail.IsEnabled = false;
                 }
-                else if (ret == (int)ESError.ES_REQUIRES_VERIFIED_TRIAL)
+                else if (ret == (int)ESError.ES_NEEDS_VERIFICATION)
                 {
                     // The service asked for a verification code. The code box is shown and the
                     // registration fields are unlocked, but the dialog is not yet marked as
@@ -1272,7 +1272,7 @@ namespace ActivationResources
                     this.chkAccept.IsTabStop = true;
                     this.txtEmail.IsEnabled = false;
                 }
-                else if (ErrorStrings.IsOfflineError((EntitlementServices.ESError)ret))
+                else if (ErrorStrings.IsOfflineError((ESError)ret))
                 {
                     // When the service cannot be reached, a request file is written locally, so
                     // the offline dialog always has a file to save.
@@ -1306,7 +1306,7 @@ namespace ActivationResources
                     }
                     else
                     {
-                        message = ErrorStrings.GetStringForError((EntitlementServices.ESError)ret);
+                        message = ErrorStrings.GetStringForError((ESError)ret);
                     }
                     this.lblVerifyStatus.Inlines.Add(new Run(message));
                     this.lblVerifyStatus.Visibility = Visibility.Visible;
@@ -1525,7 +1525,7 @@ namespace ActivationResources
                 else
                 {
                     Log.WriteLine("CheckFeatures error code: " + ret.ToString());
-                    ShowMessage(ErrorStrings.GetStringForError((EntitlementServices.ESError)ret),
+                    ShowMessage(ErrorStrings.GetStringForError((ESError)ret),
                         true, ActivationResources.Properties.Resources.CHECK_FEATURES);
                 }
             }
@@ -1602,7 +1602,7 @@ namespace ActivationResources
                 {
                     CmlInstallResult result = CmlInstaller.InstallLocal(CMLFile, this.productID);
 
-                    if (result == CmlInstallResult.INSTALL_SUCCESS)
+                    if (result == CmlInstallResult.Success)
                     {
                         ShowMessage(ActivationResources.Properties.Resources.OFFLINE_ACTIVATE_SUCCESS, false);
                         ESWindow.Terminate((int)ESError.ES_SUCCESS);

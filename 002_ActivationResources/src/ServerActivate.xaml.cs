@@ -187,7 +187,7 @@ namespace ActivationResources
                 // while it is set.
                 int licenseError = Requests.ErrorDebug ?? es.Activate(ref request);
                 Mouse.OverrideCursor = null;
-                if (licenseError == (int)ESError.ES_ERROR_Success)
+                if (licenseError == (int)ESError.ES_SUCCESS)
                 {
                     ShowMessage(Properties.Resources.NETWORK_ACTIVATION_SUCCESS, false);
                     ESWindow.Terminate(0); //success
@@ -200,14 +200,14 @@ namespace ActivationResources
                     requestFilePath = request.requestFilePath;
                     ShowOfflineMessage();
                 }
-                else if (licenseError == (int)ESError.ES_ERROR_DongleMissing)
+                else if (licenseError == (int)ESError.ES_BLOCKED_DONGLE)
                 {
                     // This error string is a format string whose placeholder is filled with the
                     // dongle serial that was sent.
                     string message = String.Format(ErrorStrings.GetStringForError((ESError)licenseError), dongleSN);
                     ShowMessage(message, true);
                 }
-                else if (licenseError == (int)ESError.ES_ERROR_MaxDongles)
+                else if (licenseError == (int)ESError.ES_OVER_MAX_DONGLE)
                 {
                     var messageDialog = new WarningDialog();
                     messageDialog.IsError = true;
@@ -235,12 +235,12 @@ namespace ActivationResources
                     messageDialog.ShowDialog();
                     dialogShade.Visibility = Visibility.Hidden;
                 }
-                else if (licenseError == (int)ESError.ES_ERROR_TimeNotSynced)
+                else if (licenseError == (int)ESError.ES_LCTYPE_NOT_MATCH)
                 {
                     string message = ErrorStrings.GetStringForError((ESError)licenseError) + Environment.NewLine + Environment.NewLine + Properties.Resources.ACTIVATING_CLIENT_ON_NETWORK_ERROR;
                     ShowMessage(message, true);
                 }
-                else if (licenseError == (int)ESError.ES_ERROR_LicenseManagerMaxAssets)
+                else if (licenseError == (int)ESError.ES_OVER_MAX_AMOUNT)
                 {    
                     dialogShade.Visibility = Visibility.Visible;
                     var messageDialog = new WarningDialog();
@@ -481,7 +481,7 @@ namespace ActivationResources
                 // features text is shown as the message on success.
                 var licenseError = es.GetAssetInfo(ActivationCode, logPath, out index, out assetExpirationDate, out pluginsEnabled, out isFloatingNet, out networkID, out message, out toToolPath);
                 Mouse.OverrideCursor = null;
-                if (licenseError == (int)ESError.ES_ERROR_Success)
+                if (licenseError == (int)ESError.ES_SUCCESS)
                 {
                     if (Log.UseVerboseDebug)
                     {

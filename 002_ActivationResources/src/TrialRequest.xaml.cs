@@ -838,7 +838,7 @@ namespace ActivationResources
                     {
                         ShowOfflineMessage();
                     }
-                    else if(result == (int)ESError.ES_GEO_PERMISSION_DENIED)
+                    else if(result == (int)ESError.ES_NON_COMPLIANT_SCREEN)
                     {
                         dialogShade.Visibility = Visibility.Visible;
                         WarningDialog compliance = new WarningDialog();

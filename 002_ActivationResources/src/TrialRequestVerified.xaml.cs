@@ -586,7 +586,7 @@ namespace ActivationResources
                     // cannot be changed before submitting.
                     txtEmail.IsEnabled = false;
                 }
-                else if (errorVerify == ESError.ES_EMAIL_VERIFY)
+                else if (errorVerify == ESError.ES_NEEDS_VERIFICATION)
                 {
                     hasRequestedVerify = true;
                     hasPreviouslyVerified = false;
@@ -770,7 +770,7 @@ namespace ActivationResources
                     if (CmlInstaller.IsLicenseFile(openFileDialog.FileName))
                     {
                         CmlInstallResult result = CmlInstaller.InstallLocal(openFileDialog.FileName, productID);
-                        if (result == CmlInstallResult.ES_INSTALL_SUCCESS)
+                        if (result == CmlInstallResult.Success)
                         {
                             ShowMessage(ActivationResources.Properties.Resources.OFFLINE_ACTIVATE_SUCCESS, false);
                             ESWindow.Terminate(0);
@@ -1097,7 +1097,7 @@ namespace ActivationResources
                     {
                         ShowOfflineMessage();
                     }
-                    else if (error == (int)ESError.ES_NOT_COMPLIANT_SCREEN)
+                    else if (error == (int)ESError.ES_NON_COMPLIANT_SCREEN)
                     {
                         dialogShade.Visibility = Visibility.Visible;
 
@@ -1216,7 +1216,7 @@ namespace ActivationResources
                 if (CmlInstaller.IsLicenseFile(filename))
                 {
                     CmlInstallResult result = CmlInstaller.InstallLocal(filename, productID);
-                    if (result == CmlInstallResult.ES_INSTALL_SUCCESS)
+                    if (result == CmlInstallResult.Success)
                     {
                         ShowMessage(ActivationResources.Properties.Resources.OFFLINE_ACTIVATE_SUCCESS, false);
                         ESWindow.Terminate(0);

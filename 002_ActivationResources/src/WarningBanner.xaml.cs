@@ -49,9 +49,9 @@ namespace ActivationResources
 
         private void InitializeResources()
         {
-            lblNotification.Content = Resources.NOTIFICATION;
-            lblWarning.Content = Resources.WARNING_NOTIFICATION;
-            okButton.Content = Resources.OK;
+            lblNotification.Content = Properties.Resources.NOTIFICATION;
+            lblWarning.Content = Properties.Resources.WARNING_NOTIFICATION;
+            okButton.Content = Properties.Resources.OK;
         }
 
         private void okButton_Click(object sender, RoutedEventArgs e) => Close();

@@ -1,4 +1,3 @@
-using ESWrapper;
 using Microsoft.Win32;
 using System;
 using System.Diagnostics;

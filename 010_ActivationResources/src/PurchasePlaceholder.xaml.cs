@@ -1,4 +1,3 @@
-using ESWrapper;
 using System;
 using System.Diagnostics;
 using System.Windows;
@@ -21,7 +20,7 @@ namespace ActivationResources
         /// The fields are set before InitializeComponent so the product and version are available
         /// when the initializers run.
         /// </summary>
-        public PurchasePlaceholder(string productID, string version, string logPath)
+        public PurchasePlaceholder(string productID, string version = "", string logPath = "")
         {
             this.productID = productID;
             this.version = version;

@@ -245,7 +245,12 @@ namespace ActivationResources {
         Mouse.OverrideCursor = Cursors.Wait;
         string regToken = null;
         //Send registration request to server
-        int error = esLib.RegisterFreeProduct(productID.Replace(' ', '_'), txtEmail.Text, txtCompany.Text, txtFirstName.Text, txtLastName.Text, countryCode, stateCode, txtPhone.Text, logPath, ref regToken);
+        EntitlementServices.ManagedRequestData requestData = new EntitlementServices.ManagedRequestData {
+          productID = productID.Replace(' ', '_'), emailAddress = txtEmail.Text, company = txtCompany.Text, firstName = txtFirstName.Text,
+          lastName = txtLastName.Text, country = countryCode, state = stateCode, phone = txtPhone.Text, ipAddress = Requests.GetIPAddress(), logPath = logPath
+        };
+        int error = esLib.RegisterFreeProduct(ref requestData);
+        regToken = requestData.leadID;
 
         Mouse.OverrideCursor = null;
         //Handle errors sent by the server.
@@ -254,7 +259,7 @@ namespace ActivationResources {
 
           MessageBox.Show(Properties.Resources.REGISTER_SUCCESS);
           ESWindow.Terminate(0);
-        } else if(ErrorStrings.IsOfflineError((ESLibrary.ESError)error)) {
+        } else if(ErrorStrings.IsOfflineError((ESError)error)) {
           Requests.WriteRegistrationCache(productID, txtEmail.Text, txtCompany.Text, txtFirstName.Text, txtLastName.Text, countryCode, stateCode, txtPhone.Text);
 
           MessageBox.Show(Properties.Resources.REGISTER_SUCCESS);
@@ -263,7 +268,7 @@ namespace ActivationResources {
           this.dialogShade.Visibility = Visibility.Visible;
           WarningDialog msg = new WarningDialog {
             IsError = true,
-            Message = ErrorStrings.GetStringForError((ESLibrary.ESError)error)
+            Message = ErrorStrings.GetStringForError((ESError)error)
           };
           msg.ShowDialog();
           this.dialogShade.Visibility = Visibility.Hidden;

@@ -9,7 +9,7 @@ namespace ActivationResources.Properties {
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "17.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    internal class Resources {
+    public class Resources {
         
         private static global::System.Resources.ResourceManager resourceMan;
         
@@ -585,6 +585,1259 @@ namespace ActivationResources.Properties {
         internal static string CREATE_REQUEST_FILE {
             get {
                 return ResourceManager.GetString("CREATE_REQUEST_FILE", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Activate.
+        /// </summary>
+        internal static string ACTIVATE_SPLASH_ACTIVATE_BUTTON_TEXT {
+            get {
+                return ResourceManager.GetString("ACTIVATE_SPLASH_ACTIVATE_BUTTON_TEXT", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to I have an activation code..
+        /// </summary>
+        internal static string ACTIVATE_SPLASH_ACTIVATE_DESC_TEXT {
+            get {
+                return ResourceManager.GetString("ACTIVATE_SPLASH_ACTIVATE_DESC_TEXT", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to How would you like to continue?.
+        /// </summary>
+        internal static string ACTIVATE_SPLASH_PROMPT_TEXT {
+            get {
+                return ResourceManager.GetString("ACTIVATE_SPLASH_PROMPT_TEXT", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Purchase.
+        /// </summary>
+        internal static string ACTIVATE_SPLASH_PURCHASE_BUTTON_TEXT {
+            get {
+                return ResourceManager.GetString("ACTIVATE_SPLASH_PURCHASE_BUTTON_TEXT", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to I would like to buy a license..
+        /// </summary>
+        internal static string ACTIVATE_SPLASH_PURCHASE_DESC_TEXT {
+            get {
+                return ResourceManager.GetString("ACTIVATE_SPLASH_PURCHASE_DESC_TEXT", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Start a Trial.
+        /// </summary>
+        internal static string ACTIVATE_SPLASH_TRIAL_BUTTON_TEXT {
+            get {
+                return ResourceManager.GetString("ACTIVATE_SPLASH_TRIAL_BUTTON_TEXT", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to I would like to try the software..
+        /// </summary>
+        internal static string ACTIVATE_SPLASH_TRIAL_DESC_TEXT {
+            get {
+                return ResourceManager.GetString("ACTIVATE_SPLASH_TRIAL_DESC_TEXT", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Start Trial.
+        /// </summary>
+        internal static string ACTIVATE_TRIAL_BUTTON {
+            get {
+                return ResourceManager.GetString("ACTIVATE_TRIAL_BUTTON", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to This activation code is for a single-computer license. Activate it in the product on the computer that will use it, not on the license server..
+        /// </summary>
+        internal static string ACTIVATING_CLIENT_ON_NETWORK_ERROR {
+            get {
+                return ResourceManager.GetString("ACTIVATING_CLIENT_ON_NETWORK_ERROR", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Asia Pacific.
+        /// </summary>
+        internal static string APAC_BUTTON {
+            get {
+                return ResourceManager.GetString("APAC_BUTTON", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to City.
+        /// </summary>
+        internal static string CITY {
+            get {
+                return ResourceManager.GetString("CITY", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Company.
+        /// </summary>
+        internal static string COMPANY {
+            get {
+                return ResourceManager.GetString("COMPANY", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Company Website.
+        /// </summary>
+        internal static string COMPANY_WEBSITE {
+            get {
+                return ResourceManager.GetString("COMPANY_WEBSITE", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Please complete all required fields..
+        /// </summary>
+        internal static string COMPLETE_REQUIRED_FIELDS_STATUS {
+            get {
+                return ResourceManager.GetString("COMPLETE_REQUIRED_FIELDS_STATUS", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Country.
+        /// </summary>
+        internal static string COUNTRY {
+            get {
+                return ResourceManager.GetString("COUNTRY", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Deactivate.
+        /// </summary>
+        internal static string DEACTIVATE_BUTTON {
+            get {
+                return ResourceManager.GetString("DEACTIVATE_BUTTON", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Deactivation.
+        /// </summary>
+        internal static string DEACTIVATION {
+            get {
+                return ResourceManager.GetString("DEACTIVATION", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Deactivate a Software License.
+        /// </summary>
+        internal static string DEACTIVATION_DIALOG {
+            get {
+                return ResourceManager.GetString("DEACTIVATION_DIALOG", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The license was deactivated..
+        /// </summary>
+        public static string DEACTIVATION_SUCCESS {
+            get {
+                return ResourceManager.GetString("DEACTIVATION_SUCCESS", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to E-mail Address.
+        /// </summary>
+        internal static string EMAIL_ADDRESS {
+            get {
+                return ResourceManager.GetString("EMAIL_ADDRESS", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to E-mail address verified.
+        /// </summary>
+        internal static string EMAIL_ALREADY_VERIFIED {
+            get {
+                return ResourceManager.GetString("EMAIL_ALREADY_VERIFIED", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to This computer already has a demo license for this product..
+        /// </summary>
+        internal static string ES_ACTIVATED_DEMO {
+            get {
+                return ResourceManager.GetString("ES_ACTIVATED_DEMO", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to This activation code is for a network license..
+        /// </summary>
+        internal static string ES_ACTIVATED_NETWORK {
+            get {
+                return ResourceManager.GetString("ES_ACTIVATED_NETWORK", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The dongle was unplugged during activation. Plug it in and try again..
+        /// </summary>
+        internal static string ES_ACTIVATION_DONGLE_UNPLUGGED {
+            get {
+                return ResourceManager.GetString("ES_ACTIVATION_DONGLE_UNPLUGGED", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to This license was not activated on this computer..
+        /// </summary>
+        internal static string ES_ACTIVATION_NOT_MATCH {
+            get {
+                return ResourceManager.GetString("ES_ACTIVATION_NOT_MATCH", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to This activation code is not active..
+        /// </summary>
+        internal static string ES_ASSET_INACTIVE {
+            get {
+                return ResourceManager.GetString("ES_ASSET_INACTIVE", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to No license was found for this activation code..
+        /// </summary>
+        internal static string ES_ASSET_NOT_FOUND {
+            get {
+                return ResourceManager.GetString("ES_ASSET_NOT_FOUND", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The activation server refused the connection..
+        /// </summary>
+        internal static string ES_AUTH_ERROR {
+            get {
+                return ResourceManager.GetString("ES_AUTH_ERROR", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The date and time of this computer do not match the activation server. Correct the clock and try again..
+        /// </summary>
+        internal static string ES_BAD_TIMESTAMP {
+            get {
+                return ResourceManager.GetString("ES_BAD_TIMESTAMP", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The dongle {0} is not registered for this activation code..
+        /// </summary>
+        internal static string ES_BLOCKED_DONGLE {
+            get {
+                return ResourceManager.GetString("ES_BLOCKED_DONGLE", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to This computer is blocked from activating this license..
+        /// </summary>
+        internal static string ES_BLOCKED_MACHINE {
+            get {
+                return ResourceManager.GetString("ES_BLOCKED_MACHINE", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The license client reported an error..
+        /// </summary>
+        internal static string ES_CIMLM_CLIENT_ERROR {
+            get {
+                return ResourceManager.GetString("ES_CIMLM_CLIENT_ERROR", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The license service reported an error..
+        /// </summary>
+        internal static string ES_CIMLM_ERROR {
+            get {
+                return ResourceManager.GetString("ES_CIMLM_ERROR", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The host ID of this computer could not be read..
+        /// </summary>
+        internal static string ES_CIMLM_HOSTID_ERROR {
+            get {
+                return ResourceManager.GetString("ES_CIMLM_HOSTID_ERROR", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Your customer information could not be updated..
+        /// </summary>
+        internal static string ES_CUSTOMER_INFO_UPDATE_FAIL {
+            get {
+                return ResourceManager.GetString("ES_CUSTOMER_INFO_UPDATE_FAIL", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to This license has been deactivated..
+        /// </summary>
+        internal static string ES_DEACTIVATED {
+            get {
+                return ResourceManager.GetString("ES_DEACTIVATED", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The dongle was unplugged during deactivation. Plug it in and try again..
+        /// </summary>
+        internal static string ES_DEACTIVATION_DONGLE_UNPLUGGED {
+            get {
+                return ResourceManager.GetString("ES_DEACTIVATION_DONGLE_UNPLUGGED", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The license file could not be downloaded..
+        /// </summary>
+        internal static string ES_DOWNLOAD_FAILED {
+            get {
+                return ResourceManager.GetString("ES_DOWNLOAD_FAILED", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to This license has expired..
+        /// </summary>
+        internal static string ES_EXPIRED {
+            get {
+                return ResourceManager.GetString("ES_EXPIRED", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The trial period has ended..
+        /// </summary>
+        internal static string ES_EXPIRED_TRIAL {
+            get {
+                return ResourceManager.GetString("ES_EXPIRED_TRIAL", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The activation server could not be reached..
+        /// </summary>
+        internal static string ES_HTTP_ERROR {
+            get {
+                return ResourceManager.GetString("ES_HTTP_ERROR", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The request file is not valid..
+        /// </summary>
+        internal static string ES_INVALID_REQUEST_FILE {
+            get {
+                return ResourceManager.GetString("ES_INVALID_REQUEST_FILE", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The license type of this activation code does not match..
+        /// </summary>
+        internal static string ES_LCTYPE_NOT_MATCH {
+            get {
+                return ResourceManager.GetString("ES_LCTYPE_NOT_MATCH", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Your registration could not be completed..
+        /// </summary>
+        internal static string ES_LEAD_CREATION {
+            get {
+                return ResourceManager.GetString("ES_LEAD_CREATION", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to This request cannot be completed from your location..
+        /// </summary>
+        internal static string ES_NON_COMPLIANT_SCREEN {
+            get {
+                return ResourceManager.GetString("ES_NON_COMPLIANT_SCREEN", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to This activation code is not valid for this version..
+        /// </summary>
+        internal static string ES_NOT_AVAILABLE_VERSION {
+            get {
+                return ResourceManager.GetString("ES_NOT_AVAILABLE_VERSION", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to This activation code was not found..
+        /// </summary>
+        internal static string ES_NO_ASSET {
+            get {
+                return ResourceManager.GetString("ES_NO_ASSET", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to No update is available for this license..
+        /// </summary>
+        internal static string ES_NO_AVAILABLE_UPDATE {
+            get {
+                return ResourceManager.GetString("ES_NO_AVAILABLE_UPDATE", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to No license was found..
+        /// </summary>
+        internal static string ES_NO_LICENSE_ERROR {
+            get {
+                return ResourceManager.GetString("ES_NO_LICENSE_ERROR", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Your activation is being reviewed. You will be notified by e-mail when it is complete..
+        /// </summary>
+        internal static string ES_PENDING_ACTIVATION {
+            get {
+                return ResourceManager.GetString("ES_PENDING_ACTIVATION", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Your request is being reviewed. You will be notified by e-mail when it is complete..
+        /// </summary>
+        internal static string ES_PENDING_SCREEN {
+            get {
+                return ResourceManager.GetString("ES_PENDING_SCREEN", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to This activation code is for another product..
+        /// </summary>
+        internal static string ES_PRODUCT_NOT_MATCH {
+            get {
+                return ResourceManager.GetString("ES_PRODUCT_NOT_MATCH", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to A borrowed license is still checked out..
+        /// </summary>
+        internal static string ES_RESIDUAL_BORROWING {
+            get {
+                return ResourceManager.GetString("ES_RESIDUAL_BORROWING", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The request was cancelled..
+        /// </summary>
+        internal static string ES_RESPONSE_CANCELLED {
+            get {
+                return ResourceManager.GetString("ES_RESPONSE_CANCELLED", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The activation server did not answer in time..
+        /// </summary>
+        internal static string ES_RESPONSE_TIMEOUT {
+            get {
+                return ResourceManager.GetString("ES_RESPONSE_TIMEOUT", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The customer service is not available. Please try again later..
+        /// </summary>
+        internal static string ES_SALESFORCE_DOWN {
+            get {
+                return ResourceManager.GetString("ES_SALESFORCE_DOWN", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The subscription for this license has expired..
+        /// </summary>
+        internal static string ES_SUBSCRIPTION_EXPIRED {
+            get {
+                return ResourceManager.GetString("ES_SUBSCRIPTION_EXPIRED", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to A trial is not available for this product..
+        /// </summary>
+        internal static string ES_TRIAL_DISABLED {
+            get {
+                return ResourceManager.GetString("ES_TRIAL_DISABLED", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to No trial was found for this product..
+        /// </summary>
+        internal static string ES_TRIAL_NOT_FOUND {
+            get {
+                return ResourceManager.GetString("ES_TRIAL_NOT_FOUND", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to An error occurred (code {0})..
+        /// </summary>
+        internal static string ES_UNDEFINED_ERROR {
+            get {
+                return ResourceManager.GetString("ES_UNDEFINED_ERROR", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The dongle was unplugged during the update. Plug it in and try again..
+        /// </summary>
+        internal static string ES_UPDATE_DONGLE_UNPLUGGED {
+            get {
+                return ResourceManager.GetString("ES_UPDATE_DONGLE_UNPLUGGED", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Europe.
+        /// </summary>
+        internal static string EUROPE_BUTTON {
+            get {
+                return ResourceManager.GetString("EUROPE_BUTTON", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to First.
+        /// </summary>
+        internal static string FIRST {
+            get {
+                return ResourceManager.GetString("FIRST", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to I confirm that I will use the software in accordance with export control regulations..
+        /// </summary>
+        internal static string GEAS_CHECKBOX {
+            get {
+                return ResourceManager.GetString("GEAS_CHECKBOX", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Individual.
+        /// </summary>
+        internal static string INDIVIDUAL {
+            get {
+                return ResourceManager.GetString("INDIVIDUAL", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Industry.
+        /// </summary>
+        internal static string INDUSTRY {
+            get {
+                return ResourceManager.GetString("INDUSTRY", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Academic.
+        /// </summary>
+        internal static string INDUSTRY_ACADEMIC {
+            get {
+                return ResourceManager.GetString("INDUSTRY_ACADEMIC", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Aerospace.
+        /// </summary>
+        internal static string INDUSTRY_AEROSPACE {
+            get {
+                return ResourceManager.GetString("INDUSTRY_AEROSPACE", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Dental.
+        /// </summary>
+        internal static string INDUSTRY_DENTAL {
+            get {
+                return ResourceManager.GetString("INDUSTRY_DENTAL", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Healthcare.
+        /// </summary>
+        internal static string INDUSTRY_HEALTHCARE {
+            get {
+                return ResourceManager.GetString("INDUSTRY_HEALTHCARE", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Manufacturing.
+        /// </summary>
+        internal static string INDUSTRY_MANUFACTURE {
+            get {
+                return ResourceManager.GetString("INDUSTRY_MANUFACTURE", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Select an industry.
+        /// </summary>
+        internal static string INDUSTRY_SELECT {
+            get {
+                return ResourceManager.GetString("INDUSTRY_SELECT", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Transportation.
+        /// </summary>
+        internal static string INDUSTRY_TRANSPORT {
+            get {
+                return ResourceManager.GetString("INDUSTRY_TRANSPORT", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Please enter a valid e-mail address..
+        /// </summary>
+        internal static string INVALID_EMAIL {
+            get {
+                return ResourceManager.GetString("INVALID_EMAIL", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Invalid e-mail address.
+        /// </summary>
+        internal static string INVALID_EMAIL_SHORT_ERROR {
+            get {
+                return ResourceManager.GetString("INVALID_EMAIL_SHORT_ERROR", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Please enter a valid phone number..
+        /// </summary>
+        internal static string INVALID_PHONE_ERROR {
+            get {
+                return ResourceManager.GetString("INVALID_PHONE_ERROR", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Invalid phone number.
+        /// </summary>
+        internal static string INVALID_PHONE_SHORT_ERROR {
+            get {
+                return ResourceManager.GetString("INVALID_PHONE_SHORT_ERROR", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Executive.
+        /// </summary>
+        internal static string JOB_CLEVEL {
+            get {
+                return ResourceManager.GetString("JOB_CLEVEL", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Contractor.
+        /// </summary>
+        internal static string JOB_CONTRACT {
+            get {
+                return ResourceManager.GetString("JOB_CONTRACT", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Director.
+        /// </summary>
+        internal static string JOB_DIRECTOR {
+            get {
+                return ResourceManager.GetString("JOB_DIRECTOR", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Hobbyist.
+        /// </summary>
+        internal static string JOB_HOBBY {
+            get {
+                return ResourceManager.GetString("JOB_HOBBY", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Intern / Student.
+        /// </summary>
+        internal static string JOB_INTERN {
+            get {
+                return ResourceManager.GetString("JOB_INTERN", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Manager.
+        /// </summary>
+        internal static string JOB_MANAGER {
+            get {
+                return ResourceManager.GetString("JOB_MANAGER", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to President / Owner.
+        /// </summary>
+        internal static string JOB_PRESIDENT {
+            get {
+                return ResourceManager.GetString("JOB_PRESIDENT", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Professional Staff.
+        /// </summary>
+        internal static string JOB_PROSTAFF {
+            get {
+                return ResourceManager.GetString("JOB_PROSTAFF", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Job Role.
+        /// </summary>
+        internal static string JOB_ROLE {
+            get {
+                return ResourceManager.GetString("JOB_ROLE", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Last.
+        /// </summary>
+        internal static string LAST {
+            get {
+                return ResourceManager.GetString("LAST", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to I agree to receive communications as described in the .
+        /// </summary>
+        internal static string MARKET_OPT_IN_CHECKBOX_1 {
+            get {
+                return ResourceManager.GetString("MARKET_OPT_IN_CHECKBOX_1", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Privacy Policy.
+        /// </summary>
+        internal static string MARKET_OPT_IN_CHECKBOX_2 {
+            get {
+                return ResourceManager.GetString("MARKET_OPT_IN_CHECKBOX_2", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to . I can change this at any time in my .
+        /// </summary>
+        internal static string MARKET_OPT_IN_CHECKBOX_3 {
+            get {
+                return ResourceManager.GetString("MARKET_OPT_IN_CHECKBOX_3", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Communication Preferences.
+        /// </summary>
+        internal static string MARKET_OPT_IN_CHECKBOX_4 {
+            get {
+                return ResourceManager.GetString("MARKET_OPT_IN_CHECKBOX_4", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Name.
+        /// </summary>
+        internal static string NAME {
+            get {
+                return ResourceManager.GetString("NAME", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The network license was activated..
+        /// </summary>
+        internal static string NETWORK_ACTIVATION_SUCCESS {
+            get {
+                return ResourceManager.GetString("NETWORK_ACTIVATION_SUCCESS", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The network license was deactivated..
+        /// </summary>
+        internal static string NETWORK_DEACTIVATION_SUCCESS {
+            get {
+                return ResourceManager.GetString("NETWORK_DEACTIVATION_SUCCESS", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The network license was updated..
+        /// </summary>
+        internal static string NETWORK_UPDATE_SUCCESS {
+            get {
+                return ResourceManager.GetString("NETWORK_UPDATE_SUCCESS", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Please use Latin characters only..
+        /// </summary>
+        internal static string NON_LATIN_ERROR {
+            get {
+                return ResourceManager.GetString("NON_LATIN_ERROR", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Latin characters only.
+        /// </summary>
+        internal static string NON_LATIN_SHORT_ERROR {
+            get {
+                return ResourceManager.GetString("NON_LATIN_SHORT_ERROR", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Notification.
+        /// </summary>
+        internal static string NOTIFICATION {
+            get {
+                return ResourceManager.GetString("NOTIFICATION", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to . The license is deactivated once the request file has been uploaded..
+        /// </summary>
+        internal static string OFFLINE_REQUEST_MESSAGE_4_DEACTIVATE {
+            get {
+                return ResourceManager.GetString("OFFLINE_REQUEST_MESSAGE_4_DEACTIVATE", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The license could not be updated offline..
+        /// </summary>
+        internal static string OFFLINE_UPDATE_ERROR {
+            get {
+                return ResourceManager.GetString("OFFLINE_UPDATE_ERROR", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The license was updated..
+        /// </summary>
+        internal static string OFFLINE_UPDATE_SUCCESS {
+            get {
+                return ResourceManager.GetString("OFFLINE_UPDATE_SUCCESS", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The activation server could not be reached to verify your e-mail address. Create a request file to activate offline..
+        /// </summary>
+        internal static string OFFLINE_VERIFY_EMAIL {
+            get {
+                return ResourceManager.GetString("OFFLINE_VERIFY_EMAIL", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to OK.
+        /// </summary>
+        internal static string OK {
+            get {
+                return ResourceManager.GetString("OK", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Phone.
+        /// </summary>
+        internal static string PHONE {
+            get {
+                return ResourceManager.GetString("PHONE", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Purchase a License.
+        /// </summary>
+        internal static string PURCHASE_DIALOG {
+            get {
+                return ResourceManager.GetString("PURCHASE_DIALOG", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to To purchase a license, visit .
+        /// </summary>
+        internal static string PURCHASE_PLACEHOLDER_MESSAGE_1 {
+            get {
+                return ResourceManager.GetString("PURCHASE_PLACEHOLDER_MESSAGE_1", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to  or contact your reseller..
+        /// </summary>
+        internal static string PURCHASE_PLACEHOLDER_MESSAGE_2 {
+            get {
+                return ResourceManager.GetString("PURCHASE_PLACEHOLDER_MESSAGE_2", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Register.
+        /// </summary>
+        internal static string REGISTER_BUTTON {
+            get {
+                return ResourceManager.GetString("REGISTER_BUTTON", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Register your free product.
+        /// </summary>
+        internal static string REGISTER_DIALOG {
+            get {
+                return ResourceManager.GetString("REGISTER_DIALOG", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Thank you for registering..
+        /// </summary>
+        internal static string REGISTER_SUCCESS {
+            get {
+                return ResourceManager.GetString("REGISTER_SUCCESS", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to (required).
+        /// </summary>
+        internal static string REQUIRED_FIELD_TAG {
+            get {
+                return ResourceManager.GetString("REQUIRED_FIELD_TAG", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to (required, no spaces).
+        /// </summary>
+        internal static string REQUIRED_NO_SPACES_FIELD_TAG {
+            get {
+                return ResourceManager.GetString("REQUIRED_NO_SPACES_FIELD_TAG", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to (required, not abbreviated).
+        /// </summary>
+        internal static string REQUIRED_UNABBREVIATED_FIELD_TAG {
+            get {
+                return ResourceManager.GetString("REQUIRED_UNABBREVIATED_FIELD_TAG", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Please start the Activation Tool from the product..
+        /// </summary>
+        public static string RUN_FROM_PRODUCT_ERROR {
+            get {
+                return ResourceManager.GetString("RUN_FROM_PRODUCT_ERROR", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Select your region.
+        /// </summary>
+        internal static string SELECT_TERRITORY {
+            get {
+                return ResourceManager.GetString("SELECT_TERRITORY", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Send.
+        /// </summary>
+        internal static string SEND_BUTTON {
+            get {
+                return ResourceManager.GetString("SEND_BUTTON", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to ..
+        /// </summary>
+        internal static string SENTENCE_END_DELIMITER {
+            get {
+                return ResourceManager.GetString("SENTENCE_END_DELIMITER", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to State / Province.
+        /// </summary>
+        internal static string STATE {
+            get {
+                return ResourceManager.GetString("STATE", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Street Address.
+        /// </summary>
+        internal static string STREET_ADDRESS {
+            get {
+                return ResourceManager.GetString("STREET_ADDRESS", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Request a trial of {0}.
+        /// </summary>
+        internal static string TRIAL_DIALOG {
+            get {
+                return ResourceManager.GetString("TRIAL_DIALOG", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Your trial license has been activated..
+        /// </summary>
+        internal static string TRIAL_SUCCESS {
+            get {
+                return ResourceManager.GetString("TRIAL_SUCCESS", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Update.
+        /// </summary>
+        internal static string UPDATE {
+            get {
+                return ResourceManager.GetString("UPDATE", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Update.
+        /// </summary>
+        internal static string UPDATE_BUTTON {
+            get {
+                return ResourceManager.GetString("UPDATE_BUTTON", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Update a Software License.
+        /// </summary>
+        internal static string UPDATE_DIALOG {
+            get {
+                return ResourceManager.GetString("UPDATE_DIALOG", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The license was updated..
+        /// </summary>
+        internal static string UPDATE_SUCCESS {
+            get {
+                return ResourceManager.GetString("UPDATE_SUCCESS", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Americas.
+        /// </summary>
+        internal static string USA_BUTTON {
+            get {
+                return ResourceManager.GetString("USA_BUTTON", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Verification Code.
+        /// </summary>
+        internal static string VERIFICATION_CODE {
+            get {
+                return ResourceManager.GetString("VERIFICATION_CODE", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Verify.
+        /// </summary>
+        internal static string VERIFY {
+            get {
+                return ResourceManager.GetString("VERIFY", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Enter your e-mail address and click Verify..
+        /// </summary>
+        internal static string VERIFY_TRIAL_EMAIL_BEGIN_VERIFY {
+            get {
+                return ResourceManager.GetString("VERIFY_TRIAL_EMAIL_BEGIN_VERIFY", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Enter the verification code sent to your e-mail address..
+        /// </summary>
+        internal static string VERIFY_TRIAL_EMAIL_COMPLETE_VERIFY {
+            get {
+                return ResourceManager.GetString("VERIFY_TRIAL_EMAIL_COMPLETE_VERIFY", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The verification code is not correct..
+        /// </summary>
+        internal static string VERIFY_TRIAL_EMAIL_INVALID_VERIFY {
+            get {
+                return ResourceManager.GetString("VERIFY_TRIAL_EMAIL_INVALID_VERIFY", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to A verification code was sent to your e-mail address..
+        /// </summary>
+        internal static string VERIFY_TRIAL_EMAIL_NEEDS_VERIFY {
+            get {
+                return ResourceManager.GetString("VERIFY_TRIAL_EMAIL_NEEDS_VERIFY", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The e-mail address could not be verified because the server could not be reached..
+        /// </summary>
+        internal static string VERIFY_TRIAL_EMAIL_OFFLINE {
+            get {
+                return ResourceManager.GetString("VERIFY_TRIAL_EMAIL_OFFLINE", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Your e-mail address is verified..
+        /// </summary>
+        internal static string VERIFY_TRIAL_EMAIL_SUCCESS {
+            get {
+                return ResourceManager.GetString("VERIFY_TRIAL_EMAIL_SUCCESS", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Version:.
+        /// </summary>
+        internal static string VERSION {
+            get {
+                return ResourceManager.GetString("VERSION", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Warning.
+        /// </summary>
+        internal static string WARNING_NOTIFICATION {
+            get {
+                return ResourceManager.GetString("WARNING_NOTIFICATION", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static global::System.Drawing.Bitmap Warning {
+            get {
+                object obj = ResourceManager.GetObject("Warning", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to ZIP / Postal Code.
+        /// </summary>
+        internal static string ZIP_CODE {
+            get {
+                return ResourceManager.GetString("ZIP_CODE", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static global::System.Drawing.Bitmap success {
+            get {
+                object obj = ResourceManager.GetObject("success", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
             }
         }
     }
