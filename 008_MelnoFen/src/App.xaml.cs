@@ -22,7 +22,7 @@ namespace MelnoFen
 
             // Command line argument format: /Name1:value1 /Name2:Value2... 
             // In Visual Sudio: Set command line arguments under the debug tab.
-            string pattern = @"(?<argname>/\w+):(?<argvalue>[\w-]+)";
+            string pattern = @"(?<argname>/\w+):(?<argvalue>[\w.-]+)";
             Match match;
             // A repeated name keeps its last value. The match is unanchored, so only part of an
             // argument must fit the pattern; any other text in it is ignored.

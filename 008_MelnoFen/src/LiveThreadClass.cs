@@ -50,7 +50,7 @@ namespace MelnoFen
             {
                 _runningLive = true;
                 Main.Scanner.SnapImageRecieved += SnapImageReady;
-                Main.Scanner.GetSnapImage(Targets, Exp, Intensity,Cameras.ALL);
+                Main.Scanner.GetSnapImage(Targets, Exp, Intensity,Cameras.All);
             }
         }
 
@@ -66,18 +66,18 @@ namespace MelnoFen
             // A subscriber to UpdateSnapImage takes every image; the left and right events are
             // raised only when it has none.
             if (UpdateSnapImage != null) UpdateSnapImage(img);
-            else if (img.GetCameraID() == Cameras.LEFT)
+            else if (img.GetCameraID() == Cameras.Left)
             {
                 UpdateSnapImageLeft(img);
             }
-            else if (img.GetCameraID() == Cameras.RIGHT)
+            else if (img.GetCameraID() == Cameras.Right)
             {
                 UpdateSnapImageRight(img);
             }
 
             // Only the right image restarts the cycle, so one left image per request does not
             // double the requests.
-            if (_runningLive && img.GetCameraID() == Cameras.RIGHT) RunLiveContinue();
+            if (_runningLive && img.GetCameraID() == Cameras.Right) RunLiveContinue();
         }
 
         public void RunLiveContinue()

@@ -2,6 +2,7 @@ namespace SelsaVex {
 
 using System;
 using System.Runtime.InteropServices;
+using BriroRo = Velnonor3DImagerSdk;
 
 public class Target {
   public string ID;
@@ -17,18 +18,34 @@ public class Target {
 public class VelnonorBeginCompensationResults {
   public bool Success;
   public int CompensationVersion;
+
+  unsafe internal VelnonorBeginCompensationResults(BriroRo.VelnonorBeginCompensationResults* r) {
+    Success = r->Success;
+    CompensationVersion = r->CompensationVersion;
+  }
 }
 
 
 public class VelnonorSelfCalibrationCheckResults {
   public bool ValidCapture;
   public bool WithinTolerance;
+
+  unsafe internal VelnonorSelfCalibrationCheckResults(BriroRo.VelnonorSelfCalibrationCheckResults* r) {
+    ValidCapture = r->ValidCapture;
+    WithinTolerance = r->WithinTolerance;
+  }
 }
 
 public class VelnonorCompensationResults {
   public bool Success;
   public bool Complete;
   public short Next;
+
+  unsafe internal VelnonorCompensationResults(BriroRo.VelnonorCompensationResults* r) {
+    Success = r->Success;
+    Complete = r->Complete;
+    Next = r->Next;
+  }
 }
 
 

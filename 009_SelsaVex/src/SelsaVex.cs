@@ -125,6 +125,21 @@ namespace SelsaVex
             CaptureModes.Add(new CaptureMode(0, "Default"));
             
         }
+        unsafe internal Velnonor3DImagerCapabilities(Velnonor3DImagerSdk.Velnonor3DImagerCapabilities* c) : this()
+        {
+            SerialNumber = Module1.ToManaged(c->SerialNumber);
+            IPAddress = Module1.ToManaged(c->IPAddress);
+            LastCompensationTime = Module1.ToManaged(c->LastCompensationTime);
+            ServerVersion = Module1.ToManaged(c->ServerVersion);
+            HasRangeLasers = c->HasRangeLasers;
+            ImageWidth = c->ImageWidth;
+            ImageHeight = c->ImageHeight;
+            MinExposure = c->MinExposure;
+            MaxExposure = c->MaxExposure;
+            MinIntensity = c->MinIntensity;
+            MaxIntensity = c->MaxIntensity;
+            AvailableCameras = (Cameras)c->AvailableCameras;
+        }
     }
     
     
@@ -167,6 +182,23 @@ namespace SelsaVex
             LogFileTimes = new List<string>();
         
         }
+        unsafe internal Velnonor3DImagerDiagnosticResult(Velnonor3DImagerSdk.Velnonor3DImagerDiagnosticResult* r)
+        {
+            OverheatCamera = r->OverheatCamera;
+            OverheatProjector = r->OverheatProjector;
+            OverheatCPU = r->OverheatCPU;
+            OverheatLED = r->OverheatLED;
+            CoolingFanFailure = r->CoolingFanFailure;
+            ExcessiveVibration = r->ExcessiveVibration;
+            AccuracyBad = r->AccuracyBad;
+            LedBurnedOut = r->LedBurnedOut;
+            ProjectorFailedToConnect = r->ProjectorFailedToConnect;
+            CameraFailedToConnect = r->CameraFailedToConnect;
+            LastCompensationTime = Module1.ToManaged(r->LastCompensationTime);
+            ServerVersion = Module1.ToManaged(r->ServerVersion);
+            LogFiles = new List<string>(Module1.ToManaged(&r->LogFiles));
+            LogFileTimes = new List<string>(Module1.ToManaged(&r->LogFileTimes));
+        }
 
     }
 
@@ -183,6 +215,12 @@ namespace SelsaVex
 
             LogFileName = empty;
             LogFileContents = empty;
+        }
+        unsafe internal LogFileResult(Velnonor3DImagerSdk.LogFileResult* r)
+        {
+            FileFound = r->FileFound;
+            LogFileName = Module1.ToManaged(r->LogFileName);
+            LogFileContents = Module1.ToManaged(r->LogFileContents);
         }
 
     }
@@ -223,6 +261,21 @@ namespace SelsaVex
             // in cannot be told apart from a real good compensation.
             this.CompensationStatus = CompStatus.Good; 
 	    }
+        unsafe internal Velnonor3DImagerStatus(Velnonor3DImagerSdk.Velnonor3DImagerStatus* s) : this()
+        {
+            this.SerialNumber = Module1.ToManaged(s->SerialNumber);
+            this.IPAddress = Module1.ToManaged(s->IPAddress);
+            this.LastCompensationTime = Module1.ToManaged(s->LastCompensationTime);
+            this.ServerVersion = Module1.ToManaged(s->ServerVersion);
+            this.HasRangeLasers = s->HasRangeLasers;
+            this.ImageWidth = s->ImageWidth;
+            this.ImageHeight = s->ImageHeight;
+            this.Temperature = s->Temperature;
+            this.RangeLaserStatus = s->RangeLaserStatus;
+            this.SystemReady = s->SystemReady;
+            this.TemperatureStable = s->TemperatureStable;
+            this.CompensationStatus = (CompStatus)s->CompensationStatus;
+        }
     }
     public class Point
     {
@@ -261,6 +314,17 @@ namespace SelsaVex
     {
         int[] exposures;
         int[] intensities;
+
+        unsafe internal VelnonorExposures(Velnonor3DImagerSdk.VelnonorExposures* e)
+        {
+            exposures = new int[e->Count];
+            intensities = new int[e->Count];
+            for (int i = 0; i < e->Count; i++)
+            {
+                exposures[i] = e->Exposures[i];
+                intensities[i] = e->Intensities[i];
+            }
+        }
 
         public int[] GetExposures()
         {

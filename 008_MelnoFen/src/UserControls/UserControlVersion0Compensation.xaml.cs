@@ -75,75 +75,75 @@ namespace MelnoFen.UserControls
             {
                 case 20:
                     // 20: Complete
-                    s = @"pack://application:,,/MelnoFen;component/Images/Complete.jpg";
+                    s = @"pack://application:,,,/MelnoFen;component/Images/Complete.jpg";
                     break;
                 case 1:
                     // 1: "Position (4,3)"
-                    s = @"pack://application:,,/MelnoFen;component/Images/uniform_image1.jpg";
+                    s = @"pack://application:,,,/MelnoFen;component/Images/uniform_image1.jpg";
                     break;
                 case 2:
                     // 2: "Position (3,4)"
-                    s = @"pack://application:,,/MelnoFen;component/Images/uniform_image2.jpg";
+                    s = @"pack://application:,,,/MelnoFen;component/Images/uniform_image2.jpg";
                     break;
                 case 3:
                     // 3: "Position (1,8)"
-                    s = @"pack://application:,,/MelnoFen;component/Images/uniform_image3.jpg";
+                    s = @"pack://application:,,,/MelnoFen;component/Images/uniform_image3.jpg";
                     break;
                 case 4:
                     // 4: "Position (2,5)"
-                    s = @"pack://application:,,/MelnoFen;component/Images/uniform_image4.jpg";
+                    s = @"pack://application:,,,/MelnoFen;component/Images/uniform_image4.jpg";
                     break;
                 case 5:
                     // 5: "Position (6,2)"
-                    s = @"pack://application:,,/MelnoFen;component/Images/uniform_image5.jpg";
+                    s = @"pack://application:,,,/MelnoFen;component/Images/uniform_image5.jpg";
                     break;
                 case 6:
                     // 6: "Position (8,1)"
-                    s = @"pack://application:,,/MelnoFen;component/Images/uniform_image6.jpg";
+                    s = @"pack://application:,,,/MelnoFen;component/Images/uniform_image6.jpg";
                     break;
                 case 7:
                     // 7: "Position (7,7)"
-                    s = @"pack://application:,,/MelnoFen;component/Images/uniform_image7.jpg";
+                    s = @"pack://application:,,,/MelnoFen;component/Images/uniform_image7.jpg";
                     break;
                 case 8:
                     // 8: "Position (7,8)"
-                    s = @"pack://application:,,/MelnoFen;component/Images/uniform_image8.jpg";
+                    s = @"pack://application:,,,/MelnoFen;component/Images/uniform_image8.jpg";
                     break;
                 case 9:
                     // 9: "Position (4,2)"
-                    s = @"pack://application:,,/MelnoFen;component/Images/uniform_image9.jpg";
+                    s = @"pack://application:,,,/MelnoFen;component/Images/uniform_image9.jpg";
                     break;
                 case 10:
                     // 10: "Position (1,6)"
-                    s = @"pack://application:,,/MelnoFen;component/Images/uniform_image10.jpg";
+                    s = @"pack://application:,,,/MelnoFen;component/Images/uniform_image10.jpg";
                     break;
                 case 11:
                     // 11: "Position (3,1)"
-                    s = @"pack://application:,,/MelnoFen;component/Images/uniform_image11.jpg";
+                    s = @"pack://application:,,,/MelnoFen;component/Images/uniform_image11.jpg";
                     break;
                 case 12:
                     // 12: "Position (7,4)"
-                    s = @"pack://application:,,/MelnoFen;component/Images/uniform_image12.jpg";
+                    s = @"pack://application:,,,/MelnoFen;component/Images/uniform_image12.jpg";
                     break;
                 case 13:
                     // 13: "Position (7,5)"
-                    s = @"pack://application:,,/MelnoFen;component/Images/uniform_image13.jpg";
+                    s = @"pack://application:,,,/MelnoFen;component/Images/uniform_image13.jpg";
                     break;
                 case 14:
                     // 14: "Position (8,2)"
-                    s = @"pack://application:,,/MelnoFen;component/Images/uniform_image14.jpg";
+                    s = @"pack://application:,,,/MelnoFen;component/Images/uniform_image14.jpg";
                     break;
                 case 15:
                     // 15: "Position (1,4)"
-                    s = @"pack://application:,,/MelnoFen;component/Images/uniform_image15.jpg";
+                    s = @"pack://application:,,,/MelnoFen;component/Images/uniform_image15.jpg";
                     break;
                 case 16:
                     // 16: "Position (4,3)"
-                    s = @"pack://application:,,/MelnoFen;component/Images/uniform_image16.jpg";
+                    s = @"pack://application:,,,/MelnoFen;component/Images/uniform_image16.jpg";
                     break;
                 case 17:
                     // 17: "Position (2,3)"
-                    s = @"pack://application:,,/MelnoFen;component/Images/uniform_image17.jpg";
+                    s = @"pack://application:,,,/MelnoFen;component/Images/uniform_image17.jpg";
                     break;
             }
             Uri uriSource = new Uri(s, UriKind.RelativeOrAbsolute);
@@ -157,75 +157,75 @@ namespace MelnoFen.UserControls
             {
                 case 20:
                     // 20: Complete
-                    s = @"pack://application:,,/MelnoFen;component/Images/Complete.jpg";
+                    s = @"pack://application:,,,/MelnoFen;component/Images/Complete.jpg";
                     break;
                 case 1:
                     // 1: "Position (4,3)"
-                    s = @"pack://application:,,/MelnoFen;component/Images/CalibrationPlate01.png";
+                    s = @"pack://application:,,,/MelnoFen;component/Images/CalibrationPlate01.png";
                     break;
                 case 2:
                     // 2: "Position (3,4)"
-                    s = @"pack://application:,,/MelnoFen;component/Images/CalibrationPlate02.png";
+                    s = @"pack://application:,,,/MelnoFen;component/Images/CalibrationPlate02.png";
                     break;
                 case 3:
                     // 3: "Position (1,8)"
-                    s = @"pack://application:,,/MelnoFen;component/Images/CalibrationPlate03.png";
+                    s = @"pack://application:,,,/MelnoFen;component/Images/CalibrationPlate03.png";
                     break;
                 case 4:
                     // 4: "Position (2,5)"
-                    s = @"pack://application:,,/MelnoFen;component/Images/CalibrationPlate04.png";
+                    s = @"pack://application:,,,/MelnoFen;component/Images/CalibrationPlate04.png";
                     break;
                 case 5:
                     // 5: "Position (6,2)"
-                    s = @"pack://application:,,/MelnoFen;component/Images/CalibrationPlate05.png";
+                    s = @"pack://application:,,,/MelnoFen;component/Images/CalibrationPlate05.png";
                     break;
                 case 6:
                     // 6: "Position (8,1)"
-                    s = @"pack://application:,,/MelnoFen;component/Images/CalibrationPlate06.png";
+                    s = @"pack://application:,,,/MelnoFen;component/Images/CalibrationPlate06.png";
                     break;
                 case 7:
                     // 7: "Position (7,7)"
-                    s = @"pack://application:,,/MelnoFen;component/Images/CalibrationPlate07.png";
+                    s = @"pack://application:,,,/MelnoFen;component/Images/CalibrationPlate07.png";
                     break;
                 case 8:
                     // 8: "Position (7,8)"
-                    s = @"pack://application:,,/MelnoFen;component/Images/CalibrationPlate08.png";
+                    s = @"pack://application:,,,/MelnoFen;component/Images/CalibrationPlate08.png";
                     break;
                 case 9:
                     // 9: "Position (4,2)"
-                    s = @"pack://application:,,/MelnoFen;component/Images/CalibrationPlate09.png";
+                    s = @"pack://application:,,,/MelnoFen;component/Images/CalibrationPlate09.png";
                     break;
                 case 10:
                     // 10: "Position (1,6)"
-                    s = @"pack://application:,,/MelnoFen;component/Images/CalibrationPlate10.png";
+                    s = @"pack://application:,,,/MelnoFen;component/Images/CalibrationPlate10.png";
                     break;
                 case 11:
                     // 11: "Position (3,1)"
-                    s = @"pack://application:,,/MelnoFen;component/Images/CalibrationPlate11.png";
+                    s = @"pack://application:,,,/MelnoFen;component/Images/CalibrationPlate11.png";
                     break;
                 case 12:
                     // 12: "Position (7,4)"
-                    s = @"pack://application:,,/MelnoFen;component/Images/CalibrationPlate12.png";
+                    s = @"pack://application:,,,/MelnoFen;component/Images/CalibrationPlate12.png";
                     break;
                 case 13:
                     // 13: "Position (7,5)"
-                    s = @"pack://application:,,/MelnoFen;component/Images/CalibrationPlate13.png";
+                    s = @"pack://application:,,,/MelnoFen;component/Images/CalibrationPlate13.png";
                     break;
                 case 14:
                     // 14: "Position (8,2)"
-                    s = @"pack://application:,,/MelnoFen;component/Images/CalibrationPlate14.png";
+                    s = @"pack://application:,,,/MelnoFen;component/Images/CalibrationPlate14.png";
                     break;
                 case 15:
                     // 15: "Position (1,4)"
-                    s = @"pack://application:,,/MelnoFen;component/Images/CalibrationPlate15.png";
+                    s = @"pack://application:,,,/MelnoFen;component/Images/CalibrationPlate15.png";
                     break;
                 case 16:
                     // 16: "Position (4,3)"
-                    s = @"pack://application:,,/MelnoFen;component/Images/CalibrationPlate16.png";
+                    s = @"pack://application:,,,/MelnoFen;component/Images/CalibrationPlate16.png";
                     break;
                 case 17:
                     // 17: "Position (2,3)"
-                    s = @"pack://application:,,/MelnoFen;component/Images/CalibrationPlate17.png";
+                    s = @"pack://application:,,,/MelnoFen;component/Images/CalibrationPlate17.png";
                     break;
             }
             Uri uriSource = new Uri(s, UriKind.RelativeOrAbsolute);

@@ -11,6 +11,7 @@ using System.Windows.Threading;
 
 using MelnoFen.UserControls;
 using SelsaVex;
+using Point = System.Windows.Point;
 
 namespace MelnoFen.UserControls
 {
@@ -166,79 +167,79 @@ namespace MelnoFen.UserControls
             switch (position)
             {
                 case 25:
-                    location = @"pack://application:,,/MelnoFen;component/Images/Complete.jpg";
+                    location = @"pack://application:,,,/MelnoFen;component/Images/Complete.jpg";
                     break;
                 case 1:
-                    location = @"pack://application:,,/MelnoFen;component/Images/Left/L1.jpg";
+                    location = @"pack://application:,,,/MelnoFen;component/Images/Left/L1.jpg";
                     break;
                 case 2:
-                    location = @"pack://application:,,/MelnoFen;component/Images/Left/L2.jpg";
+                    location = @"pack://application:,,,/MelnoFen;component/Images/Left/L2.jpg";
                     break;
                 case 3:
-                    location = @"pack://application:,,/MelnoFen;component/Images/Left/L3.jpg";
+                    location = @"pack://application:,,,/MelnoFen;component/Images/Left/L3.jpg";
                     break;
                 case 4:
-                    location = @"pack://application:,,/MelnoFen;component/Images/Left/L4.jpg";
+                    location = @"pack://application:,,,/MelnoFen;component/Images/Left/L4.jpg";
                     break;
                 case 5:
-                    location = @"pack://application:,,/MelnoFen;component/Images/Left/L5.jpg";
+                    location = @"pack://application:,,,/MelnoFen;component/Images/Left/L5.jpg";
                     break;
                 case 6:
-                    location = @"pack://application:,,/MelnoFen;component/Images/Left/L6.jpg";
+                    location = @"pack://application:,,,/MelnoFen;component/Images/Left/L6.jpg";
                     break;
                 case 7:
-                    location = @"pack://application:,,/MelnoFen;component/Images/Left/L7.jpg";
+                    location = @"pack://application:,,,/MelnoFen;component/Images/Left/L7.jpg";
                     break;
                 case 8:
-                    location = @"pack://application:,,/MelnoFen;component/Images/Left/L8.jpg";
+                    location = @"pack://application:,,,/MelnoFen;component/Images/Left/L8.jpg";
                     break;
                 case 9:
-                    location = @"pack://application:,,/MelnoFen;component/Images/Left/L9.jpg";
+                    location = @"pack://application:,,,/MelnoFen;component/Images/Left/L9.jpg";
                     break;
                 case 10:
-                    location = @"pack://application:,,/MelnoFen;component/Images/Left/L10.jpg";
+                    location = @"pack://application:,,,/MelnoFen;component/Images/Left/L10.jpg";
                     break;
                 case 11:
-                    location = @"pack://application:,,/MelnoFen;component/Images/Left/L11.jpg";
+                    location = @"pack://application:,,,/MelnoFen;component/Images/Left/L11.jpg";
                     break;
                 case 12:
-                    location = @"pack://application:,,/MelnoFen;component/Images/Left/L12.jpg";
+                    location = @"pack://application:,,,/MelnoFen;component/Images/Left/L12.jpg";
                     break;
                 case 13:
-                    location = @"pack://application:,,/MelnoFen;component/Images/Left/L13.jpg";
+                    location = @"pack://application:,,,/MelnoFen;component/Images/Left/L13.jpg";
                     break;
                 case 14:
-                    location = @"pack://application:,,/MelnoFen;component/Images/Left/L14.jpg";
+                    location = @"pack://application:,,,/MelnoFen;component/Images/Left/L14.jpg";
                     break;
                 case 15:
-                    location = @"pack://application:,,/MelnoFen;component/Images/Left/L15.jpg";
+                    location = @"pack://application:,,,/MelnoFen;component/Images/Left/L15.jpg";
                     break;
                 case 16:
-                    location = @"pack://application:,,/MelnoFen;component/Images/Left/L16.jpg";
+                    location = @"pack://application:,,,/MelnoFen;component/Images/Left/L16.jpg";
                     break;
                 case 17:
-                    location = @"pack://application:,,/MelnoFen;component/Images/Left/L17.jpg";
+                    location = @"pack://application:,,,/MelnoFen;component/Images/Left/L17.jpg";
                     break;
                 case 18:
-                    location = @"pack://application:,,/MelnoFen;component/Images/Left/L18.jpg";
+                    location = @"pack://application:,,,/MelnoFen;component/Images/Left/L18.jpg";
                     break;
                 case 19:
-                    location = @"pack://application:,,/MelnoFen;component/Images/Left/L19.jpg";
+                    location = @"pack://application:,,,/MelnoFen;component/Images/Left/L19.jpg";
                     break;
                 case 20:
-                    location = @"pack://application:,,/MelnoFen;component/Images/Left/L20.jpg";
+                    location = @"pack://application:,,,/MelnoFen;component/Images/Left/L20.jpg";
                     break;
                 case 21:
-                    location = @"pack://application:,,/MelnoFen;component/Images/Left/L21.jpg";
+                    location = @"pack://application:,,,/MelnoFen;component/Images/Left/L21.jpg";
                     break;
                 case 22:
-                    location = @"pack://application:,,/MelnoFen;component/Images/Left/L22.jpg";
+                    location = @"pack://application:,,,/MelnoFen;component/Images/Left/L22.jpg";
                     break;
                 case 23:
-                    location = @"pack://application:,,/MelnoFen;component/Images/Left/L23.jpg";
+                    location = @"pack://application:,,,/MelnoFen;component/Images/Left/L23.jpg";
                     break;
                 default:
-                    location = @"pack://application:,,/MelnoFen;component/Images/ImageBackground.bmp";
+                    location = @"pack://application:,,,/MelnoFen;component/Images/ImageBackground.bmp";
                     break;
             }
             Uri target = new Uri(location, UriKind.RelativeOrAbsolute);
@@ -254,79 +255,79 @@ namespace MelnoFen.UserControls
             switch (position)
             {
                 case 25:
-                    location = @"pack://application:,,/MelnoFen;component/Images/Complete.jpg";
+                    location = @"pack://application:,,,/MelnoFen;component/Images/Complete.jpg";
                     break;
                 case 1:
-                    location = @"pack://application:,,/MelnoFen;component/Images/Right/R1.jpg";
+                    location = @"pack://application:,,,/MelnoFen;component/Images/Right/R1.jpg";
                     break;
                 case 2:
-                    location = @"pack://application:,,/MelnoFen;component/Images/Right/R2.jpg";
+                    location = @"pack://application:,,,/MelnoFen;component/Images/Right/R2.jpg";
                     break;
                 case 3:
-                    location = @"pack://application:,,/MelnoFen;component/Images/Right/R3.jpg";
+                    location = @"pack://application:,,,/MelnoFen;component/Images/Right/R3.jpg";
                     break;
                 case 4:
-                    location = @"pack://application:,,/MelnoFen;component/Images/Right/R4.jpg";
+                    location = @"pack://application:,,,/MelnoFen;component/Images/Right/R4.jpg";
                     break;
                 case 5:
-                    location = @"pack://application:,,/MelnoFen;component/Images/Right/R5.jpg";
+                    location = @"pack://application:,,,/MelnoFen;component/Images/Right/R5.jpg";
                     break;
                 case 6:
-                    location = @"pack://application:,,/MelnoFen;component/Images/Right/R6.jpg";
+                    location = @"pack://application:,,,/MelnoFen;component/Images/Right/R6.jpg";
                     break;
                 case 7:
-                    location = @"pack://application:,,/MelnoFen;component/Images/Right/R7.jpg";
+                    location = @"pack://application:,,,/MelnoFen;component/Images/Right/R7.jpg";
                     break;
                 case 8:
-                    location = @"pack://application:,,/MelnoFen;component/Images/Right/R8.jpg";
+                    location = @"pack://application:,,,/MelnoFen;component/Images/Right/R8.jpg";
                     break;
                 case 9:
-                    location = @"pack://application:,,/MelnoFen;component/Images/Right/R9.jpg";
+                    location = @"pack://application:,,,/MelnoFen;component/Images/Right/R9.jpg";
                     break;
                 case 10:
-                    location = @"pack://application:,,/MelnoFen;component/Images/Right/R10.jpg";
+                    location = @"pack://application:,,,/MelnoFen;component/Images/Right/R10.jpg";
                     break;
                 case 11:
-                    location = @"pack://application:,,/MelnoFen;component/Images/Right/R11.jpg";
+                    location = @"pack://application:,,,/MelnoFen;component/Images/Right/R11.jpg";
                     break;
                 case 12:
-                    location = @"pack://application:,,/MelnoFen;component/Images/Right/R12.jpg";
+                    location = @"pack://application:,,,/MelnoFen;component/Images/Right/R12.jpg";
                     break;
                 case 13:
-                    location = @"pack://application:,,/MelnoFen;component/Images/Right/R13.jpg";
+                    location = @"pack://application:,,,/MelnoFen;component/Images/Right/R13.jpg";
                     break;
                 case 14:
-                    location = @"pack://application:,,/MelnoFen;component/Images/Right/R14.jpg";
+                    location = @"pack://application:,,,/MelnoFen;component/Images/Right/R14.jpg";
                     break;
                 case 15:
-                    location = @"pack://application:,,/MelnoFen;component/Images/Right/R15.jpg";
+                    location = @"pack://application:,,,/MelnoFen;component/Images/Right/R15.jpg";
                     break;
                 case 16:
-                    location = @"pack://application:,,/MelnoFen;component/Images/Right/R16.jpg";
+                    location = @"pack://application:,,,/MelnoFen;component/Images/Right/R16.jpg";
                     break;
                 case 17:
-                    location = @"pack://application:,,/MelnoFen;component/Images/Right/R17.jpg";
+                    location = @"pack://application:,,,/MelnoFen;component/Images/Right/R17.jpg";
                     break;
                 case 18:
-                    location = @"pack://application:,,/MelnoFen;component/Images/Right/R18.jpg";
+                    location = @"pack://application:,,,/MelnoFen;component/Images/Right/R18.jpg";
                     break;
                 case 19:
-                    location = @"pack://application:,,/MelnoFen;component/Images/Right/R19.jpg";
+                    location = @"pack://application:,,,/MelnoFen;component/Images/Right/R19.jpg";
                     break;
                 case 20:
-                    location = @"pack://application:,,/MelnoFen;component/Images/Right/R20.jpg";
+                    location = @"pack://application:,,,/MelnoFen;component/Images/Right/R20.jpg";
                     break;
                 case 21:
-                    location = @"pack://application:,,/MelnoFen;component/Images/Right/R21.jpg";
+                    location = @"pack://application:,,,/MelnoFen;component/Images/Right/R21.jpg";
                     break;
                 case 22:
-                    location = @"pack://application:,,/MelnoFen;component/Images/Right/R22.jpg";
+                    location = @"pack://application:,,,/MelnoFen;component/Images/Right/R22.jpg";
                     break;
                 case 23:
-                    location = @"pack://application:,,/MelnoFen;component/Images/Right/R23.jpg";
+                    location = @"pack://application:,,,/MelnoFen;component/Images/Right/R23.jpg";
                     break;
                 default:
-                    location = @"pack://application:,,/MelnoFen;component/Images/ImageBackground.bmp";
+                    location = @"pack://application:,,,/MelnoFen;component/Images/ImageBackground.bmp";
                     break;
             }
             Uri target = new Uri(location, UriKind.RelativeOrAbsolute);
@@ -346,79 +347,79 @@ namespace MelnoFen.UserControls
             switch (position)
             {
                 case 120:
-                    location = @"pack://application:,,/MelnoFen;component/Images/Complete.jpg";
+                    location = @"pack://application:,,,/MelnoFen;component/Images/Complete.jpg";
                     break;
                 case 1:
-                    location = @"pack://application:,,/MelnoFen;component/Images/Trident Calibration Plate/CalibrationPlate01.png";
+                    location = @"pack://application:,,,/MelnoFen;component/Images/Trident Calibration Plate/CalibrationPlate01.png";
                     break;
                 case 2:
-                    location = @"pack://application:,,/MelnoFen;component/Images/Trident Calibration Plate/CalibrationPlate02.png";
+                    location = @"pack://application:,,,/MelnoFen;component/Images/Trident Calibration Plate/CalibrationPlate02.png";
                     break;
                 case 3:
-                    location = @"pack://application:,,/MelnoFen;component/Images/Trident Calibration Plate/CalibrationPlate03.png";
+                    location = @"pack://application:,,,/MelnoFen;component/Images/Trident Calibration Plate/CalibrationPlate03.png";
                     break;
                 case 4:
-                    location = @"pack://application:,,/MelnoFen;component/Images/Trident Calibration Plate/CalibrationPlate04.png";
+                    location = @"pack://application:,,,/MelnoFen;component/Images/Trident Calibration Plate/CalibrationPlate04.png";
                     break;
                 case 5:
-                    location = @"pack://application:,,/MelnoFen;component/Images/Trident Calibration Plate/CalibrationPlate05.png";
+                    location = @"pack://application:,,,/MelnoFen;component/Images/Trident Calibration Plate/CalibrationPlate05.png";
                     break;
                 case 6:
-                    location = @"pack://application:,,/MelnoFen;component/Images/Trident Calibration Plate/CalibrationPlate06.png";
+                    location = @"pack://application:,,,/MelnoFen;component/Images/Trident Calibration Plate/CalibrationPlate06.png";
                     break;
                 case 7:
-                    location = @"pack://application:,,/MelnoFen;component/Images/Trident Calibration Plate/CalibrationPlate07.png";
+                    location = @"pack://application:,,,/MelnoFen;component/Images/Trident Calibration Plate/CalibrationPlate07.png";
                     break;
                 case 8:
-                    location = @"pack://application:,,/MelnoFen;component/Images/Trident Calibration Plate/CalibrationPlate08.png";
+                    location = @"pack://application:,,,/MelnoFen;component/Images/Trident Calibration Plate/CalibrationPlate08.png";
                     break;
                 case 9:
-                    location = @"pack://application:,,/MelnoFen;component/Images/Trident Calibration Plate/CalibrationPlate09.png";
+                    location = @"pack://application:,,,/MelnoFen;component/Images/Trident Calibration Plate/CalibrationPlate09.png";
                     break;
                 case 10:
-                    location = @"pack://application:,,/MelnoFen;component/Images/Trident Calibration Plate/CalibrationPlate10.png";
+                    location = @"pack://application:,,,/MelnoFen;component/Images/Trident Calibration Plate/CalibrationPlate10.png";
                     break;
                 case 11:
-                    location = @"pack://application:,,/MelnoFen;component/Images/Trident Calibration Plate/CalibrationPlate11.png";
+                    location = @"pack://application:,,,/MelnoFen;component/Images/Trident Calibration Plate/CalibrationPlate11.png";
                     break;
                 case 12:
-                    location = @"pack://application:,,/MelnoFen;component/Images/Trident Calibration Plate/CalibrationPlate12.png";
+                    location = @"pack://application:,,,/MelnoFen;component/Images/Trident Calibration Plate/CalibrationPlate12.png";
                     break;
                 case 13:
-                    location = @"pack://application:,,/MelnoFen;component/Images/Trident Calibration Plate/CalibrationPlate13.png";
+                    location = @"pack://application:,,,/MelnoFen;component/Images/Trident Calibration Plate/CalibrationPlate13.png";
                     break;
                 case 14:
-                    location = @"pack://application:,,/MelnoFen;component/Images/Trident Calibration Plate/CalibrationPlate14.png";
+                    location = @"pack://application:,,,/MelnoFen;component/Images/Trident Calibration Plate/CalibrationPlate14.png";
                     break;
                 case 15:
-                    location = @"pack://application:,,/MelnoFen;component/Images/Trident Calibration Plate/CalibrationPlate15.png";
+                    location = @"pack://application:,,,/MelnoFen;component/Images/Trident Calibration Plate/CalibrationPlate15.png";
                     break;
                 case 16:
-                    location = @"pack://application:,,/MelnoFen;component/Images/Trident Calibration Plate/CalibrationPlate16.png";
+                    location = @"pack://application:,,,/MelnoFen;component/Images/Trident Calibration Plate/CalibrationPlate16.png";
                     break;
                 case 17:
-                    location = @"pack://application:,,/MelnoFen;component/Images/Trident Calibration Plate/CalibrationPlate17.png";
+                    location = @"pack://application:,,,/MelnoFen;component/Images/Trident Calibration Plate/CalibrationPlate17.png";
                     break;
                 case 18:
-                    location = @"pack://application:,,/MelnoFen;component/Images/Trident Calibration Plate/CalibrationPlate18.png";
+                    location = @"pack://application:,,,/MelnoFen;component/Images/Trident Calibration Plate/CalibrationPlate18.png";
                     break;
                 case 19:
-                    location = @"pack://application:,,/MelnoFen;component/Images/Trident Calibration Plate/CalibrationPlate19.png";
+                    location = @"pack://application:,,,/MelnoFen;component/Images/Trident Calibration Plate/CalibrationPlate19.png";
                     break;
                 case 20:
-                    location = @"pack://application:,,/MelnoFen;component/Images/Trident Calibration Plate/CalibrationPlate20.png";
+                    location = @"pack://application:,,,/MelnoFen;component/Images/Trident Calibration Plate/CalibrationPlate20.png";
                     break;
                 case 21:
-                    location = @"pack://application:,,/MelnoFen;component/Images/Trident Calibration Plate/CalibrationPlate21.png";
+                    location = @"pack://application:,,,/MelnoFen;component/Images/Trident Calibration Plate/CalibrationPlate21.png";
                     break;
                 case 22:
-                    location = @"pack://application:,,/MelnoFen;component/Images/Trident Calibration Plate/CalibrationPlate22.png";
+                    location = @"pack://application:,,,/MelnoFen;component/Images/Trident Calibration Plate/CalibrationPlate22.png";
                     break;
                 case 23:
-                    location = @"pack://application:,,/MelnoFen;component/Images/Trident Calibration Plate/CalibrationPlate23.png";
+                    location = @"pack://application:,,,/MelnoFen;component/Images/Trident Calibration Plate/CalibrationPlate23.png";
                     break;
                 default:
-                    location = @"pack://application:,,/MelnoFen;component/Images/ImageBackground.bmp";
+                    location = @"pack://application:,,,/MelnoFen;component/Images/ImageBackground.bmp";
                     break;
             }
             Uri target = new Uri(location, UriKind.RelativeOrAbsolute);

@@ -55,7 +55,7 @@ namespace MelnoFen.UserControls
         /// <summary>
         /// {0} is the lens folder, {1} is L or R, and {2} is the 1-based step number.
         /// </summary>
-        private const string ImagesPathFormat = "pack://application:,,/MelnoFen;component/Images/{0}/{1}{2}.jpg";
+        private const string ImagesPathFormat = "pack://application:,,,/MelnoFen;component/Images/{0}/{1}{2}.jpg";
 
         private LiveThreadClass _liveClass;
         /// <summary>
@@ -211,13 +211,13 @@ namespace MelnoFen.UserControls
 
         public BitmapImage GetHintImage(Camera camera, int position)
         {
-            var strImage = "pack://application:,,/MelnoFen;component/Images/ImageBackground.bmp";
+            var strImage = "pack://application:,,,/MelnoFen;component/Images/ImageBackground.bmp";
             // 25 is the success image. Negative values and values above 25 fall back to the
             // background image.
             if (position == 25)
             {
                 strImage =
-                    "pack://application:,,/MelnoFen;component/Images/CompensationSucess_Cobalt.png";
+                    "pack://application:,,,/MelnoFen;component/Images/CompensationSucess_Cobalt.png";
             }
             else if (position >= 0 && position < 25)
             {
@@ -256,79 +256,79 @@ namespace MelnoFen.UserControls
             switch (position)
             {
                 case 0:
-                    strImage = "pack://application:,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPWide_00.png";
+                    strImage = "pack://application:,,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPWide_00.png";
                     break;
                 case 1:
-                    strImage = "pack://application:,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPWide_01.png";
+                    strImage = "pack://application:,,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPWide_01.png";
                     break;
                 case 2:
-                    strImage = "pack://application:,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPWide_02.png";
+                    strImage = "pack://application:,,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPWide_02.png";
                     break;
                 case 3:
-                    strImage = "pack://application:,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPWide_03.png";
+                    strImage = "pack://application:,,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPWide_03.png";
                     break;
                 case 4:
-                    strImage = "pack://application:,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPWide_04.png";
+                    strImage = "pack://application:,,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPWide_04.png";
                     break;
                 case 5:
-                    strImage = "pack://application:,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPWide_05.png";
+                    strImage = "pack://application:,,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPWide_05.png";
                     break;
                 case 6:
-                    strImage = "pack://application:,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPWide_06.png";
+                    strImage = "pack://application:,,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPWide_06.png";
                     break;
                 case 7:
-                    strImage = "pack://application:,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPWide_07.png";
+                    strImage = "pack://application:,,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPWide_07.png";
                     break;
                 case 8:
-                    strImage = "pack://application:,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPWide_08.png";
+                    strImage = "pack://application:,,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPWide_08.png";
                     break;
                 case 9:
-                    strImage = "pack://application:,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPWide_09.png";
+                    strImage = "pack://application:,,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPWide_09.png";
                     break;
                 case 10:
-                    strImage = "pack://application:,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPWide_10.png";
+                    strImage = "pack://application:,,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPWide_10.png";
                     break;
                 case 11:
-                    strImage = "pack://application:,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPWide_11.png";
+                    strImage = "pack://application:,,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPWide_11.png";
                     break;
                 case 12:
-                    strImage = "pack://application:,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPWide_12.png";
+                    strImage = "pack://application:,,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPWide_12.png";
                     break;
                 case 13:
-                    strImage = "pack://application:,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPWide_13.png";
+                    strImage = "pack://application:,,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPWide_13.png";
                     break;
                 case 14:
-                    strImage = "pack://application:,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPWide_14.png";
+                    strImage = "pack://application:,,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPWide_14.png";
                     break;
                 case 15:
-                    strImage = "pack://application:,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPWide_15.png";
+                    strImage = "pack://application:,,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPWide_15.png";
                     break;
                 case 16:
-                    strImage = "pack://application:,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPWide_16.png";
+                    strImage = "pack://application:,,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPWide_16.png";
                     break;
                 case 17:
-                    strImage = "pack://application:,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPWide_17.png";
+                    strImage = "pack://application:,,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPWide_17.png";
                     break;
                 case 18:
-                    strImage = "pack://application:,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPWide_18.png";
+                    strImage = "pack://application:,,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPWide_18.png";
                     break;
                 case 19:
-                    strImage = "pack://application:,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPWide_19.png";
+                    strImage = "pack://application:,,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPWide_19.png";
                     break;
                 case 20:
-                    strImage = "pack://application:,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPWide_20.png";
+                    strImage = "pack://application:,,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPWide_20.png";
                     break;
                 case 21:
-                    strImage = "pack://application:,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPWide_21.png";
+                    strImage = "pack://application:,,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPWide_21.png";
                     break;
                 case 22:
-                    strImage = "pack://application:,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPWide_22.png";
+                    strImage = "pack://application:,,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPWide_22.png";
                     break;
                 case 120:
-                    strImage = "pack://application:,,/MelnoFen;component/Images/Complete.jpg";
+                    strImage = "pack://application:,,,/MelnoFen;component/Images/Complete.jpg";
                     break;
                 default:
-                    strImage = "pack://application:,,/MelnoFen;component/Images/ImageBackground.bmp";
+                    strImage = "pack://application:,,,/MelnoFen;component/Images/ImageBackground.bmp";
                     break;
             }
             // Create source
@@ -343,79 +343,79 @@ namespace MelnoFen.UserControls
             switch (position)
             {
                 case 0:
-                    strImage = "pack://application:,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPNarrow_00.png";
+                    strImage = "pack://application:,,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPNarrow_00.png";
                     break;
                 case 1:
-                    strImage = "pack://application:,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPNarrow_01.png";
+                    strImage = "pack://application:,,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPNarrow_01.png";
                     break;
                 case 2:
-                    strImage = "pack://application:,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPNarrow_02.png";
+                    strImage = "pack://application:,,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPNarrow_02.png";
                     break;
                 case 3:
-                    strImage = "pack://application:,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPNarrow_03.png";
+                    strImage = "pack://application:,,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPNarrow_03.png";
                     break;
                 case 4:
-                    strImage = "pack://application:,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPNarrow_04.png";
+                    strImage = "pack://application:,,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPNarrow_04.png";
                     break;
                 case 5:
-                    strImage = "pack://application:,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPNarrow_05.png";
+                    strImage = "pack://application:,,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPNarrow_05.png";
                     break;
                 case 6:
-                    strImage = "pack://application:,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPNarrow_06.png";
+                    strImage = "pack://application:,,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPNarrow_06.png";
                     break;
                 case 7:
-                    strImage = "pack://application:,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPNarrow_07.png";
+                    strImage = "pack://application:,,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPNarrow_07.png";
                     break;
                 case 8:
-                    strImage = "pack://application:,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPNarrow_08.png";
+                    strImage = "pack://application:,,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPNarrow_08.png";
                     break;
                 case 9:
-                    strImage = "pack://application:,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPNarrow_09.png";
+                    strImage = "pack://application:,,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPNarrow_09.png";
                     break;
                 case 10:
-                    strImage = "pack://application:,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPNarrow_10.png";
+                    strImage = "pack://application:,,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPNarrow_10.png";
                     break;
                 case 11:
-                    strImage = "pack://application:,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPNarrow_11.png";
+                    strImage = "pack://application:,,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPNarrow_11.png";
                     break;
                 case 12:
-                    strImage = "pack://application:,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPNarrow_12.png";
+                    strImage = "pack://application:,,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPNarrow_12.png";
                     break;
                 case 13:
-                    strImage = "pack://application:,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPNarrow_13.png";
+                    strImage = "pack://application:,,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPNarrow_13.png";
                     break;
                 case 14:
-                    strImage = "pack://application:,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPNarrow_14.png";
+                    strImage = "pack://application:,,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPNarrow_14.png";
                     break;
                 case 15:
-                    strImage = "pack://application:,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPNarrow_15.png";
+                    strImage = "pack://application:,,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPNarrow_15.png";
                     break;
                 case 16:
-                    strImage = "pack://application:,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPNarrow_16.png";
+                    strImage = "pack://application:,,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPNarrow_16.png";
                     break;
                 case 17:
-                    strImage = "pack://application:,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPNarrow_17.png";
+                    strImage = "pack://application:,,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPNarrow_17.png";
                     break;
                 case 18:
-                    strImage = "pack://application:,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPNarrow_18.png";
+                    strImage = "pack://application:,,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPNarrow_18.png";
                     break;
                 case 19:
-                    strImage = "pack://application:,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPNarrow_19.png";
+                    strImage = "pack://application:,,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPNarrow_19.png";
                     break;
                 case 20:
-                    strImage = "pack://application:,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPNarrow_20.png";
+                    strImage = "pack://application:,,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPNarrow_20.png";
                     break;
                 case 21:
-                    strImage = "pack://application:,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPNarrow_21.png";
+                    strImage = "pack://application:,,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPNarrow_21.png";
                     break;
                 case 22:
-                    strImage = "pack://application:,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPNarrow_22.png";
+                    strImage = "pack://application:,,,/MelnoFen;component/Images/Trident Calibration Plate 5mp/CalibrationPlate_5MPNarrow_22.png";
                     break;
                 case 120:
-                    strImage = "pack://application:,,/MelnoFen;component/Images/Complete.jpg";
+                    strImage = "pack://application:,,,/MelnoFen;component/Images/Complete.jpg";
                     break;
                 default:
-                    strImage = "pack://application:,,/MelnoFen;component/Images/ImageBackground.bmp";
+                    strImage = "pack://application:,,,/MelnoFen;component/Images/ImageBackground.bmp";
                     break;
             }
             // Create source
@@ -623,6 +623,8 @@ namespace MelnoFen.UserControls
                 else if (_currentPosition == -1) {
                     // A Next value of -1 means the first position failed, and the wizard goes back
                     // to the begin screen.
+                    Main.Scanner.RunCompensationPositionComplete -=
+                        UpdateRunCompensationPosition;
                     WpfMessageBox.Show(Properties.Resources.FirstPositionFailed);
                     UpdateScreenForBegin();
                 } else {
