@@ -399,6 +399,10 @@ namespace BrivaRo
                     }
                 }                
             }
+            catch (ThreadAbortException)
+            {
+                // The finalizer stops the thread this way: no error to show.
+            }
             catch (Exception ex)
             {
                 System.Windows.Forms.MessageBox.Show(ex.ToString());
