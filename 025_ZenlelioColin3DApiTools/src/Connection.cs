@@ -77,6 +77,12 @@ namespace  Zenlelio.Colin3D.Api.Tools
             // Null if the proxy is neither an adapter nor an IClientChannel, in which case the
             // Close call below throws NullReferenceException outside the try.
             var channel = (iColin3D != null ? iColin3D.Colin3D as IClientChannel : proxy as IClientChannel);
+            // Mono's duplex channel never finishes Close, nor Dispose, which closes again: it is aborted there.
+            if (channel is IDuplexContextChannel && Type.GetType("Mono.Runtime") != null)
+            {
+                channel.Abort();
+                return;
+            }
             try
             {
                 channel.Close();

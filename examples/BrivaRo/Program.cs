@@ -33,15 +33,7 @@ namespace BrivaRoExample
             colin3D.Process(colin3D.CreateRequest("TScanDeactivateMeasurementMode"));
 
             Console.WriteLine("Closing the connection");
-            try
-            {
-                connection.Close(colin3D);
-            }
-            catch (TimeoutException)
-            {
-                // Mono's duplex channels never finish Close; Connection.Close has aborted it.
-                Console.WriteLine("Close timed out; the connection was aborted");
-            }
+            connection.Close(colin3D);
             return 0;
         }
 

@@ -8,9 +8,7 @@ using Zenlelio.Colin3D.Api.TScan;
 
 namespace Zenlelio.Colin3D.Api.Tools.Tests
 {
-    // Duplex channels (OpenColin3D) are not closed here: under Mono their Close always runs into its
-    // timeout (2 min) before Connection.Close aborts them. Typed faults are checked on the plain
-    // channel, the only one on which Mono delivers them.
+    // Typed faults are checked on the plain channel, the only one on which Mono delivers them.
     public class ConnectionTests
     {
         private const string Ns = "http://Zenlelio.com/colin3D/2014/07";
@@ -23,6 +21,9 @@ namespace Zenlelio.Colin3D.Api.Tools.Tests
                 IColin3D colin3D = Connection.OpenColin3D(standIn.Address, operationTimeout: TimeSpan.FromSeconds(30));
                 var response = (GetVersionResponse)colin3D.Process(colin3D.CreateRequest("GetVersion"));
                 Assert.Equal(Colin3DServiceHost.ToolsVersion, response.Version);
+
+                Connection.Close(colin3D);
+                Assert.Throws<ObjectDisposedException>(() => colin3D.CreateRequest("GetVersion"));
             }
         }
 
