@@ -61,11 +61,9 @@ public class ModifyRegistry
         {
             try
             {
-                // The value name is upper-cased with the invariant culture, so it must have been
-                // stored in upper case to be found. A non-string value makes the cast throw and
-                // returns null.
-                return (string) sk1.GetValue (
-                    KeyName.ToUpper( System.Globalization.CultureInfo.InvariantCulture) ) ;
+                // The value is looked up under the name Write stores it with. A non-string value
+                // makes the cast throw and returns null.
+                return (string) sk1.GetValue (KeyName) ;
             }
             catch (Exception)
             {

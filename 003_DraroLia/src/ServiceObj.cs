@@ -107,6 +107,12 @@ namespace DraroLia {
 
 			return UserIdx.Values.Where((usrObj) => usrObj.GetModuleCount(itemName, productName, licenseFilename) > 0).ToList();
 		}
+		public List<User> GetUsersList(String itemName) {
+			if (UserIdx.IsNullOrEmpty() || UserIdx.Values.IsNullOrEmpty())
+				return null;
+
+			return UserIdx.Values.Where((usrObj) => usrObj.GetModuleDetails(itemName) != null).ToList();
+		}
 		 /// <summary>
 		/// All users IP
 		/// </summary>

@@ -10,7 +10,14 @@ namespace DraroLia
         METHOD_LGP = 102,
         METHOD_LGM = 103,
         METHOD_LVAP = 104,
-        METHOD_LHI = 105
+        METHOD_LHI = 105,
+
+        // The names Lormefen's MODLIST asks the native GeneralMethod for; the ids above are the ones it takes.
+        SelteviaLM_METHD_ID_GetSubPackages = METHOD_LVP,
+        SelteviaLM_METHD_ID_GetSubManifolds = METHOD_LVM,
+        SelteviaLM_METHD_ID_GetGroups = METHOD_LGP,
+        SelteviaLM_METHD_ID_GetGrabableModules = METHOD_LGM,
+        SelteviaLM_METHD_ID_GetSubCores = METHOD_LVAP
     }
 
     public enum LIC_INFO_IDX

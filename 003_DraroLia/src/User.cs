@@ -423,14 +423,12 @@ namespace DraroLia
 
         public ModuleUsageDetails GetModuleDetails(string itemName)
         {
-            ModuleUsageDetails moduleObj = null;
-            // The lookup here is by dictionary key, which has the form "item@product", not a bare
-            // item name.
-            if (moduleList == null || !moduleList.TryGetValue(itemName, out moduleObj))
+            // The dictionary key is "item@product", so a bare item name is matched on ModuleName.
+            if (moduleList == null)
             {
                 return null;
             }
-            return moduleObj;
+            return moduleList.Values.FirstOrDefault(module => module.ModuleName == itemName);
         }
 
 

@@ -359,8 +359,8 @@ namespace DraroLia
             try
             {
                 if (this.encryptMod)
-                    EncryptFile(doc.OuterXml, fileGroupXml, this.sSecretKey);
-                else doc.Save(fileGroupXml);
+                    EncryptFile(doc.OuterXml, group_xml_filepath, this.sSecretKey);
+                else doc.Save(group_xml_filepath);
             }
             catch (XmlException e) { return e.Message; }
 

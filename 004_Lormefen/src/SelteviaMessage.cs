@@ -354,7 +354,7 @@ namespace Lormefen
                     string usersStr = "";
                     try
                     {
-                        string pwd = msgParam.Count > 3 ? (string)msgParam[2] : string.Empty;
+                        string pwd = msgParam.Count > 2 ? (string)msgParam[2] : string.Empty;
                         usersStr = serviceObj.getUsersListText((string)msgParam[1], (string)msgParam[0], pwd);
                     }
                     catch { }
@@ -535,13 +535,13 @@ namespace Lormefen
                 case "BORROW":
                     productName = msgParam[0];
                     productVersion = ToInt(msgParam[1]);
-                    string userDomain = ParseUserDomainStr(msgParam[2]);
                     if (msgParam.Count < 3 || string.IsNullOrEmpty(msgParam[1]) || string.IsNullOrEmpty(msgParam[2]))
                     {
                         msgResponse = FAILURE_RESPONSE;
                         break;
                     }
-                    if (msgParam.Count > 3 && !string.IsNullOrEmpty(msgParam[3]) && ToBool(msgParam[5]))
+                    string userDomain = ParseUserDomainStr(msgParam[2]);
+                    if (msgParam.Count > 5 && !string.IsNullOrEmpty(msgParam[3]) && ToBool(msgParam[5]))
                     {//checkout
                         string borrowDays = ModifyRegistry.Read("SelteviaLmServerBorrowingMaxDays");
                         if (borrowDays.IsNullOrEmpty())
@@ -560,9 +560,9 @@ namespace Lormefen
                         break;
                     }
 
-                    if (msgParam.Count > 4 ? ToBool(msgParam[6]) : true)
+                    if (msgParam.Count > 6 ? ToBool(msgParam[6]) : true)
                     {//add borrow
-                        string userKey = msgParam.Count > 6 ? (string)msgParam[7] : string.Empty;
+                        string userKey = msgParam.Count > 7 ? (string)msgParam[7] : string.Empty;
 
                         if (AddBorrowLicence(SelteviaUser, userIp, msgParam[3], msgParam[4], userDomain, userKey, out msgErrorStatus))
                         {

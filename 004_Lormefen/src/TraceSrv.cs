@@ -264,7 +264,7 @@ namespace Lormefen
         {
             try
             {
-                _trace.TraceInformation(data);
+                _trace.TraceEvent(TraceEventType.Information, 0, data); // Mono's TraceInformation writes nothing
                 _trace.Flush();
             }
             catch
@@ -655,7 +655,7 @@ namespace Lormefen
 
             foreach (var user in xmlSrv.BorrowedDict.Values)
             {
-                if (DateTime.Now > user.ExpDate)
+                if (DateTime.UtcNow > user.ExpDate)
                 {
                     AutoReturn(xmlSrv, user);
                 }
@@ -665,7 +665,7 @@ namespace Lormefen
             {
                 var minDate = xmlSrv.GetBorrowedMinDate();
 
-                TimerAutoReturn.Change(minDate.Subtract(DateTime.Now), Timeout.InfiniteTimeSpan);
+                TimerAutoReturn.Change(minDate.Subtract(DateTime.UtcNow), Timeout.InfiniteTimeSpan);
             }
             catch
             {
@@ -689,7 +689,7 @@ namespace Lormefen
 
                     var licPath = Path.Combine(XmlBridge.GetLicFolder(), item.Licence);
 
-                    DraroLia.SelteviaLmInterface.SelteviaLmAutoReturn(item.ProdName, string.Empty, item.UserKey, out iStatus);
+                    DraroLia.SelteviaLmInterface.SelteviaLmAutoReturn(item.ProdName, licPath, item.UserKey, out iStatus);
                 }
             }
             catch

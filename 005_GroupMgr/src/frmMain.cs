@@ -906,7 +906,7 @@ public class frmMain : Form
 			var str = ResourcesBridge.GetString("IDS_MONITOR_FATAL_ERROR");
 			if (string.IsNullOrEmpty(message))
 			{
-				message = "Could not start AlveNor !" + Environment.NewLine + "for more details see log file.";
+				message = "Could not stop AlveNor !" + Environment.NewLine + "for more details see log file.";
 			}
 			if (string.IsNullOrEmpty(str))
 			{
@@ -930,7 +930,7 @@ public class frmMain : Form
     }
 
     /// <summary>
-    /// Refuses to start unless the licence folder holds at least one file ending in .cml, matched
+    /// Refuses to start unless the service's licence folder holds at least one file ending in .cml, matched
     /// without regard to case. Waits up to 60 seconds for Running. A missing folder or a timeout
     /// ends in the start-error message.
     /// </summary>
@@ -938,7 +938,7 @@ public class frmMain : Form
     {
         try
         {
-            var files = Directory.EnumerateFiles(GetLicFolder());
+            var files = Directory.EnumerateFiles(XmlBridge.GetLicFolder());
 
             if (!files.Any(file => file.ToLower().EndsWith(".cml")))
             {
@@ -1007,14 +1007,14 @@ public class frmMain : Form
     }
 
     /// <summary>
-    /// Advanced mode builds the tree view before the service check. The status timer starts before
+    /// Advanced mode adds the users tree page before the service check. The status timer starts before
     /// the first status update.
     /// </summary>
     private void frmMain_Load(object sender, EventArgs e)
     {
 		if (advancedMode)
 		{
-			this.InitializeTreeView();
+			tabControl1.Controls.Add(tabModules);
 		}
 		CheckServiceInstallation();
         try
@@ -1025,6 +1025,10 @@ public class frmMain : Form
                 if (addr.AddressFamily == AddressFamily.InterNetwork)
                     localIp = addr;
             }
+            // The SelteviaLmLocalIp setting, when present, names the server's address instead (e.g. 127.0.0.1).
+            var ipSetting = ModifyRegistry.Read("SelteviaLmLocalIp");
+            if (!string.IsNullOrEmpty(ipSetting))
+                localIp = IPAddress.Parse(ipSetting);
         }
         catch (Exception ex)
         {
@@ -1203,12 +1207,12 @@ public class frmMain : Form
 						case "SRT":
 							setServerTime(message);
 							break;
-						// "ACP" and "ERR" frames share the same ';'-separated format and both go
-						// to the errors list.
-						case "ACP":
 						case "ERR":
 							setErrors(message);
 							break;
+						// "ACP" (the users on connect) and "USR" (updated users) share the same
+						// ';'-separated format and both go to the users list.
+						case "ACP":
 						case "USR":
 							setUserActivations(message);
 							break;

@@ -250,7 +250,7 @@ namespace Lormefen
                 {
                     traceSrv.write2LogFile("AlveNor (" + licFolder + ") was Unable to start .dll: DLL FAILURE");
                 }
-                else if (SelteviaLmInterface.SelteviaLMStartSrv(licFolder, 1, ref errorCode))
+                else if (SelteviaLmInterface.SelteviaLMStartSrv(licFolder, 1, out errorCode))
                 {
                     traceSrv.write2LogFile("AlveNor in " + licFolder + " was Started. At: " + this.timeStart.ToString());
                 }
@@ -317,13 +317,11 @@ namespace Lormefen
                 }
 
                 productListStr = string.Empty;
-                // length is passed by ref here. That compiles only because the earlier out call
-                // assigned it.
-                int prodRead = SelteviaLmInterface.SelteviaLmGetProductsList(null, ref length);
+                int prodRead = SelteviaLmInterface.SelteviaLmGetProductsList(null, out length);
                 if (prodRead > 0)
                 {
                     StringBuilder sbProd = new StringBuilder(prodRead + 1);
-                    elementsRead = SelteviaLmInterface.SelteviaLmGetProductsList(sbProd, ref length);
+                    elementsRead = SelteviaLmInterface.SelteviaLmGetProductsList(sbProd, out length);
                     productListStr = sbProd.ToString();
                 }
             }
@@ -375,9 +373,6 @@ namespace Lormefen
             var tracemsg = string.Format(LogFormat.LOGFMT_SERVER_STOP, DateTime.Now, Environment.MachineName, prt,
                 ResourcesBridge.GetFullStampVersion(), licFolder);
             traceSrv.trace2LogFile(tracemsg);
-            // The stop record above is written to the log file before the process is ended.
-            Process pr = Process.GetCurrentProcess();
-            pr.Kill();
 
             if (traceSrv != null)
             {
@@ -385,7 +380,10 @@ namespace Lormefen
                 traceSrv.trace2EventLog("AlveNor run for a total time of " + this.timeElapsed.ToString(), EventLogEntryType.Information, 999);
                 traceSrv.stopSrv();
             }
-            mmf.Dispose();
+            mmf?.Dispose();
+            // The stop records above are written before the process is ended.
+            Process pr = Process.GetCurrentProcess();
+            pr.Kill();
         }
     }
 }

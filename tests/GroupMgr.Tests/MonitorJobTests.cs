@@ -1,0 +1,278 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace GroupMgr.Tests
+{
+    public class MonitorJobTests
+    {
+        [Fact]
+        public void Job1_WindowShowsServiceStateAndUptime()
+        {
+            using (var monitor = new Monitor("Running"))
+            {
+                monitor.Channel.WaitForConnection();
+                monitor.Channel.Send("SRT" + TimeSpan.FromHours(1).Ticks, "$$$");
+                var statusBar = monitor.Control<StatusBar>("sbrServiceStatus");
+                Assert.Equal("Service status: Running", monitor.Ui(() => statusBar.Panels[0].Text));
+                Monitor.WaitFor(() => monitor.Ui(() => statusBar.Panels[1].Text.StartsWith("Up time: 01:00:0")));
+                Assert.Equal("The AlveNor service is installed", monitor.Control<Label>("lblInstallationStatus").Text);
+            }
+        }
+
+        [Fact]
+        public void Job2_StartStopRestartTheService()
+        {
+            var licenceFile = Path.Combine(DraroLia.XmlBridge.GetLicFolder(), "GroupMgr.Tests-" + Guid.NewGuid().ToString("N") + ".cml");
+            using (var monitor = new Monitor())
+            {
+                var status = monitor.Control<StatusBar>("sbrServiceStatus");
+                Func<string> state = () => monitor.Ui(() => status.Panels[0].Text);
+                monitor.Click("btnStart");
+                monitor.Close(monitor.MessageBox("FATAL ERROR"), DialogResult.OK);
+                Assert.Equal("Service status: Stopped", state());
+
+                Directory.CreateDirectory(Path.GetDirectoryName(licenceFile));
+                File.WriteAllText(licenceFile, "");
+                try
+                {
+                    monitor.Click("btnStart");
+                    Monitor.WaitFor(() => state() == "Service status: Running");
+                    monitor.Channel.WaitForConnection();
+                    monitor.Click("btnReload");
+                    monitor.Channel.WaitForConnection();
+                    Assert.Equal("Service status: Running", state());
+                    monitor.Click("btnStop");
+                    Monitor.WaitFor(() => state() == "Service status: Stopped");
+                }
+                finally
+                {
+                    File.Delete(licenceFile);
+                }
+            }
+        }
+
+        [Fact]
+        public void Job3_ConfigurationIsSavedToTheRegistryAndReadBack()
+        {
+            using (var monitor = new Monitor())
+            {
+                var port = monitor.Control<TextBox>("textBoxIP");
+                var allowBorrow = monitor.Control<CheckBox>("checkBoxAllowBorrow");
+                var maxDays = monitor.Control<TextBox>("textBoxBorrowingMaxDays");
+                monitor.Ui(() => { port.Text = "10107"; allowBorrow.Checked = true; maxDays.Text = "40"; return 0; });
+                monitor.Click("btnSaveCfg");
+                Monitor.WaitFor(() => ModifyRegistry.Read("SelteviaLmServerBorrowingMaxDays") == "28");
+                Assert.Equal("10107", ModifyRegistry.Read("AlveNorPort"));
+                Assert.Equal("True", ModifyRegistry.Read("SelteviaLmServerAllowBorrowing"));
+                // saving reloads the controls from the registry
+                Assert.Equal(new object[] { "10107", true, "28" }, monitor.Ui(() => new object[] { port.Text, allowBorrow.Checked, maxDays.Text }));
+            }
+        }
+
+        private static void ClickColumn(Monitor monitor, ListView listView, int column)
+        {
+            var onColumnClick = typeof(ListView).GetMethod("OnColumnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+            monitor.Ui(() => onColumnClick.Invoke(listView, new object[] { new ColumnClickEventArgs(column) }));
+        }
+
+        private static string[] Column(Monitor monitor, ListView listView, int column)
+        {
+            return monitor.Ui(() => listView.Items.Cast<ListViewItem>().Select(item => item.SubItems[column].Text).ToArray());
+        }
+
+        [Fact]
+        public void Job4_ClientsActivitiesListFilterSortClearAndAdvancedTree()
+        {
+            using (var monitor = new Monitor("Running", "-a"))
+            {
+                monitor.Channel.WaitForConnection();
+                monitor.Channel.Send(
+                    "ACPbob,10.0.0.6:50002,Joined,2,10:00:00,12/13/2025 10:00:00,1,ProdX;",
+                    "USRalice,10.0.0.5:50001,CONNECT,0,10:00:05,12/13/2025 10:00:05,7,ProdY;",
+                    "$$$",
+                    "USRbob,10.0.0.6:50002,GRAB,3,10:00:09,12/13/2025 10:00:00,1,ProdX;carol,10.0.0.8:50003,CONNECT,0,10:00:10,12/13/2025 10:00:10,4,ProdY;",
+                    "USRcarol,10.0.0.8:50003,DISCONNECT,0,10:00:12,12/13/2025 10:00:10,4,ProdY;");
+                var tabs = monitor.Control<TabControl>("tabControl1");
+                monitor.Ui(() => tabs.SelectedIndex = 1);
+                var users = monitor.Control<ListView>("listViewUesrs");
+                Monitor.WaitFor(() => monitor.Ui(() => users.Items.Count == 5));
+
+                var showConnected = monitor.Control<CheckBox>("cbShowConnected");
+                monitor.Ui(() => showConnected.Checked = true);
+                Assert.Equal(new[] { "Joined" }, Column(monitor, users, 3));
+                monitor.Ui(() => showConnected.Checked = false);
+                Assert.Equal(5, monitor.Ui(() => users.Items.Count));
+
+                ClickColumn(monitor, users, 0);
+                Assert.Equal(new[] { "alice", "bob", "bob", "carol", "carol" }, Column(monitor, users, 0));
+                ClickColumn(monitor, users, 0);
+                Assert.Equal(new[] { "carol", "carol", "bob", "bob", "alice" }, Column(monitor, users, 0));
+
+                // one row a user, one child row an application; a disconnected application's row goes
+                var tree = monitor.Control<AdvancedDataGridView.TreeGridView>("treeGridView1");
+                Assert.Equal(new[] { "bob", "10.0.0.6:50002", "alice", "10.0.0.5:50001", "carol" }, monitor.Ui(() => tree.Rows.Cast<DataGridViewRow>().Select(row => (string)row.Cells[0].Value).ToArray()));
+                Assert.Equal(new[] { "3", "3", "0", "0", "0" }, monitor.Ui(() => tree.Rows.Cast<DataGridViewRow>().Select(row => (string)row.Cells[2].Value).ToArray()));
+
+                monitor.Click("btnClear");
+                Monitor.WaitFor(() => monitor.Ui(() => users.Items.Count == 0));
+            }
+        }
+
+        [Fact]
+        public void Job5_AccessErrorsListSortAndClear()
+        {
+            using (var monitor = new Monitor("Running"))
+            {
+                monitor.Channel.WaitForConnection();
+                monitor.Channel.Send("ERRbob#36#No seat available#Warning#12/13/2025 10:00:00;alice#33#No module#Fatal#12/13/2025 10:00:01;");
+                var tabs = monitor.Control<TabControl>("tabControl1");
+                monitor.Ui(() => tabs.SelectedIndex = 2);
+                var errors = monitor.Control<ListView>("lvErrors");
+                Monitor.WaitFor(() => monitor.Ui(() => errors.Items.Count == 2));
+                Assert.Equal(new[] { "bob", "36", "No seat available", "12/13/2025 10:00:00" }, monitor.Ui(() => errors.Items[0].SubItems.Cast<ListViewItem.ListViewSubItem>().Select(sub => sub.Text).ToArray()));
+
+                ClickColumn(monitor, errors, 1);
+                Assert.Equal(new[] { "33", "36" }, Column(monitor, errors, 1));
+                ClickColumn(monitor, errors, 1);
+                Assert.Equal(new[] { "36", "33" }, Column(monitor, errors, 1));
+
+                monitor.Click("btnClearErrors");
+                Monitor.WaitFor(() => monitor.Ui(() => errors.Items.Count == 0));
+            }
+        }
+
+        [Fact]
+        public void Job6_RemoveAUserPickedFromTheServersList()
+        {
+            using (var monitor = new Monitor("Running"))
+            {
+                monitor.Channel.WaitForConnection();
+                monitor.Click("btnRemoveUser");
+                monitor.Channel.WaitForConnection();
+                Assert.Equal("Userlist", monitor.Channel.NextCommand("Userlist"));
+                monitor.Channel.Send("LSTalice;bob;");
+
+                var dialog = monitor.Dialog<RemoveUserForm>();
+                var users = monitor.Control<CheckedListBox>("clbUsers", dialog);
+                Assert.Equal(new[] { "alice", "bob" }, monitor.Ui(() => users.Items.Cast<string>().ToArray()));
+                monitor.Ui(() => { users.SetItemChecked(1, true); return 0; });
+                monitor.Close(dialog, DialogResult.OK);
+                Assert.Equal("RemoveUser:bob", monitor.Channel.NextCommand("RemoveUser"));
+            }
+        }
+
+        [Fact]
+        public void Job7_GroupManagerCreatesDeletesGroupsAndAssignsUsers()
+        {
+            var groupsXml = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "groups.xml");
+            using (var monitor = new Monitor("Running"))
+            {
+                try
+                {
+                    monitor.Click("btnGroupMgr");
+                    var manager = monitor.Dialog<GroupMgrForm>();
+                    var name = monitor.Control<TextBox>("tbName", manager);
+                    var groups = monitor.Control<ListView>("lvGroups", manager);
+                    foreach (var group in new[] { "Design", "QA", "Obsolete" })
+                    {
+                        monitor.Ui(() => name.Text = group);
+                        monitor.Click("btnAdd", manager);
+                        Monitor.WaitFor(() => monitor.Ui(() => groups.Items.Cast<ListViewItem>().Any(item => item.Text == group)));
+                    }
+                    Action<string> select = group => monitor.Ui(() => groups.Items.Cast<ListViewItem>().Single(item => item.Text == group).Selected = true);
+
+                    select("Obsolete");
+                    monitor.Click("btnDelete", manager);
+                    monitor.Close(monitor.MessageBox("Group Manager"), DialogResult.Yes);
+                    Assert.Equal(2, monitor.Ui(() => groups.Items.Count));
+
+                    select("Design");
+                    monitor.Click("btnAddUsers", manager);
+                    var addUsers = monitor.Dialog<AddUsersForm>();
+                    var userName = monitor.Control<TextBox>("tbUserName", addUsers);
+                    foreach (var user in new[] { "carol", "dave" })
+                    {
+                        monitor.Ui(() => userName.Text = user);
+                        monitor.Click("btnAddUser", addUsers);
+                        Monitor.WaitFor(() => monitor.Ui(() => userName.Text == ""));
+                    }
+                    monitor.Close(addUsers, DialogResult.OK);
+                    var members = monitor.Control<ListBox>("lbUsers", manager);
+                    Assert.Equal(new[] { "carol", "dave" }, monitor.Ui(() => members.Items.Cast<string>().ToArray()));
+
+                    monitor.Click("btnUsersView", manager);
+                    var usersView = monitor.Dialog<UsersViewForm>();
+                    var grid = monitor.Control<DataGridView>("dgvUsersView", usersView);
+                    monitor.Ui(() =>
+                    {
+                        var daveGroup = grid.Rows.Cast<DataGridViewRow>().Single(row => (string)row.Cells[0].Value == "dave").Cells[1];
+                        // Mono's DataGridView moves off its first current cell only at the second try
+                        grid.CurrentCell = daveGroup;
+                        grid.CurrentCell = daveGroup;
+                        var combo = (ComboBox)grid.EditingControl;
+                        combo.SelectedIndex = combo.Items.IndexOf("QA");
+                        return 0;
+                    });
+                    monitor.Click("btnOk", usersView);
+                    Monitor.WaitFor(() => monitor.Ui(() => usersView.IsDisposed));
+
+                    monitor.Click("btnOk", manager);
+                    Monitor.WaitFor(() => monitor.Ui(() => !manager.Visible));
+                    var saved = new DraroLia.XmlBridge(string.Empty);
+                    saved.loadGroupMgrXml(groupsXml);
+                    Assert.Equal(new[] { "design", "qa" }, saved.GroupDict.Keys.OrderBy(key => key));
+                    Assert.Equal("Design", saved.getUserGroup("carol"));
+                    Assert.Equal("QA", saved.getUserGroup("dave"));
+                }
+                finally
+                {
+                    File.Delete(groupsXml);
+                }
+            }
+        }
+
+        [Fact]
+        public void Job8_AuthorizedBorrowersAndBorrowedUsersDialogs()
+        {
+            var borrowedXml = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "borrowed.xml");
+            var expiry = DateTime.UtcNow.AddDays(2).ToString(DraroLia.EndPoint.EXPIRATION_FMT);
+            File.WriteAllText(borrowedXml, "<managment><borrowed_list><endpoint user_name=\"erin\" licence=\"net.cml\" user_ip=\"10.0.0.7\" user_key=\"k1\" exp_date=\"" + expiry
+                + "\" prod_name=\"ProdX\" prod_ver=\"3\" /></borrowed_list><authorized_list><endpoint user_name=\"erin\" /><endpoint user_name=\"frank\" /></authorized_list></managment>");
+            using (var monitor = new Monitor())
+            {
+                try
+                {
+                    monitor.Click("btnAuthorizedBorrow");
+                    var authorized = monitor.Dialog<AuthorizedBorrowUsersForm>();
+                    var grid = monitor.Control<DataGridView>("dgvUsers", authorized);
+                    var rows = monitor.Ui(() => grid.Rows.Cast<DataGridViewRow>().Where(row => !row.IsNewRow).ToList());
+                    Assert.Equal(new[] { "erin:True", "frank:True" }, monitor.Ui(() => rows.Select(row => row.Cells[3].Value + ":" + row.Cells[0].Value).OrderBy(text => text).ToArray()));
+                    monitor.Ui(() =>
+                    {
+                        rows.Single(row => (string)row.Cells[3].Value == "frank").Cells[0].Value = false;
+                        return grid.Rows.Add(true, "", "", "gina", "");
+                    });
+                    monitor.Click("btnOk", authorized);
+                    Monitor.WaitFor(() => monitor.Ui(() => !authorized.Visible));
+
+                    var saved = new DraroLia.XmlBridge(string.Empty);
+                    Assert.True(saved.LoadBorrowedXml());
+                    Assert.Equal(new[] { "erin", "gina" }, saved.AuthorizedBag.Select(endPoint => endPoint.UserName).OrderBy(name => name));
+
+                    monitor.Click("btnBorrowedUserList");
+                    var borrowed = monitor.Dialog<BorrowedUserListForm>();
+                    var list = monitor.Control<ListView>("lvBorrowed", borrowed);
+                    Assert.Equal(new[] { "erin", "net.cml", "ProdX", "3", expiry }, monitor.Ui(() => list.Items.Cast<ListViewItem>().Single().SubItems.Cast<ListViewItem.ListViewSubItem>().Select(sub => sub.Text).ToArray()));
+                    monitor.Close(borrowed, DialogResult.Cancel);
+                }
+                finally
+                {
+                    File.Delete(borrowedXml);
+                }
+            }
+        }
+    }
+}
