@@ -35,7 +35,7 @@ namespace VXelementsApiExample
                 Console.WriteLine("Scan started, " + scan.FrameCount + " frame(s)");
             scan.ScanStartedEvent.RemoveEvent(onScanStarted);
 
-            scan.SaveTriangleModel(fileName, FileFormat.StlBinary);
+            scan.SaveTriangleModel(System.IO.Path.GetFullPath(fileName), FileFormat.StlBinary); // the host resolves a relative name in its own folder
             Console.WriteLine("Model saved to " + fileName);
 
             ApiManager.VXelements.Exit();

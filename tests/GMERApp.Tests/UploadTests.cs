@@ -77,6 +77,18 @@ namespace GMERApp.Tests
         }
 
         [Fact]
+        public void UploadsAFileOver16MbInParts()
+        {
+            // From 16 MB the SDK's TransferUtility switches to a multipart upload.
+            var data = new byte[20 * 1024 * 1024];
+            new Random(20).NextBytes(data);
+            string file = Path.Combine(work, "scan.stl");
+            File.WriteAllBytes(file, data);
+            Run(file);
+            Assert.Equal(data, File.ReadAllBytes(Path.Combine(store, "syrevex-uploads", "scan.stl")));
+        }
+
+        [Fact]
         public void UploadsIntoTheSubBucket()
         {
             Run("-b", "syrevex", "-s", "daily", "-f", NewFile("scan.txt"));

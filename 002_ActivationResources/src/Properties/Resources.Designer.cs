@@ -519,7 +519,7 @@ namespace ActivationResources.Properties {
         /// <summary>
         ///   Looks up a localized string.
         /// </summary>
-        internal static string CHECK_FEATURES {
+        public static string CHECK_FEATURES {
             get {
                 return ResourceManager.GetString("CHECK_FEATURES", resourceCulture);
             }

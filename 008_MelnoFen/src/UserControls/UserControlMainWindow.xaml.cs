@@ -302,10 +302,10 @@ namespace MelnoFen.UserControls
 
 		    if (IsTemperatureStable)
 		    {
-                // The begin screen is refreshed only on the change into 2 while connecting or at
-                // Begin. Later stable reports just keep 2, so the user's selection is not reset on
-                // every status update.
-                if (DeviceReady != 2 && (_state == CompensationStates.Connect || _state == CompensationStates.Begin))
+                // The begin screen is refreshed only on the change into 2 while connecting, at
+                // Begin, or on the Version3 screen before Start (Position). Later stable reports
+                // just keep 2, so the user's selection is not reset on every status update.
+                if (DeviceReady != 2 && (_state == CompensationStates.Connect || _state == CompensationStates.Begin || (_state == CompensationStates.Position && SelectedUC is UserControlVersion3Compensation)))
 		        {
                     DeviceReady = 2;
                     UpdateScreenForBegin();
@@ -604,7 +604,8 @@ namespace MelnoFen.UserControls
 			Task.Factory.StartNew(() => this.Dispatcher.Invoke((Action)(() =>
 			{
 				// Both screens are filled the same way. The input screen is filled only at Begin;
-				// the Version3 screen is also filled while connecting.
+				// the Version3 screen also while connecting and before Start (Position, which its
+				// UpdateScreenForBegin sets before this runs).
 				if (_state == CompensationStates.Begin && SelectedUC is UserControlInputScreen)
 				{
 					UserControlInputScreen input = SelectedUC as UserControlInputScreen;
@@ -637,7 +638,7 @@ namespace MelnoFen.UserControls
 						}
 					}
 				}
-				else if ((_state == CompensationStates.Connect || _state == CompensationStates.Begin) && SelectedUC is UserControlVersion3Compensation)
+				else if ((_state == CompensationStates.Connect || _state == CompensationStates.Begin || _state == CompensationStates.Position) && SelectedUC is UserControlVersion3Compensation)
 				{
 					UserControlVersion3Compensation input = SelectedUC as UserControlVersion3Compensation;
 					string lastdotPlateSelected = MelnoFen.Properties.Settings.Default.LastDotPlateSelected;
