@@ -3,11 +3,14 @@
  * that GeoApi.Initialize and the example's path (examples/SyrevexApi) reach. It keeps the objects
  * and property values the wrappers hand it and gives them back, and BestFitPlane computes its plane
  * (centroid and least-squares normal) from the points it is given. Errors go back to managed code
- * through the callbacks that the wrappers' SWIGExceptionHelper registers.
- * Build: gcc -shared -fPIC -o libcsharpapiv3.so csharpapiv3.c -lm (stubs/csharpapiv3/csharpapiv3.targets). */
+ * through the callbacks that the wrappers' SWIGExceptionHelper registers. Its object and property
+ * store (csharpapiv3.h) is shared with the Surface module stand-in, csharpapiv3surface.c.
+ * Build: gcc -shared -fPIC -Wl,-soname,libcsharpapiv3.so -o libcsharpapiv3.so csharpapiv3.c -lm
+ * (stubs/csharpapiv3/csharpapiv3.targets). */
 #include <math.h>
 #include <stdlib.h>
 #include <string.h>
+#include "csharpapiv3.h"
 
 typedef void (*ExceptionFn)(const char *message);
 typedef void (*ArgumentExceptionFn)(const char *message, const char *paramName);
@@ -26,30 +29,11 @@ void SWIGRegisterWStringCallback_csharpapiv3(void *callback) { (void)callback; }
 
 /* ---- objects ---------------------------------------------------------------------------------- */
 
-typedef struct Obj Obj;
-struct Obj {
-  int refs;
-  const char *type;       /* native type string */
-  /* a property map (data object, operation, database) */
-  Obj **props;
-  int nprops;
-  int warnAboutPropertyNotExisting;
-  double *pts;            /* geoapi.points.Points: x, y, z of each point */
-  int npts;
-  /* a property: one named value of a map */
-  char *name;
-  const char *valueType;  /* "int", Vector3D or DataObject */
-  int ival;
-  Obj *oval;              /* vector or data object */
-  /* a Vector3D */
-  double v[3];
-};
+const char T_INT[] = "int", T_BOOL[] = "bool", T_STRING[] = "string",
+    T_DATAOBJECT[] = "geoapi.datamodel.DataObject";
+static const char T_VECTOR3D[] = "geoapi.math.Vector3D", T_POINTS[] = "geoapi.points.Points";
 
-static const char T_INT[] = "int", T_VECTOR3D[] = "geoapi.math.Vector3D",
-    T_DATAOBJECT[] = "geoapi.datamodel.DataObject",
-    T_POINTS[] = "geoapi.points.Points";
-
-static Obj *new_obj(const char *type) {
+Obj *new_obj(const char *type) {
   Obj *o = calloc(1, sizeof(Obj));
   o->refs = 1;
   o->type = type;
@@ -61,12 +45,13 @@ static Obj *ref(Obj *o) {
   return o;
 }
 
-static void unref(Obj *o) {
+void unref(Obj *o) {
   if (!o || __atomic_sub_fetch(&o->refs, 1, __ATOMIC_SEQ_CST) != 0) return;
   for (int i = 0; i < o->nprops; i++) unref(o->props[i]);
   unref(o->oval);
   free(o->props);
   free(o->pts);
+  free(o->sval);
   free(o->name);
   free(o);
 }
@@ -93,14 +78,14 @@ char *DataObject_typeString(Obj *o) { return strdup(o ? o->type : ""); }
 
 /* ---- property maps ---------------------------------------------------------------------------- */
 
-static Obj *find(Obj *map, const char *name) {
+Obj *find(Obj *map, const char *name) {
   for (int i = 0; map && i < map->nprops; i++)
     if (strcmp(map->props[i]->name, name) == 0) return map->props[i];
   return NULL;
 }
 
 /* The property called name, made if missing, emptied and given the value type valueType. */
-static Obj *slot(Obj *map, const char *name, const char *valueType) {
+Obj *slot(Obj *map, const char *name, const char *valueType) {
   Obj *p = find(map, name);
   if (!p) {
     p = new_obj("geoapi.datamodel.Property");
@@ -110,6 +95,8 @@ static Obj *slot(Obj *map, const char *name, const char *valueType) {
   }
   unref(p->oval);
   p->oval = NULL;
+  free(p->sval);
+  p->sval = NULL;
   p->valueType = valueType;
   return p;
 }
@@ -126,11 +113,18 @@ void PropertyMap_setWarnAboutPropertyNotExisting(Obj *map, int warn) { map->warn
 Obj *PropertyMap_getP(Obj *map, const char *name) { return find(map, name); }
 char *Property_typeString(Obj *p) { return strdup(p->valueType); }
 
+void PropertyMap_set__SWIG_2(Obj *map, const char *name, int b) { slot(map, name, T_BOOL)->ival = b; }
+void PropertyMap_set__SWIG_3(Obj *map, const char *name, Obj *s) { slot(map, name, T_STRING)->sval = u16dup(s->sval); }
+
 void PropertyMap_set__SWIG_4(Obj *map, const char *name, Obj *dataObject) {
   slot(map, name, T_DATAOBJECT)->oval = ref(dataObject);
 }
 
 int PropertyMap_getIntValue(Obj *map, const char *name) { Obj *p = value(map, name, T_INT); return p ? p->ival : 0; }
+int PropertyMap_getBoolValue(Obj *map, const char *name) { Obj *p = value(map, name, T_BOOL); return p ? p->ival : 0; }
+
+/* The property itself serves as the GeoString that the wrapper reads and does not delete. */
+Obj *PropertyMap_getStringValue(Obj *map, const char *name) { return value(map, name, T_STRING); }
 
 /* A copy that the returned wrapper owns. */
 Obj *PropertyMap_getGeoVectorValue(Obj *map, const char *name) {
@@ -143,6 +137,19 @@ Obj *PropertyMap_getDataObjectValue(Obj *map, const char *name) {
   Obj *p = find(map, name);
   return p && p->valueType == T_DATAOBJECT ? p->oval : NULL;
 }
+
+/* ---- GeoString: a UTF-16 string ------------------------------------------------------------- */
+
+uint16_t *u16dup(const uint16_t *s) {
+  size_t n = 0;
+  while (s && s[n]) n++;
+  return s ? memcpy(malloc((n + 1) * 2), s, (n + 1) * 2) : NULL;
+}
+
+Obj *new_GeoString__SWIG_0(void) { return new_obj("geoapi.datamodel.GeoString"); }
+void GeoString_setWCharT__SWIG_1(Obj *g, const uint16_t *s) { free(g->sval); g->sval = u16dup(s); }
+uint16_t *GeoString_ucs2(Obj *g) { return g->sval; }
+void delete_GeoString(Obj *g) { unref(g); }
 
 /* ---- database --------------------------------------------------------------------------------- */
 
