@@ -74,25 +74,34 @@ namespace VXelementsApi.Tests
             hosts.AddRange(Process.GetProcessesByName("VXelementsApiImplementation"));
         }
 
-        public void Dispose()
+        /// <summary>Ends the hosts kept so far that still run: after each test, so that a failed one leaves none to the next.</summary>
+        public void EndHosts()
         {
             foreach (Process host in hosts)
             {
                 try
                 {
                     if (!host.HasExited)
+                    {
                         host.Kill();
+                        host.WaitForExit();
+                    }
                 }
                 catch (InvalidOperationException)
                 {
                 }
             }
+            hosts.Clear();
+        }
+
+        public void Dispose()
+        {
             SetPath(savedPath as string);
             Directory.Delete(TempFolder, true);
         }
     }
 
-    public class ApiManagerTests : IClassFixture<Installation>
+    public class ApiManagerTests : IClassFixture<Installation>, IDisposable
     {
         readonly Installation installation;
 
@@ -100,6 +109,11 @@ namespace VXelementsApi.Tests
         {
             this.installation = installation;
             installation.SetPath(installation.HostFolder);
+        }
+
+        public void Dispose()
+        {
+            installation.EndHosts();
         }
 
         static void Connect(bool advanced)
@@ -119,8 +133,14 @@ namespace VXelementsApi.Tests
         void ConnectStartingHost(Action connect)
         {
             Assert.Empty(Process.GetProcessesByName("VXelementsApiImplementation"));
-            connect();
-            installation.TrackStartedHosts();
+            try
+            {
+                connect();
+            }
+            finally
+            {
+                installation.TrackStartedHosts();
+            }
         }
 
         /// <summary>Does what ends the host and waits until the ApiManager reports the disconnection.</summary>
@@ -161,6 +181,19 @@ namespace VXelementsApi.Tests
             Assert.False(ApiManager.IsConnected);
             VXelementsException e = Assert.Throws<VXelementsException>(() => ApiManager.VXelements);
             Assert.Equal(VXelementsException.Cause.NotConnected, e.ExceptionCause);
+        }
+
+        // job 1: a program that reconnects starts the host again
+        [Fact]
+        public void Connect_AfterTheStartedHostExited_StartsItAgain()
+        {
+            ConnectStartingHost(ApiManager.Connect);
+            WaitForDisconnection(false, () => ApiManager.VXelements.Exit());
+
+            ConnectStartingHost(ApiManager.Connect);
+            Assert.Equal(IVXelements.ApiVersion, ApiManager.VXelements.ExecutingApiVersion);
+
+            WaitForDisconnection(false, () => ApiManager.VXelements.Exit());
         }
 
         // job 2

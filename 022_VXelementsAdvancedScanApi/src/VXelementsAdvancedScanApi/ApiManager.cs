@@ -119,7 +119,8 @@ namespace VXelementsAdvancedScanApi
                 }
 
                 // If not running, try to start the software
-                if (Process.GetProcessesByName(spVxApiProcessName).Length == 0)
+                bool vbStarted = Process.GetProcessesByName(spVxApiProcessName).Length == 0;
+                if (vbStarted)
                 {
                     // Connect to or start VXelements
                     EventWaitHandle wait = new EventWaitHandle(false, EventResetMode.AutoReset, "VXelementsApiClient_WaitHandle");
@@ -192,6 +193,21 @@ namespace VXelementsAdvancedScanApi
                 try
                 {
                     mpVXelements = (IVXelements)Activator.GetObject(typeof(IVXelements), "ipc://VXelementsApiChannel/VXelementsObject");
+
+                    // Mono: the port that ended the wait appears when the host binds it, some milliseconds before it listens, and a call
+                    // made in between is refused: ask a host that was started here again until it answers or ends
+                    while (vbStarted && Type.GetType("Mono.Runtime") != null && !vS.HasExited)
+                    {
+                        try
+                        {
+                            _ = mpVXelements.ExecutingApiVersion;
+                            break;
+                        }
+                        catch (RemotingException)
+                        {
+                            Thread.Sleep(10);
+                        }
+                    }
                     
                     // Check the API versions
                     if (VXelementsApi.IVXelements.ApiVersion > mpVXelements.ExecutingApiVersion)

@@ -176,6 +176,21 @@ namespace VXelementsApi
 				{
 					// initialize remoting proxy
 					ApiManager.mpVXelements = (IVXelements)Activator.GetObject(typeof(IVXelements),"ipc"+"://"+"VXelementsApiChannel"+"/"+"VXelementsObject");
+
+					// Mono: the port that ended the wait appears when the host binds it, some milliseconds before it listens, and a call
+					// made in between is refused: ask a host that was started here again until it answers or ends
+					while (WaitHandle != null && Type.GetType("Mono.Runtime") != null && !_VXelementsProcess.HasExited)
+					{
+						try
+						{
+							_ = ApiManager.mpVXelements.ExecutingApiVersion;
+							break;
+						}
+						catch (RemotingException)
+						{
+							Thread.Sleep(10);
+						}
+					}
 				
 					// make sure API is compatible
                     if (ApiManager.mpVXelements.ExecutingApiVersion < IVXelements.ApiVersion)
