@@ -1,9 +1,9 @@
 // Stand-in for Windows' service control manager, reached through System.ServiceProcess.ServiceController.
 // Mono lacks that host (GetServices() throws NotImplementedException), so the monitor references this
-// assembly instead. Only the members the monitor calls are here. The installed services and their states
-// are kept in a tab-separated file, $SCM_SERVICES, else ~/.scm-services (one "name<TAB>status" a line);
-// without that file one service is installed: "AlveNor", Stopped. Start and Stop change the state only:
-// they start no program (start the licence server yourself).
+// assembly instead when it is built off Windows. Only the members the monitor calls are here. The installed
+// services and their states are kept in a tab-separated file, $SCM_SERVICES, else ~/.scm-services (one
+// "name<TAB>status" a line); without that file one service is installed: "AlveNor", Stopped. Start and Stop
+// change the state only: they start no program (start the licence server yourself).
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using AlveNor.Tests;
 using Xunit;
 
 namespace GroupMgr.Tests
@@ -13,11 +14,11 @@ namespace GroupMgr.Tests
         {
             using (var monitor = new Monitor("Running"))
             {
-                monitor.Channel.WaitForConnection();
-                monitor.Channel.Send("SRT" + TimeSpan.FromHours(1).Ticks, "$$$");
                 var statusBar = monitor.Control<StatusBar>("sbrServiceStatus");
                 Assert.Equal("Service status: Running", monitor.Ui(() => statusBar.Panels[0].Text));
-                Monitor.WaitFor(() => monitor.Ui(() => statusBar.Panels[1].Text.StartsWith("Up time: 01:00:0")));
+                // the up time stays at zero until the server's start time arrives
+                var upTime = Monitor.WaitFor(() => monitor.Ui(() => statusBar.Panels[1].Text.StartsWith("Up time: 00:00:00") ? null : statusBar.Panels[1].Text));
+                Assert.InRange((monitor.Server.Service.GetServerTime() - TimeSpan.Parse(upTime.Substring("Up time: ".Length))).TotalSeconds, 0, 3);
                 Assert.Equal("The AlveNor service is installed", monitor.Control<Label>("lblInstallationStatus").Text);
             }
         }
@@ -40,10 +41,12 @@ namespace GroupMgr.Tests
                 {
                     monitor.Click("btnStart");
                     Monitor.WaitFor(() => state() == "Service status: Running");
-                    monitor.Channel.WaitForConnection();
                     monitor.Click("btnReload");
-                    monitor.Channel.WaitForConnection();
                     Assert.Equal("Service status: Running", state());
+                    // after the restart the window follows the server again
+                    var users = monitor.Control<ListView>("listViewUesrs");
+                    using (var alice = monitor.Server.Connect("alice"))
+                        Monitor.WaitFor(() => monitor.Ui(() => users.Items.Cast<ListViewItem>().Any(item => item.SubItems[1].Text == alice.Point)));
                     monitor.Click("btnStop");
                     Monitor.WaitFor(() => state() == "Service status: Stopped");
                 }
@@ -87,37 +90,46 @@ namespace GroupMgr.Tests
         public void Job4_ClientsActivitiesListFilterSortClearAndAdvancedTree()
         {
             using (var monitor = new Monitor("Running", "-a"))
+            using (var first = monitor.Server.Connect("alice", 7))
             {
-                monitor.Channel.WaitForConnection();
-                monitor.Channel.Send(
-                    "ACPbob,10.0.0.6:50002,Joined,2,10:00:00,12/13/2025 10:00:00,1,ProdX;",
-                    "USRalice,10.0.0.5:50001,CONNECT,0,10:00:05,12/13/2025 10:00:05,7,ProdY;",
-                    "$$$",
-                    "USRbob,10.0.0.6:50002,GRAB,3,10:00:09,12/13/2025 10:00:00,1,ProdX;carol,10.0.0.8:50003,CONNECT,0,10:00:10,12/13/2025 10:00:10,4,ProdY;",
-                    "USRcarol,10.0.0.8:50003,DISCONNECT,0,10:00:12,12/13/2025 10:00:10,4,ProdY;");
                 var tabs = monitor.Control<TabControl>("tabControl1");
                 monitor.Ui(() => tabs.SelectedIndex = 1);
                 var users = monitor.Control<ListView>("listViewUesrs");
-                Monitor.WaitFor(() => monitor.Ui(() => users.Items.Count == 5));
+                Action<int> rows = count => Monitor.WaitFor(() => monitor.Ui(() => users.Items.Count == count));
+                rows(1);
+                using (var second = monitor.Server.Connect("alice", 8))
+                {
+                    rows(2);
+                    // a module the licence manager would have granted; the grab that follows is refused
+                    monitor.Server.Service.getUserByName("alice").IncrGrabItems(first.Point, "MOD_A", "PROD", string.Empty);
+                    first.Send("<GRAB><PROD><10><MOD_B><1><0><0><5>");
+                    rows(3);
+                    // the request, then the end of the session
+                    second.Send("<DISCONNECT><PROD><10><CORE>");
+                    rows(5);
+                    Assert.Equal(new[] { first.Point, second.Point, first.Point, second.Point, second.Point }, Column(monitor, users, 1));
+                }
+                Assert.Equal(new[] { "Joined", "Joined", "GRAB", "DISCONNECT", "DISCONNECT" }, Column(monitor, users, 3));
+                Assert.Equal(new[] { "0", "0", "1", "0", "0" }, Column(monitor, users, 6));
 
                 var showConnected = monitor.Control<CheckBox>("cbShowConnected");
                 monitor.Ui(() => showConnected.Checked = true);
-                Assert.Equal(new[] { "Joined" }, Column(monitor, users, 3));
+                Assert.Equal(new[] { "Joined", "Joined" }, Column(monitor, users, 3));
                 monitor.Ui(() => showConnected.Checked = false);
                 Assert.Equal(5, monitor.Ui(() => users.Items.Count));
 
-                ClickColumn(monitor, users, 0);
-                Assert.Equal(new[] { "alice", "bob", "bob", "carol", "carol" }, Column(monitor, users, 0));
-                ClickColumn(monitor, users, 0);
-                Assert.Equal(new[] { "carol", "carol", "bob", "bob", "alice" }, Column(monitor, users, 0));
+                ClickColumn(monitor, users, 3);
+                Assert.Equal(new[] { "DISCONNECT", "DISCONNECT", "GRAB", "Joined", "Joined" }, Column(monitor, users, 3));
+                ClickColumn(monitor, users, 3);
+                Assert.Equal(new[] { "Joined", "Joined", "GRAB", "DISCONNECT", "DISCONNECT" }, Column(monitor, users, 3));
 
                 // one row a user, one child row an application; a disconnected application's row goes
                 var tree = monitor.Control<AdvancedDataGridView.TreeGridView>("treeGridView1");
-                Assert.Equal(new[] { "bob", "10.0.0.6:50002", "alice", "10.0.0.5:50001", "carol" }, monitor.Ui(() => tree.Rows.Cast<DataGridViewRow>().Select(row => (string)row.Cells[0].Value).ToArray()));
-                Assert.Equal(new[] { "3", "3", "0", "0", "0" }, monitor.Ui(() => tree.Rows.Cast<DataGridViewRow>().Select(row => (string)row.Cells[2].Value).ToArray()));
+                Assert.Equal(new[] { "alice", first.Point }, monitor.Ui(() => tree.Rows.Cast<DataGridViewRow>().Select(row => (string)row.Cells[0].Value).ToArray()));
+                Assert.Equal(new[] { "1", "1" }, monitor.Ui(() => tree.Rows.Cast<DataGridViewRow>().Select(row => (string)row.Cells[2].Value).ToArray()));
 
                 monitor.Click("btnClear");
-                Monitor.WaitFor(() => monitor.Ui(() => users.Items.Count == 0));
+                rows(0);
             }
         }
 
@@ -126,18 +138,23 @@ namespace GroupMgr.Tests
         {
             using (var monitor = new Monitor("Running"))
             {
-                monitor.Channel.WaitForConnection();
-                monitor.Channel.Send("ERRbob#36#No seat available#Warning#12/13/2025 10:00:00;alice#33#No module#Fatal#12/13/2025 10:00:01;");
                 var tabs = monitor.Control<TabControl>("tabControl1");
                 monitor.Ui(() => tabs.SelectedIndex = 2);
                 var errors = monitor.Control<ListView>("lvErrors");
+                using (var alice = monitor.Server.Connect("alice"))
+                {
+                    // nobody holds MOD_A: the request fails
+                    Assert.StartsWith("ERR.", alice.Send("<USERSLIST><PROD><MOD_A>"));
+                    Monitor.WaitFor(() => monitor.Ui(() => errors.Items.Count == 1));
+                }
                 Monitor.WaitFor(() => monitor.Ui(() => errors.Items.Count == 2));
-                Assert.Equal(new[] { "bob", "36", "No seat available", "12/13/2025 10:00:00" }, monitor.Ui(() => errors.Items[0].SubItems.Cast<ListViewItem.ListViewSubItem>().Select(sub => sub.Text).ToArray()));
+                Assert.Equal(new[] { "alice", "alice" }, Column(monitor, errors, 0));
+                Assert.Equal(new[] { "USERSLIST: Request Process Failed", "Client Connection Broken!" }, Column(monitor, errors, 2));
 
-                ClickColumn(monitor, errors, 1);
-                Assert.Equal(new[] { "33", "36" }, Column(monitor, errors, 1));
-                ClickColumn(monitor, errors, 1);
-                Assert.Equal(new[] { "36", "33" }, Column(monitor, errors, 1));
+                ClickColumn(monitor, errors, 2);
+                Assert.Equal(new[] { "Client Connection Broken!", "USERSLIST: Request Process Failed" }, Column(monitor, errors, 2));
+                ClickColumn(monitor, errors, 2);
+                Assert.Equal(new[] { "USERSLIST: Request Process Failed", "Client Connection Broken!" }, Column(monitor, errors, 2));
 
                 monitor.Click("btnClearErrors");
                 Monitor.WaitFor(() => monitor.Ui(() => errors.Items.Count == 0));
@@ -148,19 +165,15 @@ namespace GroupMgr.Tests
         public void Job6_RemoveAUserPickedFromTheServersList()
         {
             using (var monitor = new Monitor("Running"))
+            using (monitor.Server.Connect("alice"))
             {
-                monitor.Channel.WaitForConnection();
                 monitor.Click("btnRemoveUser");
-                monitor.Channel.WaitForConnection();
-                Assert.Equal("Userlist", monitor.Channel.NextCommand("Userlist"));
-                monitor.Channel.Send("LSTalice;bob;");
-
                 var dialog = monitor.Dialog<RemoveUserForm>();
                 var users = monitor.Control<CheckedListBox>("clbUsers", dialog);
-                Assert.Equal(new[] { "alice", "bob" }, monitor.Ui(() => users.Items.Cast<string>().ToArray()));
-                monitor.Ui(() => { users.SetItemChecked(1, true); return 0; });
+                Assert.Equal(new[] { "alice" }, monitor.Ui(() => users.Items.Cast<string>().ToArray()));
+                monitor.Ui(() => { users.SetItemChecked(0, true); return 0; });
                 monitor.Close(dialog, DialogResult.OK);
-                Assert.Equal("RemoveUser:bob", monitor.Channel.NextCommand("RemoveUser"));
+                Assert.True(LicenceServer.Until(() => monitor.Server.Service.getUserByName("alice") == null));
             }
         }
 
@@ -217,7 +230,7 @@ namespace GroupMgr.Tests
                         return 0;
                     });
                     monitor.Click("btnOk", usersView);
-                    Monitor.WaitFor(() => monitor.Ui(() => usersView.IsDisposed));
+                    Monitor.WaitFor(() => monitor.Ui(() => !usersView.Visible));
 
                     monitor.Click("btnOk", manager);
                     Monitor.WaitFor(() => monitor.Ui(() => !manager.Visible));
@@ -231,6 +244,22 @@ namespace GroupMgr.Tests
                 {
                     File.Delete(groupsXml);
                 }
+            }
+        }
+
+        [Fact]
+        public void Job7_UsersViewOkWithoutAChangeGivesTheGroupManagerBack()
+        {
+            using (var monitor = new Monitor("Running"))
+            {
+                monitor.Click("btnGroupMgr");
+                var manager = monitor.Dialog<GroupMgrForm>();
+                monitor.Click("btnUsersView", manager);
+                var usersView = monitor.Dialog<UsersViewForm>();
+                monitor.Click("btnOk", usersView);
+                Monitor.WaitFor(() => monitor.Ui(() => !usersView.Visible));
+                monitor.Click("btnCancel", manager);
+                Monitor.WaitFor(() => monitor.Ui(() => !manager.Visible));
             }
         }
 

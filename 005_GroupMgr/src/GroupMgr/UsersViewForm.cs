@@ -205,7 +205,7 @@ namespace GroupMgr
                     }
                 }
             }
-            this.Dispose();
+            Close();
         }
 
         private void Close_Click(object sender, EventArgs e)
