@@ -12,6 +12,15 @@ from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
 ROOT = os.path.abspath(sys.argv[1])
 UPLOADS = {}   # upload id -> {part number: bytes}, until the upload is completed or aborted
 
+def etag(data):
+    return '"%x"' % (hash(data) & 0xffffffff)
+
+def store(path, data):
+    os.makedirs(os.path.dirname(path), exist_ok=True)
+    with open(path, 'wb') as f:
+        f.write(data)
+    return etag(data)
+
 def read_aws_chunked(stream):
     # aws-chunked body: "<hex size>[;chunk-signature=...]\r\n<data>\r\n" ... "0...\r\n", then optional trailers.
     data = b''
@@ -65,11 +74,8 @@ class Handler(BaseHTTPRequestHandler):
             if parts is None:
                 return self.reply(404, b'<Error><Code>NoSuchUpload</Code></Error>')
             parts[int(query['partNumber'][0])] = body
-            return self.reply(200, headers=[('ETag', '"%x"' % (hash(body) & 0xffffffff))])
-        os.makedirs(os.path.dirname(path), exist_ok=True)
-        with open(path, 'wb') as f:
-            f.write(body)
-        self.reply(200, headers=[('ETag', '"%x"' % (hash(body) & 0xffffffff))])
+            return self.reply(200, headers=[('ETag', etag(body))])
+        self.reply(200, headers=[('ETag', store(path, body))])
 
     def do_POST(self):
         body = self.body()
@@ -90,16 +96,12 @@ class Handler(BaseHTTPRequestHandler):
         numbers = [int(e.text) for e in ET.fromstring(body).iter() if e.tag.endswith('PartNumber')]
         if not all(n in parts for n in numbers):
             return self.reply(400, b'<Error><Code>InvalidPart</Code></Error>')
-        data = b''.join(parts[n] for n in numbers)
-        os.makedirs(os.path.dirname(path), exist_ok=True)
-        with open(path, 'wb') as f:
-            f.write(data)
+        tag = store(path, b''.join(parts[n] for n in numbers))
         del UPLOADS[query['uploadId'][0]]
-        etag = '"%x"' % (hash(data) & 0xffffffff)
         self.reply(200, ('<CompleteMultipartUploadResult><Location>http://%s%s</Location><Bucket>%s</Bucket>'
                          '<Key>%s</Key><ETag>%s</ETag></CompleteMultipartUploadResult>'
                          % (escape(self.headers.get('Host', '')), escape(urllib.parse.urlsplit(self.path).path),
-                            escape(bucket), escape(key), escape(etag))).encode())
+                            escape(bucket), escape(key), escape(tag))).encode())
 
     def do_DELETE(self):
         if UPLOADS.pop(self.query().get('uploadId', [''])[0], None) is None:
