@@ -238,7 +238,7 @@ namespace ActivationResources
             // Non-short-circuit & evaluates every term; all terms are plain booleans, so the
             // result is the same as &&.
             bool hasAllRequire = hasEmail & hasPhone & hasCompany & hasCountry & hasIndustry & hasAddress & 
-                                    hasCity & hasZipCode & hasGEAS & hasComms;
+                                    hasCity & hasZipCode & hasGEAS & hasComms & hasFirstNameEntry & hasLastNameEntry;
 
             // Field Contents
             bool hasNonLatinCompany = Requests.HasNonLatinChars(txtCompany.Text);
@@ -335,8 +335,8 @@ namespace ActivationResources
                 this.lblStatus.Text = string.Empty;
             }
 
-            // Only this full result allows a submit. First and last name are highlighted but are
-            // not part of the returned result, so a form with empty names can still be sent.
+            // Only this full result allows a submit. First and last name count among the
+            // required fields, so a form with empty names cannot be sent.
             return hasAllRequire && !hasNonLatinChar && hasValidPhone && hasValidEmail;
         }
 
