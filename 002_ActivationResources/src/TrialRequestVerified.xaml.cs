@@ -652,6 +652,8 @@ namespace ActivationResources
                     lblStatus.Inlines.Add(new Run(statusMessage));
                     
                     EnableInput(false);
+                    txtEmail.IsEnabled = true;
+                    txtEmail.IsTabStop = true;
 
                     lblVerificationCode.Visibility = Visibility.Hidden;
                     txtVerifiationCode.Visibility = Visibility.Hidden;
