@@ -447,6 +447,9 @@ namespace DraroLia {
 		/// <param name="moduleName"></param>
 		/// <returns>The item holding the module, or null</returns>
 		public LicItemInfo GetModuleInfo(String moduleName) {
+			if (m_licItemList == null)
+				return null;
+
 			foreach (var lItem in m_licItemList) {
 				if (lItem.IsItemExists(moduleName))
 					return lItem;

@@ -489,8 +489,11 @@ namespace DraroLia
 
         public LicItemInfo GetModuleInfo(string moduleName)
         {
-            // Throws NullReferenceException if CreateLicInfo has not filled the list yet; the
-            // first matching entry wins.
+            // The first matching entry wins; null before CreateLicInfo has filled the list.
+            if (m_licItemList == null)
+            {
+                return null;
+            }
             foreach (var x in m_licItemList)
             {
                 if (x.IsItemExists(moduleName))
