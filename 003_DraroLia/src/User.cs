@@ -222,6 +222,10 @@ namespace DraroLia
                 {
                     moduleObj.IncrUsage();
                 }
+                if (isBorrowRequest)
+                {
+                    moduleObj.IsBorrowed = isBorrowRequest;
+                }
             }
             else
             {
@@ -362,8 +366,8 @@ namespace DraroLia
 
         public int GetModuleCount(string itemName, StringBuilder sb = null)
         {
-            ModuleUsageDetails moduleObj = null;
-            if (moduleList == null || !moduleList.TryGetValue(itemName, out moduleObj) || moduleObj == null)
+            ModuleUsageDetails moduleObj = GetModuleDetails(itemName);
+            if (moduleObj == null)
             {
                 return 0;
             }
@@ -525,8 +529,8 @@ namespace DraroLia
             {
                 foreach (string value in appDetails.appModules)
                 {
-                    // Uses the product recorded by the last grab call, not a per-module product.
-                    RemoveModuleFromList(value, productName, string.Empty, false);
+                    // Uses the product recorded for this module by the app.
+                    RemoveModuleFromList(value, appDetails.ModuleProductName(value), string.Empty, false);
                 }
             }
             appDetails.RemoveAllModules();
