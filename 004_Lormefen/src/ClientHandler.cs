@@ -126,6 +126,8 @@ namespace Lormefen
             string errorCause = null;
             if (cliUser == null)
             {
+                ClientHandler stale;
+                ClientSockets.TryRemove(cliPoint, out stale);
                 return;
             }
             try
@@ -234,6 +236,10 @@ namespace Lormefen
                             else
                             {
                                 Int32.TryParse(message_header.Substring(6, 10), out message_length);
+                                if (message_length > rdBytes.Length)
+                                {
+                                    rdBytes = new byte[message_length];
+                                }
                                 var bc = 0;
                                 while (number_of_bytes_read < message_length)
                                 {
@@ -489,7 +495,7 @@ namespace Lormefen
                         return false;
                     }
 
-                    return ClientSocket.Client.Poll(100, SelectMode.SelectRead);
+                    return !(ClientSocket.Client.Poll(100, SelectMode.SelectRead) && ClientSocket.Client.Available == 0);
                 }
                 catch (Exception)
                 {
