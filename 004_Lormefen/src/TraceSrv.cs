@@ -464,6 +464,8 @@ namespace Lormefen
                         networkStream = tcpClient.GetStream();
                         binWriter = new BinaryWriter(networkStream);
 
+                        try
+                        {
                         string startTime = serviceObj.GetServerTime().Ticks.ToString();
 
                         if (!string.IsNullOrEmpty(startTime))
@@ -484,6 +486,15 @@ namespace Lormefen
                         if (networkStream.CanRead)
                         {
                             networkStream.BeginRead(request.readBuffer, 0, request.readBuffer.Length, new AsyncCallback(ReadCommand), request);
+                        }
+                        }
+                        catch (Exception ex)
+                        {
+                            write2LogFile(ex.Message, "SelteviaMonitor", true);
+                            binWriter.Close();
+                            networkStream.Close();
+                            tcpClient.Close();
+                            continue;
                         }
 
                         while (true)
@@ -573,6 +584,8 @@ namespace Lormefen
 
             if (packet.ParseCommand(result))
             {
+                try
+                {
                 switch (packet.Command.ToUpper())
                 {
                     case "REMOVEUSER":
@@ -587,6 +600,11 @@ namespace Lormefen
                         break;
                     default:
                         break;
+                }
+                }
+                catch (Exception ex1)
+                {
+                    write2LogFile("Exception In ReadCommand. Exp = " + ex1.Message, "SelteviaMonitor", true);
                 }
             }
             else
