@@ -63,9 +63,12 @@ namespace GroupMgr
                     {
                         userName = user.ItemArray[0].ToString();
                         dgvUsersView.Rows.Add(new object[] { userName, group.Name });
-                        // Add throws if a user name appears in more than one group; the exception
-                        // reaches the catch in UsersViewForm_Load, leaving the grid partly filled.
-                        grpUsers.Add(userName, new string[] { group.Name, group.Name });
+                        // A user name that appears in more than one group keeps the first group
+                        // as its tracked entry.
+                        if (!grpUsers.ContainsKey(userName))
+                        {
+                            grpUsers.Add(userName, new string[] { group.Name, group.Name });
+                        }
                     }
                 }
             }
