@@ -60,6 +60,7 @@ public class frmMain : Form
     private string[] names;
     private string lastUserId;
     private TcpClient clientConnection;
+    private bool connectErrorShown;
 
     private delegate void ErrorsDelegate(string tmp);
 
@@ -1126,8 +1127,8 @@ public class frmMain : Form
 		try
 		{
 			var nLen = binReader.ReadInt32();
-			var buff = new byte[nLen];
-			var len = monitorStream.Read(buff, 0, nLen);
+			var buff = binReader.ReadBytes(nLen);
+			var len = buff.Length;
 			// Example: a 10-byte frame "USRab,c..." gives the tag "USR" and the payload of the
 			// remaining 7 bytes.
 			ret = Encoding.ASCII.GetString(buff, 0, 3);
@@ -1168,8 +1169,13 @@ public class frmMain : Form
 	{
 		try
 		{
-			if (MonitorThread == null)
+			if (MonitorThread == null || !MonitorThread.IsAlive)
 			{
+				if (clientConnection != null && !clientConnection.Connected)
+				{
+					clientConnection.Close();
+					clientConnection = null;
+				}
 				MonitorThread = new Thread(OnDataArrived);
 			}
 			if (!MonitorThread.IsAlive)
@@ -1602,7 +1608,7 @@ public class frmMain : Form
     /// <summary>
     /// The port comes from the SelteviaLmMonitorPort registry value, or stays at 12126 when that value
     /// is empty. The connection goes to the IPv4 address found at load, or to "localhost" when
-    /// there is none. Failures are shown to the user rather than thrown.
+    /// there is none. A failure is shown to the user once until a connection succeeds; none is thrown.
     /// </summary>
     private void registerMonitorChanel()
     {
@@ -1618,10 +1624,13 @@ public class frmMain : Form
 				int.TryParse(portVal, out monPortNum);
 			}
 			clientConnection.Connect(localIp != null ? localIp.ToString() : "localhost", monPortNum);
+			connectErrorShown = false;
 		}
 		catch (Exception ex)
 		{
-			MessageBox.Show(this, ex.Message, "Connect Error");
+			if (!connectErrorShown)
+				MessageBox.Show(this, ex.Message, "Connect Error");
+			connectErrorShown = true;
 		}
     }
 
@@ -1638,6 +1647,8 @@ public class frmMain : Form
 		// With no resolver, the config file's DTDs and external entities are not fetched.
 		doc.XmlResolver = null;
 		var fPath = Path.Combine(textBoxExe.Text, "AlveNor.exe.config");
+		if (!File.Exists(fPath))
+			return strLogFile;
 		doc.Load(fPath);
 		var nodes = doc.SelectNodes("/configuration/system.diagnostics/sharedListeners/add[@name='rollingfile']");
 
@@ -1781,14 +1792,21 @@ public class frmMain : Form
         }
         else
         {
+            var arrivedItems = new List<ListViewItem>();
             if (listViewUesrs.Items != null && listViewUesrs.Items.Count > 0)
             {
+                foreach (ListViewItem curItem in listViewUesrs.Items)
+                {
+                    if (backlistViewUesrs == null || Array.IndexOf(backlistViewUesrs, curItem) < 0)
+                        arrivedItems.Add(curItem);
+                }
                 listViewUesrs.Items.Clear();
             }
             if (backlistViewUesrs != null)
             {
                 listViewUesrs.Items.AddRange(backlistViewUesrs);
             }
+            listViewUesrs.Items.AddRange(arrivedItems.ToArray());
             listViewUesrs.Refresh();
         }
     }
