@@ -68,11 +68,11 @@ namespace MelnoFen
             if (UpdateSnapImage != null) UpdateSnapImage(img);
             else if (img.GetCameraID() == Cameras.Left)
             {
-                UpdateSnapImageLeft(img);
+                UpdateSnapImageLeft?.Invoke(img);
             }
             else if (img.GetCameraID() == Cameras.Right)
             {
-                UpdateSnapImageRight(img);
+                UpdateSnapImageRight?.Invoke(img);
             }
 
             // Only the right image restarts the cycle, so one left image per request does not
