@@ -20,11 +20,17 @@ namespace MelnoFen
             this.DataContext = this;
             // Always called when initializing the class.
             InitializeComponent();
+            Loaded += OnLoadedStartProcess;
+        }
+
+        private void OnLoadedStartProcess(object sender, RoutedEventArgs e)
+        {
+            Loaded -= OnLoadedStartProcess;
             Process();
         }
 
         /// <summary>
-        /// Blocks the constructor until the bar reaches Maximum. Each of the 32767 steps is sent at
+        /// Runs once the control has loaded, until the bar reaches Maximum. Each of the 32767 steps is sent at
         /// Background priority and waits for the UI thread's other work, so the window keeps
         /// repainting. The counter rises by exactly 1 from 0, so the double comparison with Maximum
         /// does end.
