@@ -25,8 +25,8 @@ namespace MelnoFen
         /// <param name="success">Indicates whether the compensation was successful or not.</param>
         public UserControlResultsScreen(bool success)
         {
-            // Replaces the registered default text with the failure instructions.
-            FailureInfo = MelnoFen.Properties.Resources.FailureInstructions;
+            // Replaces the registered default text with the failure instructions, or clears it on success.
+            FailureInfo = success ? string.Empty : MelnoFen.Properties.Resources.FailureInstructions;
             // Needed for the XAML to access variables
             this.DataContext = this;
             // Always called when initializing the class.
