@@ -57,6 +57,7 @@ namespace MelnoFen.UserControls
         /// </summary>
         public void UpdateConnection()
         {
+            OnRunLiveStop();
             RunningLive = false;
             _lastCurrentPosition = -1;
             _liveClass = new LiveThreadClass(Main, false, 20, 100);
@@ -265,8 +266,10 @@ namespace MelnoFen.UserControls
                 _liveClass.RequestStop();
 
                 // Wait for the thread to stop doing whatever it is doing
-                while (_liveThread.ThreadState == ThreadState.Running)
+                while (!_liveThread.Join(10))
                 {
+                    // Lets a pending frame update from the live thread run on the UI thread.
+                    Dispatcher.Invoke(System.Windows.Threading.DispatcherPriority.Background, new Action(delegate() { }));
                 }
             }
         }
@@ -514,12 +517,12 @@ namespace MelnoFen.UserControls
                     // The picture must leave RightSidePanel before it can be added to WholePanel,
                     // since an element has only one parent.
                     RightSidePanel.Children.Remove(_imgDisp);
-                    // Clearing removes everything WholePanel holds. That includes the processing
-                    // screen and the directions, plate image and buttons declared inside it in the
-                    // XAML.
-                    if (WholePanel.Children.Count>0)
+                    // Only the processing screen is removed, so the directions, plate image and
+                    // buttons declared inside WholePanel in the XAML stay.
+                    for (int i = WholePanel.Children.Count - 1; i >= 0; i--)
                     {
-                        WholePanel.Children.Clear();
+                        if (WholePanel.Children[i] is UserControlProcessingScreen)
+                            WholePanel.Children.RemoveAt(i);
                     }
                     WholePanel.Children.Add(_imgDisp);
                 }));
@@ -543,12 +546,13 @@ namespace MelnoFen.UserControls
                     OnRunLiveStop();
                     imgLive.Visibility = Visibility.Hidden;
                     _currentPosition = 0;
-                    // As in UpdateScreenForSuccess, WholePanel loses all its children before the
-                    // results screen is added.
+                    // Only the processing screen is removed, so the directions, plate image and
+                    // buttons declared inside WholePanel in the XAML stay.
                     RightSidePanel.Children.Remove(_imgDisp);
-                    if (WholePanel.Children.Count > 0)
+                    for (int i = WholePanel.Children.Count - 1; i >= 0; i--)
                     {
-                        WholePanel.Children.Clear();
+                        if (WholePanel.Children[i] is UserControlProcessingScreen)
+                            WholePanel.Children.RemoveAt(i);
                     }
                     UserControlResultsScreen ucrs = new UserControlResultsScreen(false);
                     WholePanel.Children.Add(ucrs);
@@ -601,8 +605,8 @@ namespace MelnoFen.UserControls
         }
 
         /// <summary>
-        /// Reached when Next is 100. The processing screen fills its progress bar inside its
-        /// constructor, so this delegate returns only after the bar is full.
+        /// Reached when Next is 100. The processing screen fills its progress bar once it has
+        /// loaded, so this delegate returns as soon as the screen is added.
         /// </summary>
         void UpdateScreenForProcessing()
         {
