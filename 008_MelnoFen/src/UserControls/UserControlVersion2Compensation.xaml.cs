@@ -119,6 +119,7 @@ namespace MelnoFen.UserControls
         /// </summary>
         public void UpdateConnection()
         {
+            OnRunLiveStop();
             RunningLive = false;
             _lastCurrentPosition = -1;
             _liveClass = new LiveThreadClass(Main, false, 20, 100);
@@ -449,8 +450,8 @@ namespace MelnoFen.UserControls
         }
 
         /// <summary>
-        /// Blocks the caller until the live thread has left the Running state. Nothing happens when
-        /// live view is not running.
+        /// Blocks the caller until the live thread has ended. Nothing happens when live view is not
+        /// running.
         /// </summary>
         public void OnRunLiveStop()
         {
@@ -458,9 +459,11 @@ namespace MelnoFen.UserControls
             {
                 RunningLive = false;
                 _liveClass.RequestStop();
-                do
+                while (!_liveThread.Join(10))
                 {
-                } while (_liveThread.ThreadState == System.Threading.ThreadState.Running);
+                    // Lets a pending frame update from the live thread run on the UI thread.
+                    Dispatcher.Invoke(DispatcherPriority.Background, new Action(delegate() { }));
+                }
             }
         }
 
@@ -587,6 +590,10 @@ namespace MelnoFen.UserControls
             if (LowerPanelLeft.Children.Contains(_imgDispLeft))
             {
                 LowerPanelLeft.Children.Remove(_imgDispLeft);
+            }
+            if (WholePanel.Children.Contains(_imgDispRight))
+            {
+                WholePanel.Children.Remove(_imgDispRight);
             }
             Main.UpdateScreenForRestart();
         }
@@ -784,7 +791,7 @@ namespace MelnoFen.UserControls
 
         /// <summary>
         /// Shows a results screen built with false in WholePanel after freeing the lower panels.
-        /// Buttons are re-enabled, but the state is left unchanged here.
+        /// Buttons are re-enabled and the state becomes Done, so the next Next click closes the parent window.
         /// </summary>
         private void UpdateScreenForFailure()
         {
@@ -793,6 +800,7 @@ namespace MelnoFen.UserControls
                 {
                     NextButton.IsEnabled = true;
                     Main.NextButtonText = Properties.Resources.EXIT;
+                    Main._state = CompensationStates.Done;
                     RestartButton.IsEnabled = true;
 
                     var bitmapRight = GetImagesRight(25);
