@@ -30,14 +30,16 @@ namespace SelsaVex
         /// </summary>
         public static bool operator== ( AreaOfInterest l, AreaOfInterest r)
 	    {  
-		    // Both operands must be non-null: a null on either side throws NullReferenceException,
-		    // so a comparison such as aoi == null cannot be used as a null check.
+		    // Two nulls are equal, and a null on only one side is not equal, so a comparison
+		    // such as aoi == null can be used as a null check.
+		    if (ReferenceEquals(l, r)) return true;
+		    if (ReferenceEquals(l, null) || ReferenceEquals(r, null)) return false;
 		    return (l.top == r.top) && (l.left == r.left) && (l.bottom == r.bottom) && (l.right == r.right);
 	    }
 	
         public static bool operator!= ( AreaOfInterest l, AreaOfInterest r)
 	    {  
-		    // This calls the overloaded == above, so it keeps the same non-null rule for both
+		    // This calls the overloaded == above, so it keeps the same null handling for both
 		    // operands.
 		    return !(l == r) ;
 	    }
