@@ -186,6 +186,10 @@ namespace DraroLia
                 {
                     modRecord.IncrUsage();
                 }
+                if (isBorrowRequest)
+                {
+                    modRecord.IsBorrowed = isBorrowRequest;
+                }
             }
             else
             {
