@@ -48,28 +48,17 @@ namespace SellaRen
             }
 
             ProcessStartInfo processStartInfo = new ProcessStartInfo("netsh.exe", CommandLine);
-            processStartInfo.RedirectStandardOutput = true;
-            processStartInfo.RedirectStandardError = true;
+            processStartInfo.RedirectStandardOutput = false;
+            processStartInfo.RedirectStandardError = false;
             processStartInfo.WindowStyle = ProcessWindowStyle.Normal;
-            processStartInfo.UseShellExecute = false;
+            processStartInfo.UseShellExecute = true;
             processStartInfo.Verb = "runas";
 
 
             Process process = Process.Start(processStartInfo);
-
-            //It showing success output to 
-            using (StreamReader streamReader = process.StandardOutput)
-            {
-                // Output is drained and discarded, so a failed add goes unreported and the tool
-                // still exits normally.
-                streamReader.ReadToEnd();
-            }
-
-            //It  showing error messages
-            using (StreamReader streamReader = process.StandardError)
-            {
-                streamReader.ReadToEnd();
-            }          
+            // Output is not captured, so a failed add goes unreported and the tool
+            // still exits normally.
+            process.WaitForExit();
         }
 
         ////////////////////////
