@@ -57,7 +57,7 @@ namespace Lormefen
         {
             get
             {
-                return hostIdMsg.StartsWith(SelteviaMessage.SUCCESS_RESPONSE);
+                return hostIdMsg != null && hostIdMsg.StartsWith(SelteviaMessage.SUCCESS_RESPONSE);
             }
         }
 
