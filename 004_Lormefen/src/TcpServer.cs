@@ -359,11 +359,12 @@ namespace Lormefen
                 {
                     if (!string.IsNullOrEmpty(usersIpList[i]))
                     {
-                        if (this.ClientSockets.ContainsKey(usersIpList[i]))
+                        ClientHandler reclaimCli;
+                        if (this.ClientSockets.TryGetValue(usersIpList[i], out reclaimCli))
                         {
-                            if (!this.ClientSockets[usersIpList[i]].Alive)
+                            if (!reclaimCli.Alive)
                             {
-                                this.ClientSockets[usersIpList[i]].removeUser();
+                                reclaimCli.removeUser();
                             }
                         }
                         else

@@ -100,9 +100,12 @@ namespace Lormefen
             }
             ClientSockets.Clear();
 
-            listener.Stop();
-            traceSrv.write2LogFile("Server #" + listener.LocalEndpoint + " Stoped !");
-            listener = null;
+            if (listener != null)
+            {
+                listener.Stop();
+                traceSrv.write2LogFile("Server #" + listener.LocalEndpoint + " Stoped !");
+                listener = null;
+            }
 
             if (listenerThread != null)
             {
@@ -400,12 +403,13 @@ namespace Lormefen
                     {
                         if (!string.IsNullOrEmpty(usersIpList[i]))
                         {
-                            if (ClientSockets.ContainsKey(usersIpList[i]))
+                            ClientHandler reclaimCli;
+                            if (ClientSockets.TryGetValue(usersIpList[i], out reclaimCli))
                             {
                                 // User client is not alive
-                                if (!ClientSockets[usersIpList[i]].Alive)
+                                if (!reclaimCli.Alive)
                                 {
-                                    ClientSockets[usersIpList[i]].removeUser();
+                                    reclaimCli.removeUser();
                                 }
                             }
                             else
@@ -557,7 +561,7 @@ namespace Lormefen
             try
             {
                 // 1) Remove GrabbedItems
-                string prevUserName = cliUser.Name;
+                string prevUserName = (cliUser != null) ? cliUser.Name : null;
                 // Prepare msg to send
                 SelteviaMessage unGrabAllMsg = new SelteviaMessage(this,traceSrv,null,null);
                 try
@@ -937,7 +941,7 @@ namespace Lormefen
                     if (ClientSocket == null || ClientSocket.Connected == false)
                         return false;
 
-                    return ClientSocket.Client.Poll(100, SelectMode.SelectRead); 
+                    return !(ClientSocket.Client.Poll(100, SelectMode.SelectRead) && ClientSocket.Client.Available == 0);
                 }
                 catch (Exception ex)
                 {
