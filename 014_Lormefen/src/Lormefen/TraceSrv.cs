@@ -460,6 +460,8 @@ namespace Lormefen
                         networkStream = tcpClient.GetStream();
                         binaryWriter = new BinaryWriter(networkStream);
 
+                        try
+                        {
                         // Send Server time
                         string stime = serviceObj.GetServerTime().Ticks.ToString();
                         if (!string.IsNullOrEmpty(stime))
@@ -483,6 +485,15 @@ namespace Lormefen
                         CommandPacket packetObj = new CommandPacket(networkStream, binaryWriter);
                         if (networkStream.CanRead)
                             networkStream.BeginRead(packetObj.readBuffer, 0, packetObj.readBuffer.Length, ReadCommand, packetObj);
+                        }
+                        catch (Exception ex)
+                        {
+                            write2LogFile(ex.Message, "SelteviaMonitor", true);
+                            binaryWriter.Close();
+                            networkStream.Close();
+                            tcpClient.Close();
+                            continue;
+                        }
 
                         // Monitoring While Alive
                         while (true)
@@ -571,6 +582,8 @@ namespace Lormefen
             if(!packet.ParseCommand(result))
                 return;
 
+            try
+            {
             string cmdName = packet.Command.ToUpper();
             switch (cmdName)
             {
@@ -587,6 +600,11 @@ namespace Lormefen
 
                     break;
 
+            }
+            }
+            catch (Exception ex1)
+            {
+                write2LogFile("Exception In ReadCommand. Exp = " + ex1.Message, "SelteviaMonitor", true);
             }
 
             try
