@@ -63,8 +63,9 @@ namespace SELTEVIALightManagerService
 			}
 			catch(Exception oEx)
 			{
-				// The failure is shown but not rethrown, so the caller never sees it.
+				// The failure is shown and then rethrown so the caller can roll back.
 				MessageBox.Show("Exception:" + oEx.Message, "Installation Error");
+				throw;
 			}
 		}
 
