@@ -67,14 +67,14 @@ using System;
   }
 
   /// <summary>
-  /// Stored under the parameter name "object", which must match the name the native modifier uses.
+  /// Stored under the parameter name "object_", which must match the name the native modifier uses.
   /// </summary>
   public DataObject Object {
     set {
-      this["object"] = value;
+      this["object_"] = value;
     }
     get {
-      return (DataObject)this["object"];
+      return (DataObject)this["object_"];
     }
   }
 
