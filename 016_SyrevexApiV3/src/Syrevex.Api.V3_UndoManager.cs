@@ -52,6 +52,9 @@ public class UndoManager : IDisposable {
             store.Add(this, info);
         }
         _addUndoInfo(document, info);
+        if(info != null) {
+            info.swigCMemOwn = false;
+        }
     }
 
     public UndoInfo addUndoObject(Document document, DataObject data, bool flag) {
