@@ -174,11 +174,11 @@ namespace Syrevex.Api.V3 {
 		}
 
 		/// <summary>
-		/// The clone is wrapped without ownership, so disposing it never deletes the native copy.
+		/// The clone is wrapped with ownership, so disposing it deletes the native copy.
 		/// </summary>
 		public Transform3DArray clone() {
 			IntPtr cPtr = csharpapiv3PINVOKE.Transform3DArray_clone(swigCPtr);
-			Transform3DArray ret = (cPtr == IntPtr.Zero) ? null : new Transform3DArray(cPtr, false);
+			Transform3DArray ret = (cPtr == IntPtr.Zero) ? null : new Transform3DArray(cPtr, true);
 			if (csharpapiv3PINVOKE.SWIGPendingException.Pending) throw csharpapiv3PINVOKE.SWIGPendingException.Retrieve();
 			return ret;
 		}
