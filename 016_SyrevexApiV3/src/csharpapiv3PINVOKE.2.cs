@@ -27,7 +27,7 @@ partial class csharpapiv3PINVOKE {
       PlatformBuildInfo rv = (cPtr == IntPtr.Zero) ? null : new PlatformBuildInfo(cPtr, true);
       // grab is called on the wrapper before it is returned, and every _getDO and _getDS in this
       // file does the same. Keep the pairing if the construction changes.
-      rv.grab();
+      if (rv != null) rv.grab();
       return rv;
     }
 
@@ -39,7 +39,7 @@ partial class csharpapiv3PINVOKE {
       // The handle comes from the DataObject view of the source, not from the source itself.
       IntPtr cPtr = DataObject.getCPtr(dataSource.toDataObject()).Handle;
       PlatformBuildInfo rv = (cPtr == IntPtr.Zero) ? null : new PlatformBuildInfo(cPtr, true);
-      rv.grab();
+      if (rv != null) rv.grab();
       return rv;
     }
 
@@ -71,14 +71,14 @@ partial class csharpapiv3PINVOKE {
 
     public static object _getDO(IntPtr cPtr) {
       Geometry rv = (cPtr == IntPtr.Zero) ? null : new Geometry(cPtr, true);
-      rv.grab();
+      if (rv != null) rv.grab();
       return rv;
     }
 
     public static object _getDS(DataEventSource dataSource) {
       IntPtr cPtr = DataObject.getCPtr(dataSource.toDataObject()).Handle;
       Geometry rv = (cPtr == IntPtr.Zero) ? null : new Geometry(cPtr, true);
-      rv.grab();
+      if (rv != null) rv.grab();
       return rv;
     }
 
@@ -108,14 +108,14 @@ partial class csharpapiv3PINVOKE {
 
     public static object _getDO(IntPtr cPtr) {
       SelectionBase rv = (cPtr == IntPtr.Zero) ? null : new SelectionBase(cPtr, true);
-      rv.grab();
+      if (rv != null) rv.grab();
       return rv;
     }
 
     public static object _getDS(DataEventSource dataSource) {
       IntPtr cPtr = DataObject.getCPtr(dataSource.toDataObject()).Handle;
       SelectionBase rv = (cPtr == IntPtr.Zero) ? null : new SelectionBase(cPtr, true);
-      rv.grab();
+      if (rv != null) rv.grab();
       return rv;
     }
 
@@ -141,14 +141,14 @@ partial class csharpapiv3PINVOKE {
 
     public static object _getDO(IntPtr cPtr) {
       Feature rv = (cPtr == IntPtr.Zero) ? null : new Feature(cPtr, true);
-      rv.grab();
+      if (rv != null) rv.grab();
       return rv;
     }
 
     public static object _getDS(DataEventSource dataSource) {
       IntPtr cPtr = DataObject.getCPtr(dataSource.toDataObject()).Handle;
       Feature rv = (cPtr == IntPtr.Zero) ? null : new Feature(cPtr, true);
-      rv.grab();
+      if (rv != null) rv.grab();
       return rv;
     }
 
@@ -177,14 +177,14 @@ partial class csharpapiv3PINVOKE {
 
     public static object _getDO(IntPtr cPtr) {
       SurfaceFeature rv = (cPtr == IntPtr.Zero) ? null : new SurfaceFeature(cPtr, true);
-      rv.grab();
+      if (rv != null) rv.grab();
       return rv;
     }
 
     public static object _getDS(DataEventSource dataSource) {
       IntPtr cPtr = DataObject.getCPtr(dataSource.toDataObject()).Handle;
       SurfaceFeature rv = (cPtr == IntPtr.Zero) ? null : new SurfaceFeature(cPtr, true);
-      rv.grab();
+      if (rv != null) rv.grab();
       return rv;
     }
 
@@ -210,14 +210,14 @@ partial class csharpapiv3PINVOKE {
 
     public static object _getDO(IntPtr cPtr) {
       DataObjectInstance rv = (cPtr == IntPtr.Zero) ? null : new DataObjectInstance(cPtr, true);
-      rv.grab();
+      if (rv != null) rv.grab();
       return rv;
     }
 
     public static object _getDS(DataEventSource dataSource) {
       IntPtr cPtr = DataObject.getCPtr(dataSource.toDataObject()).Handle;
       DataObjectInstance rv = (cPtr == IntPtr.Zero) ? null : new DataObjectInstance(cPtr, true);
-      rv.grab();
+      if (rv != null) rv.grab();
       return rv;
     }
 
@@ -244,14 +244,14 @@ partial class csharpapiv3PINVOKE {
 
     public static object _getDO(IntPtr cPtr) {
       AlignmentConstraint rv = (cPtr == IntPtr.Zero) ? null : new AlignmentConstraint(cPtr, true);
-      rv.grab();
+      if (rv != null) rv.grab();
       return rv;
     }
 
     public static object _getDS(DataEventSource dataSource) {
       IntPtr cPtr = DataObject.getCPtr(dataSource.toDataObject()).Handle;
       AlignmentConstraint rv = (cPtr == IntPtr.Zero) ? null : new AlignmentConstraint(cPtr, true);
-      rv.grab();
+      if (rv != null) rv.grab();
       return rv;
     }
 
@@ -277,14 +277,14 @@ partial class csharpapiv3PINVOKE {
 
     public static object _getDO(IntPtr cPtr) {
       AlignmentFeaturePair rv = (cPtr == IntPtr.Zero) ? null : new AlignmentFeaturePair(cPtr, true);
-      rv.grab();
+      if (rv != null) rv.grab();
       return rv;
     }
 
     public static object _getDS(DataEventSource dataSource) {
       IntPtr cPtr = DataObject.getCPtr(dataSource.toDataObject()).Handle;
       AlignmentFeaturePair rv = (cPtr == IntPtr.Zero) ? null : new AlignmentFeaturePair(cPtr, true);
-      rv.grab();
+      if (rv != null) rv.grab();
       return rv;
     }
 
@@ -311,14 +311,14 @@ partial class csharpapiv3PINVOKE {
 
     public static object _getDO(IntPtr cPtr) {
       TargetConstraint rv = (cPtr == IntPtr.Zero) ? null : new TargetConstraint(cPtr, true);
-      rv.grab();
+      if (rv != null) rv.grab();
       return rv;
     }
 
     public static object _getDS(DataEventSource dataSource) {
       IntPtr cPtr = DataObject.getCPtr(dataSource.toDataObject()).Handle;
       TargetConstraint rv = (cPtr == IntPtr.Zero) ? null : new TargetConstraint(cPtr, true);
-      rv.grab();
+      if (rv != null) rv.grab();
       return rv;
     }
 
@@ -345,14 +345,14 @@ partial class csharpapiv3PINVOKE {
 
     public static object _getDO(IntPtr cPtr) {
       CADModel rv = (cPtr == IntPtr.Zero) ? null : new CADModel(cPtr, true);
-      rv.grab();
+      if (rv != null) rv.grab();
       return rv;
     }
 
     public static object _getDS(DataEventSource dataSource) {
       IntPtr cPtr = DataObject.getCPtr(dataSource.toDataObject()).Handle;
       CADModel rv = (cPtr == IntPtr.Zero) ? null : new CADModel(cPtr, true);
-      rv.grab();
+      if (rv != null) rv.grab();
       return rv;
     }
 
@@ -378,14 +378,14 @@ partial class csharpapiv3PINVOKE {
 
     public static object _getDO(IntPtr cPtr) {
       CADEdgeSelection rv = (cPtr == IntPtr.Zero) ? null : new CADEdgeSelection(cPtr, true);
-      rv.grab();
+      if (rv != null) rv.grab();
       return rv;
     }
 
     public static object _getDS(DataEventSource dataSource) {
       IntPtr cPtr = DataObject.getCPtr(dataSource.toDataObject()).Handle;
       CADEdgeSelection rv = (cPtr == IntPtr.Zero) ? null : new CADEdgeSelection(cPtr, true);
-      rv.grab();
+      if (rv != null) rv.grab();
       return rv;
     }
 
@@ -411,14 +411,14 @@ partial class csharpapiv3PINVOKE {
 
     public static object _getDO(IntPtr cPtr) {
       CADFaceSelection rv = (cPtr == IntPtr.Zero) ? null : new CADFaceSelection(cPtr, true);
-      rv.grab();
+      if (rv != null) rv.grab();
       return rv;
     }
 
     public static object _getDS(DataEventSource dataSource) {
       IntPtr cPtr = DataObject.getCPtr(dataSource.toDataObject()).Handle;
       CADFaceSelection rv = (cPtr == IntPtr.Zero) ? null : new CADFaceSelection(cPtr, true);
-      rv.grab();
+      if (rv != null) rv.grab();
       return rv;
     }
 
@@ -447,14 +447,14 @@ partial class csharpapiv3PINVOKE {
 
     public static object _getDO(IntPtr cPtr) {
       CurveSet rv = (cPtr == IntPtr.Zero) ? null : new CurveSet(cPtr, true);
-      rv.grab();
+      if (rv != null) rv.grab();
       return rv;
     }
 
     public static object _getDS(DataEventSource dataSource) {
       IntPtr cPtr = DataObject.getCPtr(dataSource.toDataObject()).Handle;
       CurveSet rv = (cPtr == IntPtr.Zero) ? null : new CurveSet(cPtr, true);
-      rv.grab();
+      if (rv != null) rv.grab();
       return rv;
     }
 
@@ -480,14 +480,14 @@ partial class csharpapiv3PINVOKE {
 
     public static object _getDO(IntPtr cPtr) {
       CurveSelection rv = (cPtr == IntPtr.Zero) ? null : new CurveSelection(cPtr, true);
-      rv.grab();
+      if (rv != null) rv.grab();
       return rv;
     }
 
     public static object _getDS(DataEventSource dataSource) {
       IntPtr cPtr = DataObject.getCPtr(dataSource.toDataObject()).Handle;
       CurveSelection rv = (cPtr == IntPtr.Zero) ? null : new CurveSelection(cPtr, true);
-      rv.grab();
+      if (rv != null) rv.grab();
       return rv;
     }
 
@@ -514,14 +514,14 @@ partial class csharpapiv3PINVOKE {
 
     public static object _getDO(IntPtr cPtr) {
       Cone rv = (cPtr == IntPtr.Zero) ? null : new Cone(cPtr, true);
-      rv.grab();
+      if (rv != null) rv.grab();
       return rv;
     }
 
     public static object _getDS(DataEventSource dataSource) {
       IntPtr cPtr = DataObject.getCPtr(dataSource.toDataObject()).Handle;
       Cone rv = (cPtr == IntPtr.Zero) ? null : new Cone(cPtr, true);
-      rv.grab();
+      if (rv != null) rv.grab();
       return rv;
     }
 
@@ -548,14 +548,14 @@ partial class csharpapiv3PINVOKE {
 
     public static object _getDO(IntPtr cPtr) {
       CoordinateSystem rv = (cPtr == IntPtr.Zero) ? null : new CoordinateSystem(cPtr, true);
-      rv.grab();
+      if (rv != null) rv.grab();
       return rv;
     }
 
     public static object _getDS(DataEventSource dataSource) {
       IntPtr cPtr = DataObject.getCPtr(dataSource.toDataObject()).Handle;
       CoordinateSystem rv = (cPtr == IntPtr.Zero) ? null : new CoordinateSystem(cPtr, true);
-      rv.grab();
+      if (rv != null) rv.grab();
       return rv;
     }
 
@@ -581,14 +581,14 @@ partial class csharpapiv3PINVOKE {
 
     public static object _getDO(IntPtr cPtr) {
       Cylinder rv = (cPtr == IntPtr.Zero) ? null : new Cylinder(cPtr, true);
-      rv.grab();
+      if (rv != null) rv.grab();
       return rv;
     }
 
     public static object _getDS(DataEventSource dataSource) {
       IntPtr cPtr = DataObject.getCPtr(dataSource.toDataObject()).Handle;
       Cylinder rv = (cPtr == IntPtr.Zero) ? null : new Cylinder(cPtr, true);
-      rv.grab();
+      if (rv != null) rv.grab();
       return rv;
     }
 
@@ -615,14 +615,14 @@ partial class csharpapiv3PINVOKE {
 
     public static object _getDO(IntPtr cPtr) {
       FittingConstraint rv = (cPtr == IntPtr.Zero) ? null : new FittingConstraint(cPtr, true);
-      rv.grab();
+      if (rv != null) rv.grab();
       return rv;
     }
 
     public static object _getDS(DataEventSource dataSource) {
       IntPtr cPtr = DataObject.getCPtr(dataSource.toDataObject()).Handle;
       FittingConstraint rv = (cPtr == IntPtr.Zero) ? null : new FittingConstraint(cPtr, true);
-      rv.grab();
+      if (rv != null) rv.grab();
       return rv;
     }
 
@@ -648,14 +648,14 @@ partial class csharpapiv3PINVOKE {
 
     public static object _getDO(IntPtr cPtr) {
       OvalSlot rv = (cPtr == IntPtr.Zero) ? null : new OvalSlot(cPtr, true);
-      rv.grab();
+      if (rv != null) rv.grab();
       return rv;
     }
 
     public static object _getDS(DataEventSource dataSource) {
       IntPtr cPtr = DataObject.getCPtr(dataSource.toDataObject()).Handle;
       OvalSlot rv = (cPtr == IntPtr.Zero) ? null : new OvalSlot(cPtr, true);
-      rv.grab();
+      if (rv != null) rv.grab();
       return rv;
     }
 
@@ -681,14 +681,14 @@ partial class csharpapiv3PINVOKE {
 
     public static object _getDO(IntPtr cPtr) {
       ParallelPlanes rv = (cPtr == IntPtr.Zero) ? null : new ParallelPlanes(cPtr, true);
-      rv.grab();
+      if (rv != null) rv.grab();
       return rv;
     }
 
     public static object _getDS(DataEventSource dataSource) {
       IntPtr cPtr = DataObject.getCPtr(dataSource.toDataObject()).Handle;
       ParallelPlanes rv = (cPtr == IntPtr.Zero) ? null : new ParallelPlanes(cPtr, true);
-      rv.grab();
+      if (rv != null) rv.grab();
       return rv;
     }
 
@@ -714,14 +714,14 @@ partial class csharpapiv3PINVOKE {
 
     public static object _getDO(IntPtr cPtr) {
       Plane rv = (cPtr == IntPtr.Zero) ? null : new Plane(cPtr, true);
-      rv.grab();
+      if (rv != null) rv.grab();
       return rv;
     }
 
     public static object _getDS(DataEventSource dataSource) {
       IntPtr cPtr = DataObject.getCPtr(dataSource.toDataObject()).Handle;
       Plane rv = (cPtr == IntPtr.Zero) ? null : new Plane(cPtr, true);
-      rv.grab();
+      if (rv != null) rv.grab();
       return rv;
     }
 
@@ -748,14 +748,14 @@ partial class csharpapiv3PINVOKE {
 
     public static object _getDO(IntPtr cPtr) {
       PointFeature rv = (cPtr == IntPtr.Zero) ? null : new PointFeature(cPtr, true);
-      rv.grab();
+      if (rv != null) rv.grab();
       return rv;
     }
 
     public static object _getDS(DataEventSource dataSource) {
       IntPtr cPtr = DataObject.getCPtr(dataSource.toDataObject()).Handle;
       PointFeature rv = (cPtr == IntPtr.Zero) ? null : new PointFeature(cPtr, true);
-      rv.grab();
+      if (rv != null) rv.grab();
       return rv;
     }
 
@@ -781,14 +781,14 @@ partial class csharpapiv3PINVOKE {
 
     public static object _getDO(IntPtr cPtr) {
       RectangularSlot rv = (cPtr == IntPtr.Zero) ? null : new RectangularSlot(cPtr, true);
-      rv.grab();
+      if (rv != null) rv.grab();
       return rv;
     }
 
     public static object _getDS(DataEventSource dataSource) {
       IntPtr cPtr = DataObject.getCPtr(dataSource.toDataObject()).Handle;
       RectangularSlot rv = (cPtr == IntPtr.Zero) ? null : new RectangularSlot(cPtr, true);
-      rv.grab();
+      if (rv != null) rv.grab();
       return rv;
     }
 
@@ -814,14 +814,14 @@ partial class csharpapiv3PINVOKE {
 
     public static object _getDO(IntPtr cPtr) {
       RoundedSlot rv = (cPtr == IntPtr.Zero) ? null : new RoundedSlot(cPtr, true);
-      rv.grab();
+      if (rv != null) rv.grab();
       return rv;
     }
 
     public static object _getDS(DataEventSource dataSource) {
       IntPtr cPtr = DataObject.getCPtr(dataSource.toDataObject()).Handle;
       RoundedSlot rv = (cPtr == IntPtr.Zero) ? null : new RoundedSlot(cPtr, true);
-      rv.grab();
+      if (rv != null) rv.grab();
       return rv;
     }
 
@@ -847,14 +847,14 @@ partial class csharpapiv3PINVOKE {
 
     public static object _getDO(IntPtr cPtr) {
       Sphere rv = (cPtr == IntPtr.Zero) ? null : new Sphere(cPtr, true);
-      rv.grab();
+      if (rv != null) rv.grab();
       return rv;
     }
 
     public static object _getDS(DataEventSource dataSource) {
       IntPtr cPtr = DataObject.getCPtr(dataSource.toDataObject()).Handle;
       Sphere rv = (cPtr == IntPtr.Zero) ? null : new Sphere(cPtr, true);
-      rv.grab();
+      if (rv != null) rv.grab();
       return rv;
     }
 
@@ -880,14 +880,14 @@ partial class csharpapiv3PINVOKE {
 
     public static object _getDO(IntPtr cPtr) {
       Torus rv = (cPtr == IntPtr.Zero) ? null : new Torus(cPtr, true);
-      rv.grab();
+      if (rv != null) rv.grab();
       return rv;
     }
 
     public static object _getDS(DataEventSource dataSource) {
       IntPtr cPtr = DataObject.getCPtr(dataSource.toDataObject()).Handle;
       Torus rv = (cPtr == IntPtr.Zero) ? null : new Torus(cPtr, true);
-      rv.grab();
+      if (rv != null) rv.grab();
       return rv;
     }
 
@@ -913,14 +913,14 @@ partial class csharpapiv3PINVOKE {
 
     public static object _getDO(IntPtr cPtr) {
       TargetLine rv = (cPtr == IntPtr.Zero) ? null : new TargetLine(cPtr, true);
-      rv.grab();
+      if (rv != null) rv.grab();
       return rv;
     }
 
     public static object _getDS(DataEventSource dataSource) {
       IntPtr cPtr = DataObject.getCPtr(dataSource.toDataObject()).Handle;
       TargetLine rv = (cPtr == IntPtr.Zero) ? null : new TargetLine(cPtr, true);
-      rv.grab();
+      if (rv != null) rv.grab();
       return rv;
     }
 
@@ -946,14 +946,14 @@ partial class csharpapiv3PINVOKE {
 
     public static object _getDO(IntPtr cPtr) {
       TargetPoint rv = (cPtr == IntPtr.Zero) ? null : new TargetPoint(cPtr, true);
-      rv.grab();
+      if (rv != null) rv.grab();
       return rv;
     }
 
     public static object _getDS(DataEventSource dataSource) {
       IntPtr cPtr = DataObject.getCPtr(dataSource.toDataObject()).Handle;
       TargetPoint rv = (cPtr == IntPtr.Zero) ? null : new TargetPoint(cPtr, true);
-      rv.grab();
+      if (rv != null) rv.grab();
       return rv;
     }
 
@@ -979,14 +979,14 @@ partial class csharpapiv3PINVOKE {
 
     public static object _getDO(IntPtr cPtr) {
       FileOpenOptions rv = (cPtr == IntPtr.Zero) ? null : new FileOpenOptions(cPtr, true);
-      rv.grab();
+      if (rv != null) rv.grab();
       return rv;
     }
 
     public static object _getDS(DataEventSource dataSource) {
       IntPtr cPtr = DataObject.getCPtr(dataSource.toDataObject()).Handle;
       FileOpenOptions rv = (cPtr == IntPtr.Zero) ? null : new FileOpenOptions(cPtr, true);
-      rv.grab();
+      if (rv != null) rv.grab();
       return rv;
     }
 
