@@ -5,10 +5,10 @@ internal partial class csharpapiv3PINVOKE {
   private partial class FileSaveOptionsConverter {
     public static object _getDO(System.IntPtr cPtr) {
       // The typed wrapper is created with the ownership flag true, and grab is then called on it
-      // before it leaves this method, so every object returned here has had grab applied exactly
-      // once.
+      // before it leaves this method, so every non-null object returned here has had grab applied
+      // exactly once.
       FileSaveOptions ret = (cPtr == System.IntPtr.Zero) ? null : new FileSaveOptions(cPtr, true);
-      ret.grab();
+      if (ret != null) ret.grab();
       return ret;
     }
     public static object _getDS(DataEventSource dataSource) {
@@ -16,7 +16,7 @@ internal partial class csharpapiv3PINVOKE {
       // pointer-to-wrapper rule as in _getDO applies to event sources.
       System.IntPtr cPtr = DataObject.getCPtr(dataSource.toDataObject()).Handle;
       FileSaveOptions ret = (cPtr == System.IntPtr.Zero) ? null : new FileSaveOptions(cPtr, true);
-      ret.grab();
+      if (ret != null) ret.grab();
       return ret;
     }
     public static object _getProperty(Property p) {
@@ -55,13 +55,13 @@ internal partial class csharpapiv3PINVOKE {
       // The second constructor argument is true, as in every typed converter here, and grab
       // follows on the new wrapper.
       ImportedObjectInfo ret = (cPtr == System.IntPtr.Zero) ? null : new ImportedObjectInfo(cPtr, true);
-      ret.grab();
+      if (ret != null) ret.grab();
       return ret;
     }
     public static object _getDS(DataEventSource dataSource) {
       System.IntPtr cPtr = DataObject.getCPtr(dataSource.toDataObject()).Handle;
       ImportedObjectInfo ret = (cPtr == System.IntPtr.Zero) ? null : new ImportedObjectInfo(cPtr, true);
-      ret.grab();
+      if (ret != null) ret.grab();
       return ret;
     }
     public static object _getProperty(Property p) {
@@ -88,13 +88,13 @@ internal partial class csharpapiv3PINVOKE {
     }
     public static object _getDO(System.IntPtr cPtr) {
       GeoCurveSet ret = (cPtr == System.IntPtr.Zero) ? null : new GeoCurveSet(cPtr, true);
-      ret.grab();
+      if (ret != null) ret.grab();
       return ret;
     }
     public static object _getDS(DataEventSource dataSource) {
       System.IntPtr cPtr = DataObject.getCPtr(dataSource.toDataObject()).Handle;
       GeoCurveSet ret = (cPtr == System.IntPtr.Zero) ? null : new GeoCurveSet(cPtr, true);
-      ret.grab();
+      if (ret != null) ret.grab();
       return ret;
     }
     public static object _getProperty(Property p) {
@@ -118,13 +118,13 @@ internal partial class csharpapiv3PINVOKE {
     }
     public static object _getDO(System.IntPtr cPtr) {
       GriddedPoints ret = (cPtr == System.IntPtr.Zero) ? null : new GriddedPoints(cPtr, true);
-      ret.grab();
+      if (ret != null) ret.grab();
       return ret;
     }
     public static object _getDS(DataEventSource dataSource) {
       System.IntPtr cPtr = DataObject.getCPtr(dataSource.toDataObject()).Handle;
       GriddedPoints ret = (cPtr == System.IntPtr.Zero) ? null : new GriddedPoints(cPtr, true);
-      ret.grab();
+      if (ret != null) ret.grab();
       return ret;
     }
     public static object _getProperty(Property p) {
@@ -149,13 +149,13 @@ internal partial class csharpapiv3PINVOKE {
     }
     public static object _getDO(System.IntPtr cPtr) {
       QuadSelection ret = (cPtr == System.IntPtr.Zero) ? null : new QuadSelection(cPtr, true);
-      ret.grab();
+      if (ret != null) ret.grab();
       return ret;
     }
     public static object _getDS(DataEventSource dataSource) {
       System.IntPtr cPtr = DataObject.getCPtr(dataSource.toDataObject()).Handle;
       QuadSelection ret = (cPtr == System.IntPtr.Zero) ? null : new QuadSelection(cPtr, true);
-      ret.grab();
+      if (ret != null) ret.grab();
       return ret;
     }
     public static object _getProperty(Property p) {
@@ -179,13 +179,13 @@ internal partial class csharpapiv3PINVOKE {
     }
     public static object _getDO(System.IntPtr cPtr) {
       Texture ret = (cPtr == System.IntPtr.Zero) ? null : new Texture(cPtr, true);
-      ret.grab();
+      if (ret != null) ret.grab();
       return ret;
     }
     public static object _getDS(DataEventSource dataSource) {
       System.IntPtr cPtr = DataObject.getCPtr(dataSource.toDataObject()).Handle;
       Texture ret = (cPtr == System.IntPtr.Zero) ? null : new Texture(cPtr, true);
-      ret.grab();
+      if (ret != null) ret.grab();
       return ret;
     }
     public static object _getProperty(Property p) {
@@ -209,13 +209,13 @@ internal partial class csharpapiv3PINVOKE {
     }
     public static object _getDO(System.IntPtr cPtr) {
       ColorMap ret = (cPtr == System.IntPtr.Zero) ? null : new ColorMap(cPtr, true);
-      ret.grab();
+      if (ret != null) ret.grab();
       return ret;
     }
     public static object _getDS(DataEventSource dataSource) {
       System.IntPtr cPtr = DataObject.getCPtr(dataSource.toDataObject()).Handle;
       ColorMap ret = (cPtr == System.IntPtr.Zero) ? null : new ColorMap(cPtr, true);
-      ret.grab();
+      if (ret != null) ret.grab();
       return ret;
     }
     public static object _getProperty(Property p) {
@@ -240,13 +240,13 @@ internal partial class csharpapiv3PINVOKE {
     }
     public static object _getDO(System.IntPtr cPtr) {
       MeshAttribute ret = (cPtr == System.IntPtr.Zero) ? null : new MeshAttribute(cPtr, true);
-      ret.grab();
+      if (ret != null) ret.grab();
       return ret;
     }
     public static object _getDS(DataEventSource dataSource) {
       System.IntPtr cPtr = DataObject.getCPtr(dataSource.toDataObject()).Handle;
       MeshAttribute ret = (cPtr == System.IntPtr.Zero) ? null : new MeshAttribute(cPtr, true);
-      ret.grab();
+      if (ret != null) ret.grab();
       return ret;
     }
     public static object _getProperty(Property p) {
@@ -270,13 +270,13 @@ internal partial class csharpapiv3PINVOKE {
     }
     public static object _getDO(System.IntPtr cPtr) {
       EdgeSelection ret = (cPtr == System.IntPtr.Zero) ? null : new EdgeSelection(cPtr, true);
-      ret.grab();
+      if (ret != null) ret.grab();
       return ret;
     }
     public static object _getDS(DataEventSource dataSource) {
       System.IntPtr cPtr = DataObject.getCPtr(dataSource.toDataObject()).Handle;
       EdgeSelection ret = (cPtr == System.IntPtr.Zero) ? null : new EdgeSelection(cPtr, true);
-      ret.grab();
+      if (ret != null) ret.grab();
       return ret;
     }
     public static object _getProperty(Property p) {
@@ -301,13 +301,13 @@ internal partial class csharpapiv3PINVOKE {
     }
     public static object _getDO(System.IntPtr cPtr) {
       GeoWarp ret = (cPtr == System.IntPtr.Zero) ? null : new GeoWarp(cPtr, true);
-      ret.grab();
+      if (ret != null) ret.grab();
       return ret;
     }
     public static object _getDS(DataEventSource dataSource) {
       System.IntPtr cPtr = DataObject.getCPtr(dataSource.toDataObject()).Handle;
       GeoWarp ret = (cPtr == System.IntPtr.Zero) ? null : new GeoWarp(cPtr, true);
-      ret.grab();
+      if (ret != null) ret.grab();
       return ret;
     }
     public static object _getProperty(Property p) {
@@ -331,13 +331,13 @@ internal partial class csharpapiv3PINVOKE {
     }
     public static object _getDO(System.IntPtr cPtr) {
       Mesh ret = (cPtr == System.IntPtr.Zero) ? null : new Mesh(cPtr, true);
-      ret.grab();
+      if (ret != null) ret.grab();
       return ret;
     }
     public static object _getDS(DataEventSource dataSource) {
       System.IntPtr cPtr = DataObject.getCPtr(dataSource.toDataObject()).Handle;
       Mesh ret = (cPtr == System.IntPtr.Zero) ? null : new Mesh(cPtr, true);
-      ret.grab();
+      if (ret != null) ret.grab();
       return ret;
     }
     public static object _getProperty(Property p) {
@@ -364,13 +364,13 @@ internal partial class csharpapiv3PINVOKE {
     }
     public static object _getDO(System.IntPtr cPtr) {
       ComparePointsToPolylineSetInfo ret = (cPtr == System.IntPtr.Zero) ? null : new ComparePointsToPolylineSetInfo(cPtr, true);
-      ret.grab();
+      if (ret != null) ret.grab();
       return ret;
     }
     public static object _getDS(DataEventSource dataSource) {
       System.IntPtr cPtr = DataObject.getCPtr(dataSource.toDataObject()).Handle;
       ComparePointsToPolylineSetInfo ret = (cPtr == System.IntPtr.Zero) ? null : new ComparePointsToPolylineSetInfo(cPtr, true);
-      ret.grab();
+      if (ret != null) ret.grab();
       return ret;
     }
     public static object _getProperty(Property p) {
@@ -394,13 +394,13 @@ internal partial class csharpapiv3PINVOKE {
     }
     public static object _getDO(System.IntPtr cPtr) {
       MeshColorMaterialSet ret = (cPtr == System.IntPtr.Zero) ? null : new MeshColorMaterialSet(cPtr, true);
-      ret.grab();
+      if (ret != null) ret.grab();
       return ret;
     }
     public static object _getDS(DataEventSource dataSource) {
       System.IntPtr cPtr = DataObject.getCPtr(dataSource.toDataObject()).Handle;
       MeshColorMaterialSet ret = (cPtr == System.IntPtr.Zero) ? null : new MeshColorMaterialSet(cPtr, true);
-      ret.grab();
+      if (ret != null) ret.grab();
       return ret;
     }
     public static object _getProperty(Property p) {
@@ -424,13 +424,13 @@ internal partial class csharpapiv3PINVOKE {
     }
     public static object _getDO(System.IntPtr cPtr) {
       MeshCompareInfo ret = (cPtr == System.IntPtr.Zero) ? null : new MeshCompareInfo(cPtr, true);
-      ret.grab();
+      if (ret != null) ret.grab();
       return ret;
     }
     public static object _getDS(DataEventSource dataSource) {
       System.IntPtr cPtr = DataObject.getCPtr(dataSource.toDataObject()).Handle;
       MeshCompareInfo ret = (cPtr == System.IntPtr.Zero) ? null : new MeshCompareInfo(cPtr, true);
-      ret.grab();
+      if (ret != null) ret.grab();
       return ret;
     }
     public static object _getProperty(Property p) {
@@ -454,13 +454,13 @@ internal partial class csharpapiv3PINVOKE {
     }
     public static object _getDO(System.IntPtr cPtr) {
       MeshInstance ret = (cPtr == System.IntPtr.Zero) ? null : new MeshInstance(cPtr, true);
-      ret.grab();
+      if (ret != null) ret.grab();
       return ret;
     }
     public static object _getDS(DataEventSource dataSource) {
       System.IntPtr cPtr = DataObject.getCPtr(dataSource.toDataObject()).Handle;
       MeshInstance ret = (cPtr == System.IntPtr.Zero) ? null : new MeshInstance(cPtr, true);
-      ret.grab();
+      if (ret != null) ret.grab();
       return ret;
     }
     public static object _getProperty(Property p) {
@@ -484,13 +484,13 @@ internal partial class csharpapiv3PINVOKE {
     }
     public static object _getDO(System.IntPtr cPtr) {
       MeshConstructionParameters ret = (cPtr == System.IntPtr.Zero) ? null : new MeshConstructionParameters(cPtr, true);
-      ret.grab();
+      if (ret != null) ret.grab();
       return ret;
     }
     public static object _getDS(DataEventSource dataSource) {
       System.IntPtr cPtr = DataObject.getCPtr(dataSource.toDataObject()).Handle;
       MeshConstructionParameters ret = (cPtr == System.IntPtr.Zero) ? null : new MeshConstructionParameters(cPtr, true);
-      ret.grab();
+      if (ret != null) ret.grab();
       return ret;
     }
     public static object _getProperty(Property p) {
@@ -514,13 +514,13 @@ internal partial class csharpapiv3PINVOKE {
     }
     public static object _getDO(System.IntPtr cPtr) {
       MeshIsolateParameters ret = (cPtr == System.IntPtr.Zero) ? null : new MeshIsolateParameters(cPtr, true);
-      ret.grab();
+      if (ret != null) ret.grab();
       return ret;
     }
     public static object _getDS(DataEventSource dataSource) {
       System.IntPtr cPtr = DataObject.getCPtr(dataSource.toDataObject()).Handle;
       MeshIsolateParameters ret = (cPtr == System.IntPtr.Zero) ? null : new MeshIsolateParameters(cPtr, true);
-      ret.grab();
+      if (ret != null) ret.grab();
       return ret;
     }
     public static object _getProperty(Property p) {
@@ -544,13 +544,13 @@ internal partial class csharpapiv3PINVOKE {
     }
     public static object _getDO(System.IntPtr cPtr) {
       MeshMaterialRegionSet ret = (cPtr == System.IntPtr.Zero) ? null : new MeshMaterialRegionSet(cPtr, true);
-      ret.grab();
+      if (ret != null) ret.grab();
       return ret;
     }
     public static object _getDS(DataEventSource dataSource) {
       System.IntPtr cPtr = DataObject.getCPtr(dataSource.toDataObject()).Handle;
       MeshMaterialRegionSet ret = (cPtr == System.IntPtr.Zero) ? null : new MeshMaterialRegionSet(cPtr, true);
-      ret.grab();
+      if (ret != null) ret.grab();
       return ret;
     }
     public static object _getProperty(Property p) {
@@ -574,13 +574,13 @@ internal partial class csharpapiv3PINVOKE {
     }
     public static object _getDO(System.IntPtr cPtr) {
       MeshPoint ret = (cPtr == System.IntPtr.Zero) ? null : new MeshPoint(cPtr, true);
-      ret.grab();
+      if (ret != null) ret.grab();
       return ret;
     }
     public static object _getDS(DataEventSource dataSource) {
       System.IntPtr cPtr = DataObject.getCPtr(dataSource.toDataObject()).Handle;
       MeshPoint ret = (cPtr == System.IntPtr.Zero) ? null : new MeshPoint(cPtr, true);
-      ret.grab();
+      if (ret != null) ret.grab();
       return ret;
     }
     public static object _getProperty(Property p) {
@@ -604,13 +604,13 @@ internal partial class csharpapiv3PINVOKE {
     }
     public static object _getDO(System.IntPtr cPtr) {
       PolylineOnMesh ret = (cPtr == System.IntPtr.Zero) ? null : new PolylineOnMesh(cPtr, true);
-      ret.grab();
+      if (ret != null) ret.grab();
       return ret;
     }
     public static object _getDS(DataEventSource dataSource) {
       System.IntPtr cPtr = DataObject.getCPtr(dataSource.toDataObject()).Handle;
       PolylineOnMesh ret = (cPtr == System.IntPtr.Zero) ? null : new PolylineOnMesh(cPtr, true);
-      ret.grab();
+      if (ret != null) ret.grab();
       return ret;
     }
     public static object _getProperty(Property p) {
@@ -634,13 +634,13 @@ internal partial class csharpapiv3PINVOKE {
     }
     public static object _getDO(System.IntPtr cPtr) {
       SliceObject ret = (cPtr == System.IntPtr.Zero) ? null : new SliceObject(cPtr, true);
-      ret.grab();
+      if (ret != null) ret.grab();
       return ret;
     }
     public static object _getDS(DataEventSource dataSource) {
       System.IntPtr cPtr = DataObject.getCPtr(dataSource.toDataObject()).Handle;
       SliceObject ret = (cPtr == System.IntPtr.Zero) ? null : new SliceObject(cPtr, true);
-      ret.grab();
+      if (ret != null) ret.grab();
       return ret;
     }
     public static object _getProperty(Property p) {
@@ -666,13 +666,13 @@ internal partial class csharpapiv3PINVOKE {
     }
     public static object _getDO(System.IntPtr cPtr) {
       SliceInstance ret = (cPtr == System.IntPtr.Zero) ? null : new SliceInstance(cPtr, true);
-      ret.grab();
+      if (ret != null) ret.grab();
       return ret;
     }
     public static object _getDS(DataEventSource dataSource) {
       System.IntPtr cPtr = DataObject.getCPtr(dataSource.toDataObject()).Handle;
       SliceInstance ret = (cPtr == System.IntPtr.Zero) ? null : new SliceInstance(cPtr, true);
-      ret.grab();
+      if (ret != null) ret.grab();
       return ret;
     }
     public static object _getProperty(Property p) {
@@ -696,13 +696,13 @@ internal partial class csharpapiv3PINVOKE {
     }
     public static object _getDO(System.IntPtr cPtr) {
       PolylineSet ret = (cPtr == System.IntPtr.Zero) ? null : new PolylineSet(cPtr, true);
-      ret.grab();
+      if (ret != null) ret.grab();
       return ret;
     }
     public static object _getDS(DataEventSource dataSource) {
       System.IntPtr cPtr = DataObject.getCPtr(dataSource.toDataObject()).Handle;
       PolylineSet ret = (cPtr == System.IntPtr.Zero) ? null : new PolylineSet(cPtr, true);
-      ret.grab();
+      if (ret != null) ret.grab();
       return ret;
     }
     public static object _getProperty(Property p) {
@@ -726,13 +726,13 @@ internal partial class csharpapiv3PINVOKE {
     }
     public static object _getDO(System.IntPtr cPtr) {
       RepairSettings ret = (cPtr == System.IntPtr.Zero) ? null : new RepairSettings(cPtr, true);
-      ret.grab();
+      if (ret != null) ret.grab();
       return ret;
     }
     public static object _getDS(DataEventSource dataSource) {
       System.IntPtr cPtr = DataObject.getCPtr(dataSource.toDataObject()).Handle;
       RepairSettings ret = (cPtr == System.IntPtr.Zero) ? null : new RepairSettings(cPtr, true);
-      ret.grab();
+      if (ret != null) ret.grab();
       return ret;
     }
     public static object _getProperty(Property p) {
@@ -756,13 +756,13 @@ internal partial class csharpapiv3PINVOKE {
     }
     public static object _getDO(System.IntPtr cPtr) {
       RepairStrategy ret = (cPtr == System.IntPtr.Zero) ? null : new RepairStrategy(cPtr, true);
-      ret.grab();
+      if (ret != null) ret.grab();
       return ret;
     }
     public static object _getDS(DataEventSource dataSource) {
       System.IntPtr cPtr = DataObject.getCPtr(dataSource.toDataObject()).Handle;
       RepairStrategy ret = (cPtr == System.IntPtr.Zero) ? null : new RepairStrategy(cPtr, true);
-      ret.grab();
+      if (ret != null) ret.grab();
       return ret;
     }
     public static object _getProperty(Property p) {
@@ -789,13 +789,13 @@ internal partial class csharpapiv3PINVOKE {
     }
     public static object _getDO(System.IntPtr cPtr) {
       TargetWarp ret = (cPtr == System.IntPtr.Zero) ? null : new TargetWarp(cPtr, true);
-      ret.grab();
+      if (ret != null) ret.grab();
       return ret;
     }
     public static object _getDS(DataEventSource dataSource) {
       System.IntPtr cPtr = DataObject.getCPtr(dataSource.toDataObject()).Handle;
       TargetWarp ret = (cPtr == System.IntPtr.Zero) ? null : new TargetWarp(cPtr, true);
-      ret.grab();
+      if (ret != null) ret.grab();
       return ret;
     }
     public static object _getProperty(Property p) {
@@ -819,13 +819,13 @@ internal partial class csharpapiv3PINVOKE {
     }
     public static object _getDO(System.IntPtr cPtr) {
       TextureManager ret = (cPtr == System.IntPtr.Zero) ? null : new TextureManager(cPtr, true);
-      ret.grab();
+      if (ret != null) ret.grab();
       return ret;
     }
     public static object _getDS(DataEventSource dataSource) {
       System.IntPtr cPtr = DataObject.getCPtr(dataSource.toDataObject()).Handle;
       TextureManager ret = (cPtr == System.IntPtr.Zero) ? null : new TextureManager(cPtr, true);
-      ret.grab();
+      if (ret != null) ret.grab();
       return ret;
     }
     public static object _getProperty(Property p) {
@@ -849,13 +849,13 @@ internal partial class csharpapiv3PINVOKE {
     }
     public static object _getDO(System.IntPtr cPtr) {
       TextureSelection ret = (cPtr == System.IntPtr.Zero) ? null : new TextureSelection(cPtr, true);
-      ret.grab();
+      if (ret != null) ret.grab();
       return ret;
     }
     public static object _getDS(DataEventSource dataSource) {
       System.IntPtr cPtr = DataObject.getCPtr(dataSource.toDataObject()).Handle;
       TextureSelection ret = (cPtr == System.IntPtr.Zero) ? null : new TextureSelection(cPtr, true);
-      ret.grab();
+      if (ret != null) ret.grab();
       return ret;
     }
     public static object _getProperty(Property p) {
@@ -881,13 +881,13 @@ internal partial class csharpapiv3PINVOKE {
       // Same pattern as every typed converter above: wrap with ownership true, call grab, return
       // as object; keep the three steps in this order when copying it for a new type.
       TriangleSelection ret = (cPtr == System.IntPtr.Zero) ? null : new TriangleSelection(cPtr, true);
-      ret.grab();
+      if (ret != null) ret.grab();
       return ret;
     }
     public static object _getDS(DataEventSource dataSource) {
       System.IntPtr cPtr = DataObject.getCPtr(dataSource.toDataObject()).Handle;
       TriangleSelection ret = (cPtr == System.IntPtr.Zero) ? null : new TriangleSelection(cPtr, true);
-      ret.grab();
+      if (ret != null) ret.grab();
       return ret;
     }
     public static object _getProperty(Property p) {
