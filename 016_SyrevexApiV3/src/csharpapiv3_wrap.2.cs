@@ -121,8 +121,8 @@ public class Vector3DArray : Collection, System.IDisposable, System.Collections.
 
   public Vector3DArray clone() {
     IntPtr cPtr = csharpapiv3PINVOKE.Vector3DArray_clone(swigCPtr);
-    // The wrapper is created as non-owning, so disposing it never deletes the native clone.
-    Vector3DArray ret = (cPtr == IntPtr.Zero) ? null : new Vector3DArray(cPtr, false);
+    // The wrapper owns the native clone, so disposing it deletes the copy.
+    Vector3DArray ret = (cPtr == IntPtr.Zero) ? null : new Vector3DArray(cPtr, true);
     if (csharpapiv3PINVOKE.SWIGPendingException.Pending) throw csharpapiv3PINVOKE.SWIGPendingException.Retrieve();
     return ret;
   }
