@@ -216,6 +216,10 @@ namespace GMERApp
             if (file2zip)
             {
                 string zipFile = Path.ChangeExtension(filePath, ".zip");
+                if (File.Exists(zipFile) && !string.Equals(zipFile, filePath, StringComparison.OrdinalIgnoreCase))
+                {
+                    File.Delete(zipFile);
+                }
                 using (ZipArchive archive = ZipFile.Open(zipFile, ZipArchiveMode.Create))
                 {
                     archive.CreateEntryFromFile(filePath, Path.GetFileName(filePath));
