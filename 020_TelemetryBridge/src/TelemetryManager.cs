@@ -71,7 +71,7 @@ namespace TelemetryBridge
             m_manager = AnalyticsFactory.AnalyticsManager(m_configuration);
             // A manager that reports Stopped is dropped. Every later call then does nothing, and
             // IsAnalyticsManagerStatusErrored returns true.
-            if(m_manager.GetStatus() == TelemetryStatus.Stopped)
+            if(m_manager != null && m_manager.GetStatus() == TelemetryStatus.Stopped)
             {
                 m_manager = null;
             }
