@@ -287,10 +287,10 @@ namespace BrivaRo
         /// </summary>
         private void threadFunc()
         {
-            try
+            while (true)
             {
                 //这里应该要不断的访问这个queue,如果得不到就一直等待，不然可能回掉用的函数会主动停止的
-                while (true)
+                try
                 {
                     // The queue is polled every millisecond rather than waited on, so an idle
                     // bridge still wakes about a thousand times a second.
@@ -322,9 +322,9 @@ namespace BrivaRo
                                 {
                                     scanLineCOM.Set(ref scanLine);
 
-                                    // m_listeners is read here on the background thread without a
-                                    // lock, while AddEvent changes it from the caller's thread.
-                                    foreach (IZEISSServerEvents itEvent in m_listeners)
+                                    // A copy of m_listeners is taken under its lock, so AddEvent may
+                                    // change the list from the caller's thread meanwhile.
+                                    foreach (IZEISSServerEvents itEvent in GetListeners())
                                     {
                                         if (null != itEvent)
                                             itEvent.TScanScannerDataAcquisition(scanLineCOM);
@@ -353,7 +353,7 @@ namespace BrivaRo
                             //触发数据获取事件
                             CTScanTouchProbeDataCOM scanProbeCOM = new CTScanTouchProbeDataCOM(ref castProbeDataCallData);
               
-                            foreach (IZEISSServerEvents itEvent in m_listeners)
+                            foreach (IZEISSServerEvents itEvent in GetListeners())
                             {
                                 if (null != itEvent)
                                     itEvent.TScanTouchProbeDataAcquisition(scanProbeCOM); 
@@ -368,7 +368,7 @@ namespace BrivaRo
                             //触发数据获取事件
                             CTScanTouchProbeButtonDataCOM scanProbeButtonCOM = new CTScanTouchProbeButtonDataCOM(castProbeButtonCallData.ButtonType, castProbeButtonCallData.ButtonAction);
 
-                            foreach (IZEISSServerEvents itEvent in m_listeners)
+                            foreach (IZEISSServerEvents itEvent in GetListeners())
                             {
                                 if (null != itEvent)
                                     itEvent.TScanTouchProbeButton(scanProbeButtonCOM);
@@ -390,7 +390,7 @@ namespace BrivaRo
                             //触发数据获取事件
                             CTScanSensorPositionDataCOM scanPosCOM = new CTScanSensorPositionDataCOM(ref castPosCallData.Transformations[0]);
 
-                            foreach (IZEISSServerEvents itEvent in m_listeners)
+                            foreach (IZEISSServerEvents itEvent in GetListeners())
                             {
                                 if (null != itEvent)
                                     itEvent.TScanSensorPosition(scanPosCOM);
@@ -398,14 +398,14 @@ namespace BrivaRo
                         }
                     }
                 }                
-            }
-            catch (ThreadAbortException)
-            {
-                // The finalizer stops the thread this way: no error to show.
-            }
-            catch (Exception ex)
-            {
-                System.Windows.Forms.MessageBox.Show(ex.ToString());
+                catch (ThreadAbortException)
+                {
+                    // The finalizer stops the thread this way: no error to show.
+                }
+                catch (Exception ex)
+                {
+                    System.Windows.Forms.MessageBox.Show(ex.ToString());
+                }
             }           
         }
         /// <summary>
@@ -416,7 +416,12 @@ namespace BrivaRo
         {
             // Null listeners may be added and are skipped at dispatch. Adding the same listener
             // twice makes it notified twice.
-            m_listeners.Add(evt);
+            lock (m_listeners) { m_listeners.Add(evt); }
+        }
+
+        private IZEISSServerEvents[] GetListeners()
+        {
+            lock (m_listeners) { return m_listeners.ToArray(); }
         }
         #endregion
 
