@@ -123,16 +123,15 @@ public class Array3D : Vector3DArray {
 
   public virtual Array3D clone() {
     IntPtr cPtr = csharpapiv3PINVOKE.Array3D_clone(swigCPtr);
-    // A zero pointer becomes null; this wrapper does not own the clone, so its Dispose never
-    // deletes it.
-    Array3D ret = (cPtr == IntPtr.Zero) ? null : new Array3D(cPtr, false);
+    // A zero pointer becomes null; this wrapper owns the clone, so its Dispose deletes it.
+    Array3D ret = (cPtr == IntPtr.Zero) ? null : new Array3D(cPtr, true);
     if (csharpapiv3PINVOKE.SWIGPendingException.Pending) throw csharpapiv3PINVOKE.SWIGPendingException.Retrieve();
     return ret;
   }
 
   private Vector3DIter getIterator() {
     IntPtr cPtr = csharpapiv3PINVOKE.Array3D_getIterator(swigCPtr);
-    // Unlike clone, the iterator wrapper owns its native object and deletes it on Dispose.
+    // Like clone, the iterator wrapper owns its native object and deletes it on Dispose.
     Vector3DRealPArrayIter ret = (cPtr == IntPtr.Zero) ? null : new Vector3DRealPArrayIter(cPtr, true);
     if (csharpapiv3PINVOKE.SWIGPendingException.Pending) throw csharpapiv3PINVOKE.SWIGPendingException.Retrieve();
     return ret;
