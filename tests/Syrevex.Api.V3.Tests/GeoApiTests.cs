@@ -34,6 +34,15 @@ public class GeoApiTests
         Assert.False(GeoApi.RunScript("fit()"));
     }
 
+    [Theory]
+    [InlineData("geoapi.features.PlaneFeature")]
+    [InlineData("geoapi.mesh.Mesh")]
+    public void Convert_AZeroHandleGivesNull(string typeString)
+    {
+        GeoApi.Initialize();
+        Assert.Null(TypeConversionService.convert(typeString, IntPtr.Zero));
+    }
+
     [Fact]
     public void Points_CountTheVectorsAddedToThem()
     {
