@@ -168,7 +168,7 @@ namespace MelnoFen.UserControls
 
         public void UpdateConnection()
         {
-            
+            OnRunLiveStop();
             RunningLive = false;
             _lastCurrentPosition = -1;
             // Replaces the live source with a fresh one and resets the run flag and last position,
@@ -528,11 +528,8 @@ namespace MelnoFen.UserControls
 
                 _liveClass.RequestStop();
                 // Blocks the calling thread, which is the UI thread when reached from the success
-                // and failure screens, until the live thread leaves the Running state after
-                // RequestStop.
-                while (_liveThread.ThreadState == ThreadState.Running)
-                {
-                }
+                // and failure screens, until the live thread has ended after RequestStop.
+                _liveThread.Join();
             }
         }
 
