@@ -116,6 +116,18 @@ namespace BrivaRo.Tests
         }
 
         [Fact]
+        public void ServerDeliversToAListenerAddedWhileDispatching()
+        {
+            var server = new CZEISSServer();
+            var later = new Listener();
+            server.AddEvent(new AddingListener(server, later));
+            server.Callback(new TScanSensorPositionCallbackData { Transformations = new[] { new Matrix4 { M03 = 1, M33 = 1 } } });
+            server.Callback(new TScanSensorPositionCallbackData { Transformations = new[] { new Matrix4 { M03 = 2, M33 = 1 } } });
+
+            Assert.Equal(2.0, Next(later.Poses)[3]);
+        }
+
+        [Fact]
         public void ScanLineKeepsOnlyFiniteVertices()
         {
             var scanLine = new TScanScanLine
@@ -149,6 +161,26 @@ namespace BrivaRo.Tests
         {
             Assert.True(events.TryTake(out T next, TimeSpan.FromSeconds(10)), "no event");
             return next;
+        }
+
+        /// <summary>Adds another listener to the server when the first pose arrives.</summary>
+        private class AddingListener : Listener, IZEISSServerEvents
+        {
+            private readonly CZEISSServer server;
+            private IZEISSServerEvents next;
+
+            public AddingListener(CZEISSServer server, IZEISSServerEvents next)
+            {
+                this.server = server;
+                this.next = next;
+            }
+
+            void IZEISSServerEvents.TScanSensorPosition(ITScanSensorPositionDataCOM data)
+            {
+                if (next != null)
+                    server.AddEvent(next);
+                next = null;
+            }
         }
 
         /// <summary>Keeps what each event carries, read while the event is delivered.</summary>

@@ -98,10 +98,14 @@ namespace GMERApp.Tests
         [Fact]
         public void ZipsTheFileBeforeTheUpload()
         {
-            Run("-z", "true", NewFile("part.stl", "solid part"));
+            string file = NewFile("part.stl", "solid part");
+            Run("-z", "true", file);
+            // The zip of the first run stays beside the file; the next run zips over it.
+            File.WriteAllText(file, "solid part 2");
+            Run("-z", "true", file);
             using (ZipArchive zip = ZipFile.OpenRead(Path.Combine(store, "syrevex-uploads", "part.zip")))
             using (var reader = new StreamReader(zip.GetEntry("part.stl").Open()))
-                Assert.Equal("solid part", reader.ReadToEnd());
+                Assert.Equal("solid part 2", reader.ReadToEnd());
         }
 
         [Fact]
