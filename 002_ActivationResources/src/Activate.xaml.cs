@@ -770,17 +770,17 @@ namespace ActivationResources
                 System.Windows.Input.Mouse.OverrideCursor = System.Windows.Input.Cursors.Wait;
 
                 int result;
-                string features;
-                string assetName;
-                string userName;
-                string computerName;
-                string expiryDate;
-                bool isNetwork;
-                int licenseCountRemaining;
+                string updatedAt;
+                string entitlementID;
+                string licType;
+                string components;
+                string createdAt;
+                bool isActive;
+                int quantity;
 
-                // Only the computer name from the asset information is shown. The other values are
-                // read and then not used.
-                result = esLib.GetAssetInfo(ActivationCode, logPath, out assetName, out userName, out computerName, out isNetwork, out licenseCountRemaining, out expiryDate, out features);
+                // Only the components (the features) from the asset information are shown. The other
+                // values are read and then not used.
+                result = esLib.GetAssetInfo(ActivationCode, logPath, out entitlementID, out licType, out components, out isActive, out quantity, out createdAt, out updatedAt);
 
                 System.Windows.Input.Mouse.OverrideCursor = null;
 
@@ -788,9 +788,9 @@ namespace ActivationResources
                 {
                     if (Log.UseVerboseDebug)
                     {
-                        Log.WriteLine("Successful CheckFeatures: " + computerName);
+                        Log.WriteLine("Successful CheckFeatures: " + components);
                     }
-                    ShowMessage(computerName, false, Properties.Resources.CHECK_FEATURES);
+                    ShowMessage(components, false, Properties.Resources.CHECK_FEATURES);
                 }
                 else
                 {
