@@ -38,7 +38,6 @@ namespace AlveNor.Tests
             return new DraroLia.EndPoint { UserName = user, Licence = "lic.cml", UserIP = "127.0.0.1", ExpDate = expiresUtc, ProdName = "PROD", ProdVersion = "10", UserKey = "key1" };
         }
 
-        // Job 1
         [Fact]
         public void StartingFromMainReportsTheRefusalAndStops()
         {
@@ -73,7 +72,7 @@ namespace AlveNor.Tests
             }
         }
 
-        // Job 2: framing, CONNECT and the pings
+        // Framing, CONNECT and the pings
         [Theory]
         [InlineData(false)]
         [InlineData(true)]
@@ -89,7 +88,7 @@ namespace AlveNor.Tests
             }
         }
 
-        // Job 2: every grab is refused by the licence manager; the group rule answers first
+        // Every grab is refused by the licence manager; the group rule answers first
         [Theory]
         [InlineData("<GRAB><PROD><10><MOD_A><1><0><0><5>", "^" + Resp + @"ERR\. 33 \[")]
         [InlineData("<GRAB><PROD><10><MOD_B><1><0><0><5>", "^" + Resp + @"ERR\. 39 \[")]
@@ -105,7 +104,7 @@ namespace AlveNor.Tests
             }
         }
 
-        // Job 2: UNGRAB, UNGRAB_ALL (the core item stays) and DISCONNECT (the client goes)
+        // UNGRAB, UNGRAB_ALL (the core item stays) and DISCONNECT (the client goes)
         [Theory]
         [InlineData("<UNGRAB><PROD><10><MOD_A>", 1)]
         [InlineData("<UNGRAB_ALL><PROD><10><CORE><3>", 1)]
@@ -123,7 +122,7 @@ namespace AlveNor.Tests
             }
         }
 
-        // Job 2: HOSTID, USERSLIST, USERSGROUP (groups.xml) and MODLIST (licence manager list, else the held modules)
+        // HOSTID, USERSLIST, USERSGROUP (groups.xml) and MODLIST (licence manager list, else the held modules)
         [Theory]
         [InlineData("<HOSTID>", @"^ \[")]
         [InlineData("<USERSLIST><PROD><MOD_A>", @"^OK\.alice,{point},7; \[")]
@@ -146,7 +145,7 @@ namespace AlveNor.Tests
             }
         }
 
-        // Job 2: BORROW check and add, behind the settings and the licence manager
+        // BORROW check and add, behind the settings and the licence manager
         [Theory]
         [InlineData("<BORROW><PROD><10><alice@corp><lic.cml><x><1>", "ERR. 44", false)]
         [InlineData("<BORROW><PROD><10><alice@corp><lic.cml><x><1>", "ERR. 45", false, "SelteviaLmServerAllowBorrowing", "true", "SelteviaLmServerAllUsersAllowedBorrowing", "false")]
@@ -167,7 +166,7 @@ namespace AlveNor.Tests
             }
         }
 
-        // Job 2: BORROW return rewrites borrowed.xml
+        // BORROW return rewrites borrowed.xml
         [Fact]
         public void ReturnsABorrowedLicence()
         {
@@ -185,7 +184,7 @@ namespace AlveNor.Tests
             }
         }
 
-        // Job 2: the auto-return timer returns a borrow at its expiry (UTC), not before
+        // The auto-return timer returns a borrow at its expiry (UTC), not before
         [Theory]
         [InlineData(-1, false)]
         [InlineData(30, true)]
@@ -203,7 +202,7 @@ namespace AlveNor.Tests
             }
         }
 
-        // Job 2: a request that doesn't decrypt to one is skipped; one that lacks its parameters ends the session
+        // A request that doesn't decrypt to one is skipped; one that lacks its parameters ends the session
         [Theory]
         [InlineData("not a request", false)]
         [InlineData("ragged block", false)]
@@ -227,7 +226,6 @@ namespace AlveNor.Tests
             }
         }
 
-        // Job 3
         [Fact]
         public void MonitorChannelSendsUptimeAndUsersAndRemovesAUser()
         {
@@ -260,7 +258,6 @@ namespace AlveNor.Tests
             }
         }
 
-        // Job 4
         [Fact]
         public void WritesTheUsageLogAndTheUsageReport()
         {
@@ -299,7 +296,6 @@ namespace AlveNor.Tests
             }
         }
 
-        // Job 5
         [Fact]
         public void DropsAClientThatVanishesAndReleasesItsModules()
         {

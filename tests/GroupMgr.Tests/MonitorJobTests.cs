@@ -10,7 +10,7 @@ namespace GroupMgr.Tests
     public class MonitorJobTests
     {
         [Fact]
-        public void Job1_WindowShowsServiceStateAndUptime()
+        public void WindowShowsServiceStateAndUptime()
         {
             using (var monitor = new Monitor("Running"))
             {
@@ -24,7 +24,7 @@ namespace GroupMgr.Tests
         }
 
         [Fact]
-        public void Job2_StartStopRestartTheService()
+        public void StartStopRestartTheService()
         {
             var licenceFile = Path.Combine(DraroLia.XmlBridge.GetLicFolder(), "GroupMgr.Tests-" + Guid.NewGuid().ToString("N") + ".cml");
             using (var monitor = new Monitor())
@@ -58,7 +58,7 @@ namespace GroupMgr.Tests
         }
 
         [Fact]
-        public void Job3_ConfigurationIsSavedToTheRegistryAndReadBack()
+        public void ConfigurationIsSavedToTheRegistryAndReadBack()
         {
             using (var monitor = new Monitor())
             {
@@ -87,7 +87,7 @@ namespace GroupMgr.Tests
         }
 
         [Fact]
-        public void Job4_ClientsActivitiesListFilterSortClearAndAdvancedTree()
+        public void ClientsActivitiesListFilterSortClearAndAdvancedTree()
         {
             using (var monitor = new Monitor("Running", "-a"))
             using (var first = monitor.Server.Connect("alice", 7))
@@ -134,7 +134,7 @@ namespace GroupMgr.Tests
         }
 
         [Fact]
-        public void Job5_AccessErrorsListSortAndClear()
+        public void AccessErrorsListSortAndClear()
         {
             using (var monitor = new Monitor("Running"))
             {
@@ -162,7 +162,7 @@ namespace GroupMgr.Tests
         }
 
         [Fact]
-        public void Job6_RemoveAUserPickedFromTheServersList()
+        public void RemoveAUserPickedFromTheServersList()
         {
             using (var monitor = new Monitor("Running"))
             using (monitor.Server.Connect("alice"))
@@ -178,7 +178,7 @@ namespace GroupMgr.Tests
         }
 
         [Fact]
-        public void Job7_GroupManagerCreatesDeletesGroupsAndAssignsUsers()
+        public void GroupManagerCreatesDeletesGroupsAndAssignsUsers()
         {
             var groupsXml = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "groups.xml");
             using (var monitor = new Monitor("Running"))
@@ -248,7 +248,7 @@ namespace GroupMgr.Tests
         }
 
         [Fact]
-        public void Job7_UsersViewOkWithoutAChangeGivesTheGroupManagerBack()
+        public void UsersViewOkWithoutAChangeGivesTheGroupManagerBack()
         {
             using (var monitor = new Monitor("Running"))
             {
@@ -264,7 +264,7 @@ namespace GroupMgr.Tests
         }
 
         [Fact]
-        public void Job8_AuthorizedBorrowersAndBorrowedUsersDialogs()
+        public void AuthorizedBorrowersAndBorrowedUsersDialogs()
         {
             var borrowedXml = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "borrowed.xml");
             var expiry = DateTime.UtcNow.AddDays(2).ToString(DraroLia.EndPoint.EXPIRATION_FMT);

@@ -95,7 +95,7 @@ namespace SelsaVex.Tests
         }
 
         [Fact]
-        public void Job1_FindsTheImagerAndConnectsToIt()
+        public void FindsTheImagerAndConnectsToIt()
         {
             var found = new BlockingCollection<Velnonor3DImagerStatus>();
             ImagerFoundDelegate onFound = s => found.Add(s);
@@ -119,7 +119,7 @@ namespace SelsaVex.Tests
         }
 
         [Fact]
-        public void Job2_StatusTurnsStableAfterWarmUp()
+        public void StatusTurnsStableAfterWarmUp()
         {
             Environment.SetEnvironmentVariable("VELNONOR_WARMUP_MS", "300");
             var statuses = new BlockingCollection<Velnonor3DImagerStatus>();
@@ -138,7 +138,7 @@ namespace SelsaVex.Tests
         }
 
         [Fact]
-        public void Job3_UploadedPlateIsListed()
+        public void UploadedPlateIsListed()
         {
             Connect();
             UploadPlate("D123_0001.fdp");
@@ -152,7 +152,7 @@ namespace SelsaVex.Tests
         }
 
         [Fact]
-        public void Job4_CompensationRunsEachPositionToSuccess()
+        public void CompensationRunsEachPositionToSuccess()
         {
             Connect();
             string plate = UploadPlate("D123_0001.fdp");
@@ -177,7 +177,7 @@ namespace SelsaVex.Tests
         }
 
         [Fact]
-        public void Job4_LivePreviewChainsSnapsOnTheRightImage()
+        public void LivePreviewChainsSnapsOnTheRightImage()
         {
             Connect();
             var images = new BlockingCollection<VelnonorImage>();
@@ -211,7 +211,7 @@ namespace SelsaVex.Tests
         [Theory]
         [InlineData(16, 1)]
         [InlineData(8, -1)]
-        public void Job5_FocalLengthSentDecidesTheFirstPosition(int focalLength, int next)
+        public void FocalLengthSentDecidesTheFirstPosition(int focalLength, int next)
         {
             Connect();
             Assert.True(Begin(UploadPlate("D123_0001.fdp"), focalLength).Success);

@@ -7,7 +7,7 @@ using Xunit;
 // Both classes register into the static TypeConversionService, so they do not run side by side.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// Jobs 1-3 run against the engine stand-in (stubs/csharpapiv3), as a host calls the API.
+// These run against the engine stand-in (stubs/csharpapiv3), as a host calls the API.
 public class GeoApiTests
 {
     class Runner : IScriptRunner
@@ -99,7 +99,7 @@ public class GeoApiTests
     }
 }
 
-// Job 4: the add-in menu files and the type registry, which need no engine.
+// The add-in menu files and the type registry, which need no engine.
 public class ExtensibilityTests
 {
     [Fact]

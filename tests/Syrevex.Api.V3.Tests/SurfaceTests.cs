@@ -4,7 +4,7 @@ using Syrevex.Api.V3;
 using Syrevex.Api.V3.Surface;
 using Xunit;
 
-// Job 5: the Surface module's B-rep structure against its stand-in (stubs/csharpapiv3).
+// The Surface module's B-rep structure against its stand-in (stubs/csharpapiv3).
 public class SurfaceTests
 {
     [Fact]

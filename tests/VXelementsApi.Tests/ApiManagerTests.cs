@@ -167,7 +167,6 @@ namespace VXelementsApi.Tests
             }
         }
 
-        // job 1
         [Fact]
         public void Connect_FindsTheRunningHost_AndDisconnectsWhenItExits()
         {
@@ -183,7 +182,7 @@ namespace VXelementsApi.Tests
             Assert.Equal(VXelementsException.Cause.NotConnected, e.ExceptionCause);
         }
 
-        // job 1: a program that reconnects starts the host again
+        // A program that reconnects starts the host again
         [Fact]
         public void Connect_AfterTheStartedHostExited_StartsItAgain()
         {
@@ -196,7 +195,6 @@ namespace VXelementsApi.Tests
             WaitForDisconnection(false, () => ApiManager.VXelements.Exit());
         }
 
-        // job 2
         [Fact]
         public void Scan_StartsAndStops_WithItsEvents_AndSavesTheModel()
         {
@@ -220,7 +218,6 @@ namespace VXelementsApi.Tests
             WaitForDisconnection(false, () => ApiManager.VXelements.Exit());
         }
 
-        // job 3
         [Fact]
         public void Probing_Shots_AndTracker_ReportThroughTheirInterfaces()
         {
@@ -259,7 +256,6 @@ namespace VXelementsApi.Tests
             WaitForDisconnection(false, () => ApiManager.VXelements.Exit());
         }
 
-        // job 4
         [Fact]
         public void AdvancedScan_StartsStopsAndResets_WithScanDataReady_AndPlacesItsWindow()
         {
@@ -318,7 +314,6 @@ namespace VXelementsApi.Tests
             WaitForDisconnection(advanced, host.Kill);
         }
 
-        // job 5
         [Theory]
         [InlineData(false, null, null, VXelementsException.Cause.NotInstalled)]
         [InlineData(true, null, null, VXelementsException.Cause.NotInstalled)]
