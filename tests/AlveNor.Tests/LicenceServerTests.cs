@@ -259,6 +259,34 @@ namespace AlveNor.Tests
         }
 
         [Fact]
+        public void MonitorChannelServesTheNextMonitorAfterOneLeftAtOnce()
+        {
+            using (var server = new LicenceServer())
+            {
+                for (int i = 0; i < 3; i++)
+                {
+                    using (var gone = new TcpClient())
+                    {
+                        Assert.True(LicenceServer.Until(() =>
+                        {
+                            try { gone.Connect(IPAddress.Loopback, server.MonitorPort); return true; }
+                            catch (SocketException) { return false; }
+                        }));
+                        gone.LingerState = new LingerOption(true, 0);
+                    }
+                    System.Threading.Thread.Sleep(300);
+                }
+                using (var monitor = new TcpClient())
+                {
+                    monitor.Connect(IPAddress.Loopback, server.MonitorPort);
+                    monitor.ReceiveTimeout = 10000;
+                    var reader = new BinaryReader(monitor.GetStream());
+                    Assert.Matches(@"^SRT\d+$", Encoding.ASCII.GetString(reader.ReadBytes(reader.ReadInt32())));
+                }
+            }
+        }
+
+        [Fact]
         public void WritesTheUsageLogAndTheUsageReport()
         {
             string user = "usage" + Guid.NewGuid().ToString("N").Substring(0, 8);
@@ -308,6 +336,21 @@ namespace AlveNor.Tests
                 client.Dispose();
                 Assert.True(LicenceServer.Until(() => server.Service.getUserByName("alice") == null));
                 Assert.Null(server.Service.GetUsedModules());
+            }
+        }
+
+        [Fact]
+        public void AnAppThatLeavesReleasesItsModulesWhateverProductTheUserGrabbedLast()
+        {
+            using (var server = new LicenceServer())
+            using (var first = server.Connect("alice", 7))
+            using (var second = server.Connect("alice", 8))
+            {
+                User alice = server.Service.getUserByName("alice");
+                alice.IncrGrabItems(first.Point, "MOD_A", "PROD", string.Empty);
+                alice.IncrGrabItems(second.Point, "MOD_X", "OTHER", string.Empty);
+                first.Dispose();
+                Assert.True(LicenceServer.Until(() => server.Held("alice", "MOD_A") == 0));
             }
         }
     }

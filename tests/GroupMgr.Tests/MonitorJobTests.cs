@@ -1,6 +1,10 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using AlveNor.Tests;
 using Xunit;
@@ -9,6 +13,28 @@ namespace GroupMgr.Tests
 {
     public class MonitorJobTests
     {
+        private const string Row = "zoe,10.0.0.9:4000,Joined,0,10:00:00,01/01/2030 10:00:00,7,PROD;";
+
+        /// <summary>A frame as the server's monitor channel writes it: the length, then the text.</summary>
+        private static byte[] Frame(string text)
+        {
+            var bytes = new MemoryStream();
+            var writer = new BinaryWriter(bytes);
+            writer.Write(text.Length);
+            writer.Write(Encoding.ASCII.GetBytes(text));
+            return bytes.ToArray();
+        }
+
+        /// <summary>Starts the service with the monitor channel pointed at a listener of the test's.</summary>
+        private static TcpListener StartServiceOnAListener()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            ModifyRegistry.Write("SelteviaLmMonitorPort", ((IPEndPoint)listener.LocalEndpoint).Port.ToString());
+            System.ServiceProcess.ServiceController.GetServices().Single(s => s.DisplayName == "AlveNor").Start();
+            return listener;
+        }
+
         [Fact]
         public void WindowShowsServiceStateAndUptime()
         {
@@ -20,6 +46,35 @@ namespace GroupMgr.Tests
                 var upTime = Monitor.WaitFor(() => monitor.Ui(() => statusBar.Panels[1].Text.StartsWith("Up time: 00:00:00") ? null : statusBar.Panels[1].Text));
                 Assert.InRange((monitor.Server.Service.GetServerTime() - TimeSpan.Parse(upTime.Substring("Up time: ".Length))).TotalSeconds, 0, 3);
                 Assert.Equal("The AlveNor service is installed", monitor.Control<Label>("lblInstallationStatus").Text);
+            }
+        }
+
+        [Fact]
+        public void AFrameSplitAcrossSegmentsIsReadWhole()
+        {
+            using (var monitor = new Monitor())
+            {
+                var listener = StartServiceOnAListener();
+                try
+                {
+                    using (var channel = Monitor.WaitFor(() => listener.Pending()) ? listener.AcceptTcpClient() : null)
+                    {
+                        var stream = channel.GetStream();
+                        byte[] first = Frame("USR" + Row);
+                        stream.Write(first, 0, 10);
+                        Thread.Sleep(500);
+                        stream.Write(first, 10, first.Length - 10);
+                        byte[] second = Frame("USR" + Row.Replace("zoe", "yan"));
+                        stream.Write(second, 0, second.Length);
+                        var users = monitor.Control<ListView>("listViewUesrs");
+                        Monitor.WaitFor(() => monitor.Ui(() => users.Items.Count == 2));
+                        Assert.Equal(new[] { "zoe", "yan" }, monitor.Ui(() => users.Items.Cast<ListViewItem>().Select(item => item.SubItems[0].Text).ToArray()));
+                    }
+                }
+                finally
+                {
+                    listener.Stop();
+                }
             }
         }
 
@@ -53,6 +108,31 @@ namespace GroupMgr.Tests
                 finally
                 {
                     File.Delete(licenceFile);
+                }
+            }
+        }
+
+        [Fact]
+        public void MonitoringResumesAfterTheServerDropsTheChannel()
+        {
+            using (var monitor = new Monitor())
+            {
+                var listener = StartServiceOnAListener();
+                try
+                {
+                    Monitor.WaitFor(() => listener.Pending());
+                    listener.AcceptTcpClient().Close();
+                    using (var channel = Monitor.WaitFor(() => listener.Pending()) ? listener.AcceptTcpClient() : null)
+                    {
+                        byte[] users = Frame("USR" + Row);
+                        channel.GetStream().Write(users, 0, users.Length);
+                        var list = monitor.Control<ListView>("listViewUesrs");
+                        Monitor.WaitFor(() => monitor.Ui(() => list.Items.Count == 1));
+                    }
+                }
+                finally
+                {
+                    listener.Stop();
                 }
             }
         }
@@ -260,6 +340,36 @@ namespace GroupMgr.Tests
                 Monitor.WaitFor(() => monitor.Ui(() => !usersView.Visible));
                 monitor.Click("btnCancel", manager);
                 Monitor.WaitFor(() => monitor.Ui(() => !manager.Visible));
+            }
+        }
+
+        [Fact]
+        public void UsersViewListsAUserOfTwoGroups()
+        {
+            var groupsXml = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "groups.xml");
+            File.WriteAllText(groupsXml, "<managment><groups><group name=\"Design\" desc=\"\"/><group name=\"QA\" desc=\"\"/></groups>"
+                + "<users><user name=\"carol\" groupId=\"Design\" desc=\"\"/><user name=\"carol\" groupId=\"QA\" desc=\"\"/><user name=\"dave\" groupId=\"QA\" desc=\"\"/></users></managment>");
+            try
+            {
+                using (var monitor = new Monitor("Running"))
+                {
+                    monitor.Click("btnGroupMgr");
+                    var manager = monitor.Dialog<GroupMgrForm>();
+                    monitor.Click("btnUsersView", manager);
+                    var usersView = monitor.Dialog<UsersViewForm>();
+                    var grid = monitor.Control<DataGridView>("dgvUsersView", usersView);
+                    Thread.Sleep(500);
+                    Assert.False(monitor.Ui(() => Application.OpenForms.Cast<Form>().Any(form => form.GetType().Name == "MessageBoxForm" && form.Visible)));
+                    Assert.Equal(3, monitor.Ui(() => grid.Rows.Count));
+                    monitor.Click("btnCancel", usersView);
+                    Monitor.WaitFor(() => monitor.Ui(() => !usersView.Visible));
+                    monitor.Click("btnCancel", manager);
+                    Monitor.WaitFor(() => monitor.Ui(() => !manager.Visible));
+                }
+            }
+            finally
+            {
+                File.Delete(groupsXml);
             }
         }
 
