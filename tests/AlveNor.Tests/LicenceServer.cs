@@ -56,6 +56,18 @@ namespace AlveNor.Tests
             return client;
         }
 
+        /// <summary>Connects to the monitor channel, waiting until it listens.</summary>
+        public TcpClient ConnectMonitor()
+        {
+            var monitor = new TcpClient();
+            Assert.True(Until(() =>
+            {
+                try { monitor.Connect(IPAddress.Loopback, MonitorPort); return true; }
+                catch (SocketException) { return false; }
+            }));
+            return monitor;
+        }
+
         public int Held(string user, string module)
         {
             User u = Service.getUserByName(user);

@@ -231,13 +231,8 @@ namespace AlveNor.Tests
         {
             using (var server = new LicenceServer())
             using (var alice = server.Connect("alice"))
-            using (var monitor = new TcpClient())
+            using (var monitor = server.ConnectMonitor())
             {
-                Assert.True(LicenceServer.Until(() =>
-                {
-                    try { monitor.Connect(IPAddress.Loopback, server.MonitorPort); return true; }
-                    catch (SocketException) { return false; }
-                }));
                 monitor.ReceiveTimeout = 10000;
                 var reader = new BinaryReader(monitor.GetStream());
                 Func<string> frame = () => Encoding.ASCII.GetString(reader.ReadBytes(reader.ReadInt32()));
@@ -265,20 +260,14 @@ namespace AlveNor.Tests
             {
                 for (int i = 0; i < 3; i++)
                 {
-                    using (var gone = new TcpClient())
+                    using (var gone = server.ConnectMonitor())
                     {
-                        Assert.True(LicenceServer.Until(() =>
-                        {
-                            try { gone.Connect(IPAddress.Loopback, server.MonitorPort); return true; }
-                            catch (SocketException) { return false; }
-                        }));
                         gone.LingerState = new LingerOption(true, 0);
                     }
                     System.Threading.Thread.Sleep(300);
                 }
-                using (var monitor = new TcpClient())
+                using (var monitor = server.ConnectMonitor())
                 {
-                    monitor.Connect(IPAddress.Loopback, server.MonitorPort);
                     monitor.ReceiveTimeout = 10000;
                     var reader = new BinaryReader(monitor.GetStream());
                     Assert.Matches(@"^SRT\d+$", Encoding.ASCII.GetString(reader.ReadBytes(reader.ReadInt32())));
