@@ -218,7 +218,7 @@ namespace DraroLia
             if (moduleObj != null)
             {
                 // Borrowing or return borrow, will not alter the usage counters.
-                if (!moduleObj.IsBorrowed)
+                if (!moduleObj.IsBorrowed && !isBorrowRequest)
                 {
                     moduleObj.IncrUsage();
                 }

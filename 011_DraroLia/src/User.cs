@@ -182,7 +182,7 @@ namespace DraroLia
             {
                 // A borrowed module is not counted again when another connection takes it, so the
                 // count stays as it was at borrow time.
-                if (!modRecord.IsBorrowed)
+                if (!modRecord.IsBorrowed && !isBorrowRequest)
                 {
                     modRecord.IncrUsage();
                 }
