@@ -26,11 +26,13 @@ namespace MelnoFen
         private void OnLoadedStartProcess(object sender, RoutedEventArgs e)
         {
             Loaded -= OnLoadedStartProcess;
-            Process();
+            // Loaded is raised inside the render pass, which draws nothing until its handlers return,
+            // so the loop starts once that pass is over.
+            Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Background, new Action(Process));
         }
 
         /// <summary>
-        /// Runs once the control has loaded, until the bar reaches Maximum. Each of the 32767 steps is sent at
+        /// Runs after the control has loaded and been drawn, until the bar reaches Maximum. Each of the 32767 steps is sent at
         /// Background priority and waits for the UI thread's other work, so the window keeps
         /// repainting. The counter rises by exactly 1 from 0, so the double comparison with Maximum
         /// does end.
