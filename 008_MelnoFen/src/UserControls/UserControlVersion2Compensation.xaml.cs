@@ -591,10 +591,6 @@ namespace MelnoFen.UserControls
             {
                 LowerPanelLeft.Children.Remove(_imgDispLeft);
             }
-            if (WholePanel.Children.Contains(_imgDispRight))
-            {
-                WholePanel.Children.Remove(_imgDispRight);
-            }
             Main.UpdateScreenForRestart();
         }
 
