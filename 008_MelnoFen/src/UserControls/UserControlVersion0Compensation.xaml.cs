@@ -254,9 +254,8 @@ namespace MelnoFen.UserControls
         }
         public void OnRunLiveStop()
         {
-            // RunPosition relies on this returning only after the live thread has left the Running
-            // state, so the live routine is no longer running when RunCompensationPosition is
-            // sent.
+            // RunPosition relies on this returning only after the live thread has ended, so the
+            // live routine is no longer running when RunCompensationPosition is sent.
             if (RunningLive)
             {
                 // Mark that the screen is no-longer supposedly doing live stuff
