@@ -342,5 +342,22 @@ namespace AlveNor.Tests
                 Assert.True(LicenceServer.Until(() => server.Held("alice", "MOD_A") == 0));
             }
         }
+
+        [Fact]
+        public void ABorrowOfAModuleAnotherAppHoldsCountsOnceAndEndsWithItsReturn()
+        {
+            using (var server = new LicenceServer())
+            using (var first = server.Connect("alice", 7))
+            using (var second = server.Connect("alice", 8))
+            {
+                User alice = server.Service.getUserByName("alice");
+                alice.IncrGrabItems(first.Point, "MOD_A", "PROD", string.Empty);
+                alice.IncrGrabItems(second.Point, "MOD_A", "PROD", string.Empty, true);
+                Assert.Equal(1, server.Held("alice", "MOD_A"));
+                alice.DcrmGrabItems(second.Point, "MOD_A", "PROD", string.Empty, true);
+                Assert.Equal(0, server.Held("alice", "MOD_A"));
+                Assert.Null(alice.BorrowedModules);
+            }
+        }
     }
 }
