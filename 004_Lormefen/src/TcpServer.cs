@@ -216,27 +216,27 @@ namespace Lormefen
                         UserCnt++;
                         DraroLia.User user = serviceObj.CreateUser(DraroLia.User.UNDEFINED_APPID, UserCnt, endPoint.UserIP, endPoint.UserName);
                         user.AddNewUser(endPoint.UserIP, 99999, endPoint.UserName);
-                        List<LicItemInfo> list = (from x in serviceObj.LicUsageItems
+                        List<LicItemInfo> relatedItems = (from x in serviceObj.LicUsageItems
                                                     where string.Compare(endPoint.Licence, Path.GetFileName(x.LicenseFilename), StringComparison.OrdinalIgnoreCase) == 0
-                                                    select x).ToList<LicItemInfo>();
-                        if (!list.IsNullOrEmpty<LicItemInfo>())
+                                                    select x).ToList();
+                        if (!relatedItems.IsNullOrEmpty())
                         {
-                            bool flag = true;
-                            foreach (LicItemInfo licItemInfo in list)
+                            bool ok = true;
+                            foreach (LicItemInfo relatedItem in relatedItems)
                             {
-                                SelteviaMessage selteviaMessage = new SelteviaMessage(null, this.traceSrv, licItemInfo.ProdName, licItemInfo.ProdVersion);
-                                flag = selteviaMessage.CheckBorrowedItem(user, endPoint.UserIP, licItemInfo);
-                                if (!flag)
+                                SelteviaMessage msg = new SelteviaMessage(null, this.traceSrv, relatedItem.ProdName, relatedItem.ProdVersion);
+                                ok = msg.CheckBorrowedItem(user, endPoint.UserIP, relatedItem);
+                                if (!ok)
                                 {
                                     break;
                                 }
                             }
-                            if (flag)
+                            if (ok)
                             {
-                                foreach (LicItemInfo licItemInfo2 in list)
+                                foreach (LicItemInfo relatedItem in relatedItems)
                                 {
-                                    SelteviaMessage selteviaMessage2 = new SelteviaMessage(null, this.traceSrv, licItemInfo2.ProdName, licItemInfo2.ProdVersion);
-                                    selteviaMessage2.GrabBorrowedItem(user, endPoint.UserIP, licItemInfo2);
+                                    SelteviaMessage msg = new SelteviaMessage(null, this.traceSrv, relatedItem.ProdName, relatedItem.ProdVersion);
+                                    msg.GrabBorrowedItem(user, endPoint.UserIP, relatedItem);
                                 }
                                 this.traceSrv.StartAutoReturnTimer(this.xmlSrv);
                             }
@@ -245,7 +245,7 @@ namespace Lormefen
                 }
             }
 
-            int num = 0;
+            int errorCount = 0;
             while (ContinueListen)
             {
                 try
@@ -253,16 +253,16 @@ namespace Lormefen
                     TcpClient tcpClient = listener.AcceptTcpClient();
                     if (tcpClient != null)
                     {
-                        num = 0;
-                        string text = tcpClient.Client.RemoteEndPoint.ToString();
+                        errorCount = 0;
+                        string remoteEndPt = tcpClient.Client.RemoteEndPoint.ToString();
                         ClientHandler clientHandler = null;
-                        if (this.ClientSockets.ContainsKey(text))
+                        if (this.ClientSockets.ContainsKey(remoteEndPt))
                         {
-                            if (this.ClientSockets.TryGetValue(text, out clientHandler))
+                            if (this.ClientSockets.TryGetValue(remoteEndPt, out clientHandler))
                             {
-                                int num2 = (clientHandler != null) ? clientHandler.UserID : -1;
-                                bool flag2 = clientHandler != null && clientHandler.Alive;
-                                this.traceSrv.write2LogFile(string.Format("Client From #{0} Accepted & Already Exist !!! ,UserID #{1} UserAlive #{2} ClientObj#{3}", new object[] { text, num2, flag2, clientHandler != null }), "SelteviaLmUsers", true);
+                                int uid = (clientHandler != null) ? clientHandler.UserID : -1;
+                                bool alive = clientHandler != null && clientHandler.Alive;
+                                this.traceSrv.write2LogFile(string.Format("Client From #{0} Accepted & Already Exist !!! ,UserID #{1} UserAlive #{2} ClientObj#{3}", new object[] { remoteEndPt, uid, alive, clientHandler != null }), "SelteviaLmUsers", true);
                                 tcpClient.Close();
                                 continue;
                             }
@@ -270,12 +270,12 @@ namespace Lormefen
                         else
                         {
                             UserCnt++;
-                            clientHandler = new ClientHandler(tcpClient, this.traceSrv, this.xmlSrv, UserCnt, this.hostIdSrv, text);
-                            this.ClientSockets.TryAdd(text, clientHandler);
+                            clientHandler = new ClientHandler(tcpClient, this.traceSrv, this.xmlSrv, UserCnt, this.hostIdSrv, remoteEndPt);
+                            this.ClientSockets.TryAdd(remoteEndPt, clientHandler);
                             try
                             {
-                                int num3 = clientHandler.Start(this.ClientSockets);
-                                this.traceSrv.write2LogFile(string.Format("Client From #{0} Accepted ,UserID #{1} ThreadID #{2} UserList#{3}", new object[] { text, UserCnt, num3, this.ClientSockets.Count }), "SelteviaLmUsers", true);
+                                int managedThreadId = clientHandler.Start(this.ClientSockets);
+                                this.traceSrv.write2LogFile(string.Format("Client From #{0} Accepted ,UserID #{1} ThreadID #{2} UserList#{3}", new object[] { remoteEndPt, UserCnt, managedThreadId, this.ClientSockets.Count }), "SelteviaLmUsers", true);
                             }
                             catch (Exception ex)
                             {
@@ -290,49 +290,49 @@ namespace Lormefen
                         break;
                     }
                 }
-                catch (InvalidOperationException ex2)
+                catch (InvalidOperationException ex)
                 {
-                    traceSrv.write2LogFile("(DoListen - AcceptTcpClient) InvalidOperationException: " + ex2.ToString());
-                    if (num == 3)
+                    traceSrv.write2LogFile("(DoListen - AcceptTcpClient) InvalidOperationException: " + ex.ToString());
+                    if (errorCount == 3)
                     {
                         ContinueListen = false;
                     }
                     else
                     {
-                        num++;
+                        errorCount++;
                         Thread.Sleep(100);
                     }
                 }
-                catch (SocketException ex3)
+                catch (SocketException ex)
                 {
                     traceSrv.write2LogFile("(DoListen) Socket Connection Closed !!!");
-                    traceSrv.write2LogFile("Message             = " + ex3.Message);
-                    traceSrv.write2LogFile("ErrorCode           = " + ex3.ErrorCode.ToString());
-                    traceSrv.write2LogFile("NativeErrorCode     = " + ex3.NativeErrorCode.ToString());
-                    traceSrv.write2LogFile("Source              = " + ex3.Source);
-                    traceSrv.write2LogFile("StackTrace          = " + ex3.StackTrace);
+                    traceSrv.write2LogFile("Message             = " + ex.Message);
+                    traceSrv.write2LogFile("ErrorCode           = " + ex.ErrorCode.ToString());
+                    traceSrv.write2LogFile("NativeErrorCode     = " + ex.NativeErrorCode.ToString());
+                    traceSrv.write2LogFile("Source              = " + ex.Source);
+                    traceSrv.write2LogFile("StackTrace          = " + ex.StackTrace);
 
-                    if (num == 3)
+                    if (errorCount == 3)
                     {
                         ContinueListen = false;
                     }
                     else
                     {
-                        num++;
+                        errorCount++;
                         Thread.Sleep(100);
                     }
                 }
-                catch (Exception ex3)
+                catch (Exception ex)
                 {
-                    traceSrv.write2LogFile("(DoListen) Exception:" + ex3.ToString());
-                    if (num == 3)
+                    traceSrv.write2LogFile("(DoListen) Exception:" + ex.ToString());
+                    if (errorCount == 3)
                     {
                         ContinueListen = false;
                         continue;
                     }
                     else
                     {
-                        num++;
+                        errorCount++;
                         Thread.Sleep(100);
                         continue;
                     }
