@@ -126,8 +126,7 @@ namespace Lormefen
             string errorCause = null;
             if (cliUser == null)
             {
-                ClientHandler stale;
-                ClientSockets.TryRemove(cliPoint, out stale);
+                ClientSockets.TryRemove(cliPoint, out _);
                 return;
             }
             try

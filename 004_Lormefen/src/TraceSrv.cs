@@ -521,7 +521,7 @@ namespace Lormefen
 
                                 if (!tcpClient.Connected)
                                 {
-                                    throw new SocketException(10053);
+                                    throw new SocketException((int)SocketError.ConnectionAborted);
                                 }
 
                                 if (!data)
@@ -602,9 +602,9 @@ namespace Lormefen
                         break;
                 }
                 }
-                catch (Exception ex1)
+                catch (Exception ex)
                 {
-                    write2LogFile("Exception In ReadCommand. Exp = " + ex1.Message, "SelteviaMonitor", true);
+                    write2LogFile("Exception In ReadCommand. Exp = " + ex.Message, "SelteviaMonitor", true);
                 }
             }
             else

@@ -524,7 +524,7 @@ namespace Lormefen
 
                                 // Catch Client disconnect
                                 if (!tcpClient.Connected)
-                                    throw new SocketException(10053);
+                                    throw new SocketException((int)SocketError.ConnectionAborted);
 
                                 // Send dummy every Second so we know Client is Alive
                                 if (!hasData)
