@@ -584,7 +584,7 @@ public class frmMain : Form
         helpProvider1.SetShowHelp(cbShowConnected, ((bool)(resources.GetObject("cbShowConnected.ShowHelp"))));
         cbShowConnected.Text = Lormefen.selteviaServerRc.CbShowConnectedText;
         cbShowConnected.UseVisualStyleBackColor = true;
-        cbShowConnected.CheckedChanged += new EventHandler(checkBox1_CheckedChanged);
+        cbShowConnected.CheckedChanged += new EventHandler(cbShowConnected_CheckedChanged);
         // 
         // listViewUesrs
         // 
@@ -1128,7 +1128,6 @@ public class frmMain : Form
 		{
 			var nLen = binReader.ReadInt32();
 			var buff = binReader.ReadBytes(nLen);
-			var len = buff.Length;
 			// Example: a 10-byte frame "USRab,c..." gives the tag "USR" and the payload of the
 			// remaining 7 bytes.
 			ret = Encoding.ASCII.GetString(buff, 0, 3);
@@ -1138,7 +1137,7 @@ public class frmMain : Form
 			}
 			else
 			{
-				data = Encoding.ASCII.GetString(buff, 3, len - 3);
+				data = Encoding.ASCII.GetString(buff, 3, buff.Length - 3);
 			}
 		}
 		catch
@@ -1196,7 +1195,6 @@ public class frmMain : Form
     public void OnDataArrived()
     {
         string message = "";
-        var mmmm = true;
         registerMonitorChanel();
         if (clientConnection == null || !clientConnection.Connected)
         {
@@ -1206,8 +1204,6 @@ public class frmMain : Form
         {
             try
             {
-	            if (mmmm)
-	            {
 					switch (getPipeData(ref message))
 					{
 						case "SRT":
@@ -1226,7 +1222,6 @@ public class frmMain : Form
 							loadRemoveUserDialog(message);
 							break;
 					}
-				}
             }
             catch (Exception )
             {
@@ -1559,9 +1554,8 @@ public class frmMain : Form
                         }
                         displayServerTime();
                     }
-                    catch (Exception ex)
+                    catch (Exception)
                     {
-                        var a = ex.Message;
                     }
                     break;
                 case ServiceControllerStatus.Running:
@@ -1576,9 +1570,8 @@ public class frmMain : Form
                         }
                         displayServerTime();
                     }
-                    catch (Exception e)
+                    catch (Exception)
                     {
-                        var a = e.Message;
                     }
                     btnStart.Enabled = false;
                     btnStop.Enabled = true;
@@ -1771,7 +1764,7 @@ public class frmMain : Form
     /// Checking the box saves every row and then shows only rows whose status column is "Joined".
     /// Unchecking puts the saved rows back.
     /// </summary>
-    private void checkBox1_CheckedChanged(object sender, EventArgs e)
+    private void cbShowConnected_CheckedChanged(object sender, EventArgs e)
     {
         if (cbShowConnected.Checked)
         {
