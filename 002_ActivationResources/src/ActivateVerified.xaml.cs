@@ -1500,27 +1500,27 @@ namespace ActivationResources
             try
             {
                 Mouse.OverrideCursor = Cursors.Wait;
-                string licId;
-                string licGuid;
-                string licExpDate;
-                string licExpType;
-                string tokenId;
-                bool licConcurrent;
-                int maxAllowed;
-                // Only the expiration text is shown to the user. The other values returned are not
-                // used here.
+                string entitlementID;
+                string licType;
+                string components;
+                string createdAt;
+                string updatedAt;
+                bool isActive;
+                int quantity;
+                // Only the components (the features) are shown to the user. The other values returned
+                // are not used here.
                 int ret = this.esLib.GetAssetInfo(this.ActivationCode, this.logPath,
-                                                out licId, out licGuid, out licExpDate, out licConcurrent, out maxAllowed,
-                                                out licExpType, out tokenId);
+                                                out entitlementID, out licType, out components, out isActive, out quantity,
+                                                out createdAt, out updatedAt);
                 Mouse.OverrideCursor = null;
                 if (ret == (int)ESError.ES_SUCCESS)
                 {
                     if(Log.UseVerboseDebug) {
-                        Log.WriteLine("Successful CheckFeatures: " + licExpDate);
+                        Log.WriteLine("Successful CheckFeatures: " + components);
                     }
-                    // On success the expiration date is shown as the message, under the
+                    // On success the components are shown as the message, under the
                     // check-features caption.
-                    ShowMessage(licExpDate, false, ActivationResources.Properties.Resources.CHECK_FEATURES);
+                    ShowMessage(components, false, ActivationResources.Properties.Resources.CHECK_FEATURES);
                 }
                 else
                 {

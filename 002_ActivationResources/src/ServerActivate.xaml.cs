@@ -470,24 +470,24 @@ namespace ActivationResources
             {
                 ESLibraryManaged es = new ESLibraryManaged();
                 Mouse.OverrideCursor = Cursors.Wait;
-                string index;
-                string assetExpirationDate;
-                string pluginsEnabled;
-                bool isFloatingNet;
-                int networkID;
-                string message;
-                string toToolPath;
+                string entitlementID;
+                string licType;
+                string components;
+                bool isActive;
+                int quantity;
+                string createdAt;
+                string updatedAt;
                 // Feature checking only queries the code and does not activate it; the enabled
                 // features text is shown as the message on success.
-                var licenseError = es.GetAssetInfo(ActivationCode, logPath, out index, out assetExpirationDate, out pluginsEnabled, out isFloatingNet, out networkID, out message, out toToolPath);
+                var licenseError = es.GetAssetInfo(ActivationCode, logPath, out entitlementID, out licType, out components, out isActive, out quantity, out createdAt, out updatedAt);
                 Mouse.OverrideCursor = null;
                 if (licenseError == (int)ESError.ES_SUCCESS)
                 {
                     if (Log.UseVerboseDebug)
                     {
-                        Log.WriteLine("Successful CheckFeatures: " + pluginsEnabled);
+                        Log.WriteLine("Successful CheckFeatures: " + components);
                     }
-                    ShowMessage(pluginsEnabled, false, Properties.Resources.CHECK_FEATURES);
+                    ShowMessage(components, false, Properties.Resources.CHECK_FEATURES);
                 }
                 else
                 {
