@@ -11,7 +11,7 @@ using Xunit;
 
 namespace GroupMgr.Tests
 {
-    public class MonitorJobTests
+    public class MonitorTests
     {
         private const string Row = "zoe,10.0.0.9:4000,Joined,0,10:00:00,01/01/2030 10:00:00,7,PROD;";
 
