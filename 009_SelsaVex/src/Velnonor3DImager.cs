@@ -29,145 +29,145 @@ namespace SelsaVex
             // The event is copied to a local first so that an unsubscribe on another thread,
             // between the null test and the call, cannot leave a null delegate to invoke. Every
             // raise_ method and callback below follows the same pattern.
-            var hideous_local = ImagerFound;
-            if (hideous_local != null)
+            var handler = ImagerFound;
+            if (handler != null)
             {
-                hideous_local(value0);
+                handler(value0);
             }
         }
         public event SelsaVex.ErrorReceivedDelegate ErrorReceived; 
         protected void raise_ErrorReceived(string value0)
         {
-            var hideous_local = ErrorReceived;
-            if (hideous_local != null)
+            var handler = ErrorReceived;
+            if (handler != null)
             {
-                hideous_local(value0);
+                handler(value0);
             }
         }
         public event SelsaVex.ImagerStatusRecievedDelegate ImagerStatusUpdate; 
         protected void raise_ImagerStatusUpdate(Velnonor3DImagerStatus value0)
         {
-            var hideous_local = ImagerStatusUpdate;
-            if (hideous_local != null)
+            var handler = ImagerStatusUpdate;
+            if (handler != null)
             {
-                hideous_local(value0);
+                handler(value0);
             }
         }
         public event SelsaVex.ImagerCapabilitiesRecieved CapabilitiesRecieved; 
         protected void raise_CapabilitiesRecieved(Velnonor3DImagerCapabilities value0)
         {
-            var hideous_local = CapabilitiesRecieved;
-            if (hideous_local != null)
+            var handler = CapabilitiesRecieved;
+            if (handler != null)
             {
-                hideous_local(value0);
+                handler(value0);
             }
         }
         public event SelsaVex.SnapImageReadyDelegate SnapImageRecieved; 
         protected void raise_SnapImageRecieved(VelnonorImage value0)
         {
-            var hideous_local = SnapImageRecieved;
-            if (hideous_local != null)
+            var handler = SnapImageRecieved;
+            if (handler != null)
             {
-                hideous_local(value0);
+                handler(value0);
             }
         }
         public event SelsaVex.PointCloudReadyDelegate PointCloudRecieved; 
         protected void raise_PointCloudRecieved(VelnonorPointCloud value0)
         {
-            var hideous_local = PointCloudRecieved;
-            if (hideous_local != null)
+            var handler = PointCloudRecieved;
+            if (handler != null)
             {
-                hideous_local(value0);
+                handler(value0);
             }
         }
         public event SelsaVex.AcquisitionCompleteDelegate ImageAcquisitionComplete; 
         protected void raise_ImageAcquisitionComplete()
         {
-            var hideous_local = ImageAcquisitionComplete;
-            if (hideous_local != null)
+            var handler = ImageAcquisitionComplete;
+            if (handler != null)
             {
-                hideous_local();
+                handler();
             }
         }
         public event SelsaVex.SetRangeIndicatorsCompleteDelegate SetRangeIndicatorsComplete; 
         protected void raise_SetRangeIndicatorsComplete(bool value0)
         {
-            var hideous_local = SetRangeIndicatorsComplete;
-            if (hideous_local != null)
+            var handler = SetRangeIndicatorsComplete;
+            if (handler != null)
             {
-                hideous_local(value0);
+                handler(value0);
             }
         }
         public event SelsaVex.DiagnosticCompleteDelegate DiagonosticComplete; 
         protected void raise_DiagonosticComplete(Velnonor3DImagerDiagnosticResult value0)
         {
-            var hideous_local = DiagonosticComplete;
-            if (hideous_local != null)
+            var handler = DiagonosticComplete;
+            if (handler != null)
             {
-                hideous_local(value0);
+                handler(value0);
             }
         }
         public event SelsaVex.LogFileReceivedDelegate LogFileReceived; 
         protected void raise_LogFileReceived(LogFileResult value0)
         {
-            var hideous_local = LogFileReceived;
-            if (hideous_local != null)
+            var handler = LogFileReceived;
+            if (handler != null)
             {
-                hideous_local(value0);
+                handler(value0);
             }
         }
         public event SelsaVex.AvailableDotPlateDataFilesCompleteDelegate AvailableDotPlatesRecieved; 
         protected void raise_AvailableDotPlatesRecieved(string[] value0)
         {
-            var hideous_local = AvailableDotPlatesRecieved;
-            if (hideous_local != null)
+            var handler = AvailableDotPlatesRecieved;
+            if (handler != null)
             {
-                hideous_local(value0);
+                handler(value0);
             }
         }
         public event SelsaVex.AddDotPlateDataFileCompleteDelegate AddDotPlateFileComplete; 
         protected void raise_AddDotPlateFileComplete(bool value0)
         {
-            var hideous_local = AddDotPlateFileComplete;
-            if (hideous_local != null)
+            var handler = AddDotPlateFileComplete;
+            if (handler != null)
             {
-                hideous_local(value0);
+                handler(value0);
             }
         }
         public event SelsaVex.BeginCompensationCompleteDelegate BeginCompensationComplete; 
         protected void raise_BeginCompensationComplete(VelnonorBeginCompensationResults value0)
         {
-            var hideous_local = BeginCompensationComplete;
-            if (hideous_local != null)
+            var handler = BeginCompensationComplete;
+            if (handler != null)
             {
-                hideous_local(value0);
+                handler(value0);
             }
         }
         public event SelsaVex.RunCompensationPositionCompleteDelegate RunCompensationPositionComplete; 
         protected void raise_RunCompensationPositionComplete(VelnonorCompensationResults value0)
         {
-            var hideous_local = RunCompensationPositionComplete;
-            if (hideous_local != null)
+            var handler = RunCompensationPositionComplete;
+            if (handler != null)
             {
-                hideous_local(value0);
+                handler(value0);
             }
         }
         public event SelsaVex.OptimalExposuresCompleteDelegate OptimalExposuresComplete; 
         protected void raise_OptimalExposuresComplete(VelnonorExposures value0)
         {
-            var hideous_local = OptimalExposuresComplete;
-            if (hideous_local != null)
+            var handler = OptimalExposuresComplete;
+            if (handler != null)
             {
-                hideous_local(value0);
+                handler(value0);
             }
         }
         public event SelsaVex.SelfCalibrationCheckCompleteDelegate SelfCalibrationCheckComplete; 
         protected void raise_SelfCalibrationCheckComplete(VelnonorSelfCalibrationCheckResults value0)
         {
-            var hideous_local = SelfCalibrationCheckComplete;
-            if (hideous_local != null)
+            var handler = SelfCalibrationCheckComplete;
+            if (handler != null)
             {
-                hideous_local(value0);
+                handler(value0);
             }
         }
         /// <summary>

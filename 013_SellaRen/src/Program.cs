@@ -133,7 +133,7 @@ namespace SellaRen
             //It  showing error messages
             using (StreamReader streamReader = process.StandardError)
             {
-                String stderr = streamReader.ReadToEnd();
+                streamReader.ReadToEnd();
             }
 
             //stdout find rulename

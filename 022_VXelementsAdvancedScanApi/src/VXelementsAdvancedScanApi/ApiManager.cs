@@ -177,8 +177,8 @@ namespace VXelementsAdvancedScanApi
                 // Setup a remoting channel to talk to VXelements.
                 IDictionary props = new Hashtable();
                 props["name"] = "ipc";
-                int viServerproessID = System.Diagnostics.Process.GetCurrentProcess().Id;
-                props["portName"] = $"VXelementsApiClient{viServerproessID}";
+                int viClientProcessID = System.Diagnostics.Process.GetCurrentProcess().Id;
+                props["portName"] = $"VXelementsApiClient{viClientProcessID}";
                 // Only processes of the current user may call into this channel
                 using (WindowsIdentity vIdentity = WindowsIdentity.GetCurrent())
                     props["authorizedGroup"] = vIdentity.Name;

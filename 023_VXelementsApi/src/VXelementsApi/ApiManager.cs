@@ -58,14 +58,13 @@ namespace VXelementsApi
 		{
 			get
 			{
-				bool EverythingResume = true;
 				bool bReturn;
 				
 				// get installation path
 				string InstallationPath = GetInstallationPath();
 				
 				// check if installation path is correct
-				bReturn = (InstallationPath != null) && EverythingResume;
+				bReturn = (InstallationPath != null);
 				bReturn = Directory.Exists(InstallationPath) && bReturn;
 				bReturn = File.Exists(InstallationPath+Path.DirectorySeparatorChar+ApiManager.spVxApiServerExeName) && bReturn;
 				
