@@ -49,8 +49,7 @@ namespace Syrevex.Api.V3 {
         
         public void Add(UndoManager Mgr, UndoInfo Info) {
 
-            System.Runtime.InteropServices.HandleRef MgrPtr = UndoManager.getCPtr(Mgr);
-            IntPtr MgrIntPtr = MgrPtr.Handle;
+            IntPtr MgrIntPtr = UndoManager.getCPtr(Mgr).Handle;
 
             // if this is the first one added then create the list and register the listener
             if(!Map.ContainsKey(MgrIntPtr)) {
@@ -67,8 +66,7 @@ namespace Syrevex.Api.V3 {
         }
         
         public void Remove(UndoManager Mgr, UndoInfo Info) {
-            System.Runtime.InteropServices.HandleRef MgrPtr = UndoManager.getCPtr(Mgr);
-            IntPtr MgrIntPtr = MgrPtr.Handle;
+            IntPtr MgrIntPtr = UndoManager.getCPtr(Mgr).Handle;
             if(!Map.ContainsKey(MgrIntPtr)) return;
 
             List<UndoInfo> TheList = Map[MgrIntPtr];
@@ -78,8 +76,7 @@ namespace Syrevex.Api.V3 {
         }
         
         public void Clear(UndoManager Mgr) {
-            System.Runtime.InteropServices.HandleRef MgrPtr = UndoManager.getCPtr(Mgr);
-            IntPtr MgrIntPtr = MgrPtr.Handle;
+            IntPtr MgrIntPtr = UndoManager.getCPtr(Mgr).Handle;
             // Creates an empty list without a listener when the manager has none yet.
             if(!Map.ContainsKey(MgrIntPtr)) Map.Add(MgrIntPtr, new List<UndoInfo>());
             Map[MgrIntPtr].Clear();
