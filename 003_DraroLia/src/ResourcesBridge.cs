@@ -44,16 +44,6 @@ namespace DraroLia
         {
         }
 
-        /// <summary>
-        /// Any instance being finalized clears the shared static path, which other callers still
-        /// use.
-        /// </summary>
-        ~ResourcesBridge()
-        {
-            ResFilePath = null;
-            GC.Collect();
-        }
-
         /***************************************************************
          * Function Name: Init
          * Purpose: Locates the resources file and initializes the String Ids

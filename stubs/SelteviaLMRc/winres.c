@@ -1,7 +1,7 @@
 /* Stand-in for the two Windows calls through which DraroLia.ResourcesBridge reads its UI strings from the
  * string-table DLL SelteviaLMRc.dll: kernel32!LoadLibrary and user32!LoadString (mapped to this library by
  * DraroLia.dll.config). LoadLibrary("<dir>/SelteviaLMRc.dll") loads the plain table "<dir>/SelteviaLMRc.txt"
- * (one "id<TAB>text" a line) and returns it as the module handle, or NULL when there is no table.
+ * (one "id<TAB>text" a line) and returns it as the module handle, or NULL when there is no table or no path.
  * LoadString(handle, id, buffer, size) copies the text of that id, cut to size-1 chars, and returns its
  * length, or 0 when the id is absent. Strings are UTF-8, as Mono marshals them here. */
 #include <stdio.h>
@@ -17,6 +17,8 @@ static table *tables;
 void *LoadLibrary(const char *path)
 {
     table *t;
+    if (!path)
+        return NULL;
     for (t = tables; t; t = t->next)
         if (strcmp(t->path, path) == 0)
             return t;

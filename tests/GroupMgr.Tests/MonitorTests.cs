@@ -36,6 +36,18 @@ namespace GroupMgr.Tests
         }
 
         [Fact]
+        public void UiStringsStayAfterAResourcesBridgeIsCollected()
+        {
+            DraroLia.ResourcesBridge.Init();
+            var dropping = new Thread(() => new DraroLia.ResourcesBridge());
+            dropping.Start();
+            dropping.Join();
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+            Assert.Equal("Event Viewer", DraroLia.ResourcesBridge.GetString("IDS_MONITOR_EVENT_VIEWER"));
+        }
+
+        [Fact]
         public void WindowShowsServiceStateAndUptime()
         {
             using (var monitor = new Monitor("Running"))
