@@ -167,13 +167,20 @@ namespace DraroLia
         {
             this.fileGroupXml = group_xml_filepath;
             XmlDocument xmlFile = null;
+            // The groups are read into their own dictionary and shown only when whole, so a reload
+            // that fails (the file is still being written) keeps the groups read before.
+            var groups = new ConcurrentDictionary<string, Group>();
 
             try
             {
-                this.groupDict = new ConcurrentDictionary<string, Group>();
+                if (this.groupDict == null)
+                    this.groupDict = groups;
 
                 if (!File.Exists(fileGroupXml))
+                {
+                    this.groupDict = groups;
                     return null;
+                }
 
                 xmlFile = new XmlDocument();
 
@@ -193,9 +200,11 @@ namespace DraroLia
 
                 var groupNodeList = xmlFile.GetElementsByTagName("group");
                 if (groupNodeList.IsNullOrEmpty())
+                {
+                    this.groupDict = groups;
                     return null;
+                }
 
-                this.groupDict = new ConcurrentDictionary<string, Group>();
                 foreach (XmlNode node in groupNodeList)
                 {
                     var groupNameAttr = node.Attributes["name"].Value;
@@ -203,7 +212,7 @@ namespace DraroLia
 
                     var group = new Group(groupNameAttr, groupDescAttr);
                     group.parseXmlNode(node, this.modList);
-                    this.groupDict.TryAdd(groupNameAttr.ToLower(), group);
+                    groups.TryAdd(groupNameAttr.ToLower(), group);
                 }
 
                 //add users to the Group Dictionary
@@ -214,7 +223,7 @@ namespace DraroLia
                     if (grUserAttr == null) continue;
 
                     var sGroupId = grUserAttr.Value;
-                    if (string.IsNullOrEmpty(sGroupId) || !this.groupDict.ContainsKey(sGroupId.ToLower()))
+                    if (string.IsNullOrEmpty(sGroupId) || !groups.ContainsKey(sGroupId.ToLower()))
                         continue;
 
                     var grUserNameAttr = node.Attributes["name"];
@@ -222,8 +231,9 @@ namespace DraroLia
                         continue;
 
                     var grUserDescAttr = node.Attributes["desc"];
-                    this.groupDict[sGroupId.ToLower()].addUser(grUserNameAttr.Value, grUserDescAttr == null ? "" : grUserDescAttr.Value);
+                    groups[sGroupId.ToLower()].addUser(grUserNameAttr.Value, grUserDescAttr == null ? "" : grUserDescAttr.Value);
                 }
+                this.groupDict = groups;
             }
             catch (Exception e) { return e.Message; }
 

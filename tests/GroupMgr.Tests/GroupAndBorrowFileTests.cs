@@ -44,6 +44,26 @@ namespace GroupMgr.Tests
             }
         }
 
+        [Fact]
+        public void AReloadOfAHalfWrittenFileKeepsTheGroupsReadBefore()
+        {
+            var file = Path.GetTempFileName();
+            const string groups = "<managment><groups><group name=\"Design\" desc=\"CAD\" /></groups><users><user name=\"carol\" groupId=\"Design\" desc=\"\" /></users></managment>";
+            File.WriteAllText(file, groups);
+            try
+            {
+                var bridge = new XmlBridge(string.Empty);
+                Assert.Null(bridge.loadGroupMgrXml(file));
+                File.WriteAllText(file, groups.Substring(0, 40));
+                Assert.NotNull(bridge.loadGroupMgrXml(file));
+                Assert.Equal("Design", bridge.getUserGroup("carol"));
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
         [Theory]
         [InlineData(2, true)]
         [InlineData(-2, false)]
