@@ -401,7 +401,7 @@ namespace DraroLia
             var csOutput = new CryptoStream(fsOutput, desEncrypt, CryptoStreamMode.Write);
 
             // convert string to bytes and encrypt
-            var bytesToEncrypt = Encoding.ASCII.GetBytes(sInputText);
+            var bytesToEncrypt = Encoding.UTF8.GetBytes(sInputText);
             csOutput.Write(bytesToEncrypt, 0, bytesToEncrypt.Length);
             csOutput.Close();
             fsOutput.Close();

@@ -64,6 +64,33 @@ namespace GroupMgr.Tests
             }
         }
 
+        [Fact]
+        public void EncryptedGroupsKeepNonAsciiNames()
+        {
+            var target = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xml");
+            try
+            {
+                var saving = new XmlBridge(true, true);
+                saving.loadGroupMgrXml(target);
+                var group = new Group("Caf\u00e9", "");
+                group.addUser("zo\u00eb", "");
+                saving.GroupDict.TryAdd("caf\u00e9", group);
+                var groupsTbl = new DataTable();
+                groupsTbl.Columns.Add("DT_GroupName");
+                groupsTbl.Columns.Add("DT_GroupDesc");
+                groupsTbl.Rows.Add("Caf\u00e9", "");
+                Assert.Null(saving.saveGroupMgrXml(groupsTbl, target));
+
+                var saved = new XmlBridge(true, true);
+                Assert.Null(saved.loadGroupMgrXml(target));
+                Assert.Equal("Caf\u00e9", saved.getUserGroup("zo\u00eb"));
+            }
+            finally
+            {
+                File.Delete(target);
+            }
+        }
+
         [Theory]
         [InlineData(2, true)]
         [InlineData(-2, false)]
