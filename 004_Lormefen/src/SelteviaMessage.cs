@@ -179,7 +179,7 @@ namespace Lormefen
             { SelteviaUser.UpdateUser(msgType); }
             traceSrv.write2LogFile(string.Format("Msg Type:{0} From:{1} Arrived.", msgType, (SelteviaUser == null) ? msgParam[0] : SelteviaUser.Name));
             int port = ParsePortFromIp(userIp);
-            int APPid = SelteviaUser.GetAppId(port);
+            int APPid = (SelteviaUser == null) ? User.UNDEFINED_APPID : SelteviaUser.GetAppId(port);
 
             bool bForce = false;
             bool bSkip = false;

@@ -181,7 +181,7 @@ namespace Lormefen
             traceSrv.write2LogFile($"Msg Type:{msgType} From:{(ReferenceEquals(SelteviaUser, null) ? msgParam[0] : SelteviaUser.Name )} Arrived.");
 
             int port = ParsePortFromIp(userIp);
-            int appId = SelteviaUser.GetAppId(port);
+            int appId = ReferenceEquals(SelteviaUser, null) ? User.UNDEFINED_APPID : SelteviaUser.GetAppId(port);
 
             bool isGrab = false;
             bool isSkip = false;
