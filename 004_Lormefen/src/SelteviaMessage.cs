@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Collections.Generic;
+using System.Collections.Concurrent;
 using System.Text;
 using System.Net.Sockets;
 using System.Configuration.Install;
@@ -55,7 +56,7 @@ namespace Lormefen
         private DateTime msgStart;
         private DateTime msgEnd;
         private TimeSpan msgElapsed = new TimeSpan(0);
-        private static Dictionary<string, string> moduleDic = new Dictionary<string, string>();
+        private static ConcurrentDictionary<string, string> moduleDic = new ConcurrentDictionary<string, string>();
         #endregion
 
         #region Properties
@@ -432,9 +433,9 @@ namespace Lormefen
                                 }
 
                                 listLen = SelteviaLmInterface.SelteviaLmGetAllModules(msgParam[0], listStr, out msgErrorStatus);
-                                if (!hasAll && listLen != -1)
+                                if (!hasAll && listLen != -1 && listStr != null)
                                 {
-                                    moduleDic.Add(msgParam[0], listStr.ToString());
+                                    moduleDic[msgParam[0]] = listStr.ToString();
                                 }
                             }
                         }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.Concurrent;
 using System.Linq;
 using System.Text;
 using DraroLia;
@@ -47,7 +48,7 @@ namespace Lormefen
         DateTime msgStart;
         DateTime msgEnd;
 
-        static private Dictionary<string, string> moduleDic = new Dictionary<string, string>();
+        static private ConcurrentDictionary<string, string> moduleDic = new ConcurrentDictionary<string, string>();
 
         /// <summary>
         /// create new seltevia msg for response
@@ -445,9 +446,9 @@ namespace Lormefen
                                     modListBuff = new StringBuilder(grpRes + 1);
                                 }
                                 grpRes = SelteviaLmInterface.SelteviaLmGetAllModules(msgParam[0], modListBuff, ref msgErrorStatus);
-                                if (!consumeAllFlag && grpRes != -1)
+                                if (!consumeAllFlag && grpRes != -1 && modListBuff != null)
                                 {
-                                    moduleDic.Add(msgParam[0], modListBuff.ToString());
+                                    moduleDic[msgParam[0]] = modListBuff.ToString();
                                 }
                             }
 
