@@ -180,9 +180,9 @@ namespace DraroLia
             ModuleUsageDetails modRecord = null;
             if (moduleList.TryGetValue(itemName, out modRecord))
             {
-                // A borrowed module is not counted again when another connection takes it, so the
-                // count stays as it was at borrow time.
-                if (!modRecord.IsBorrowed && !isBorrowRequest)
+                // Another connection's use is counted even when the module is borrowed, so its
+                // release or clear gives back only its own count; a borrow request is not counted.
+                if (!isBorrowRequest)
                 {
                     modRecord.IncrUsage();
                 }
@@ -233,9 +233,9 @@ namespace DraroLia
             ModuleUsageDetails modRec = null;
             if (moduleList.TryGetValue(itemName, out modRec))
             {
-                // Borrowed modules are only released by an explicit borrow return; an ordinary
-                // release leaves the count as it is.
-                if (borrowReturn || !modRec.IsBorrowed)
+                // An ordinary release lowers a borrowed module only while another use is counted
+                // beside the borrow; the borrow's own count goes with an explicit borrow return.
+                if (borrowReturn || !modRec.IsBorrowed || modRec.UsageCount > 1)
                 {
                     modRec.DcrmUsage();
                     // The record is dropped at zero so ModuleKeys and BorrowedModules list only
