@@ -49,7 +49,7 @@ public class MeshCompareInfo : DataObject {
   public double AverageNegativeDistance { get { return (double)this["averageNegativeDistance"]; } }
   public double StdDevDistance { get { return (double)this["stdDevDistance"]; } }
   public PointSelection ComparedPointSelection { get { return (PointSelection)this["comparedPointSelection"]; } }
-  public MeshCompareInfo UncomparedPointSelection { get { return (MeshCompareInfo)this["uncomparedPointSelection"]; } }
+  public PointSelection UncomparedPointSelection { get { return (PointSelection)this["uncomparedPointSelection"]; } }
 
   public MeshCompareInfo() : this(csharpapiv3PINVOKE.new_MeshCompareInfo(), true) {
     if (csharpapiv3PINVOKE.SWIGPendingException.Pending) throw csharpapiv3PINVOKE.SWIGPendingException.Retrieve();
