@@ -71,12 +71,10 @@ public class FileOpenOptions : DataObject {
     // Each property reads or writes a named entry on the base object. The string key, not the C#
     // name, is what the native side sees, so renaming a key changes which setting is touched.
     set {
-      // This uses the same "polyPointType" key as PolyPointType, so the two properties always read
-      // and write one shared value.
-      this["polyPointType"] = value;
+      this["meshPointType"] = value;
     } 
     get {
-      return (int)this["polyPointType"];
+      return (int)this["meshPointType"];
     } 
   }
 
@@ -367,10 +365,6 @@ public class FileOpenOptions : DataObject {
     } 
   }
 
-  /// <summary>
-  /// This shares the "polyPointType" key with MeshPointType, so setting either one changes what
-  /// both return.
-  /// </summary>
   public int PolyPointType {
     set {
       this["polyPointType"] = value;

@@ -1,10 +1,11 @@
 /* Stand-in for libcsharpapiv3, the native geometry engine that the host CAD program ships and that
  * Syrevex.Api.V3 calls through csharpapiv3PINVOKE. It is not the engine: it has only the functions
- * that GeoApi.Initialize and the example's path (examples/SyrevexApi) reach. It keeps the objects
- * and property values the wrappers hand it and gives them back, and BestFitPlane computes its plane
- * (centroid and least-squares normal) from the points it is given. Errors go back to managed code
- * through the callbacks that the wrappers' SWIGExceptionHelper registers. Its object and property
- * store (csharpapiv3.h) is shared with the Surface module stand-in, csharpapiv3surface.c.
+ * that GeoApi.Initialize, the example's path (examples/SyrevexApi) and FileOpenOptions' int
+ * properties reach. It keeps the objects and property values the wrappers hand it and gives them
+ * back, and BestFitPlane computes its plane (centroid and least-squares normal) from the points it
+ * is given. Errors go back to managed code through the callbacks that the wrappers'
+ * SWIGExceptionHelper registers. Its object and property store (csharpapiv3.h) is shared with the
+ * Surface module stand-in, csharpapiv3surface.c.
  * Build: gcc -shared -fPIC -Wl,-soname,libcsharpapiv3.so -o libcsharpapiv3.so csharpapiv3.c -lm
  * (stubs/csharpapiv3/csharpapiv3.targets). */
 #include <math.h>
@@ -67,11 +68,11 @@ static Obj *new_vector(double x, double y, double z) {
 UPCAST(DataEventSource) UPCAST(PropertyMap) UPCAST(Property) UPCAST(DataObject) UPCAST(Database)
 UPCAST(DynamicDataObject) UPCAST(Geometry) UPCAST(Points) UPCAST(Modifier) UPCAST(FeaturesModify)
 UPCAST(FeatureFitter) UPCAST(BestFitPlane) UPCAST(Feature) UPCAST(SurfaceFeature) UPCAST(Plane)
-UPCAST(Vector3D)
+UPCAST(Vector3D) UPCAST(FileOpenOptions)
 
 /* An owning wrapper's delete, and grab/release, count references. */
 #define DELETE(T) void delete_##T(Obj *o) { unref(o); }
-DELETE(Vector3D) DELETE(Points) DELETE(BestFitPlane) DELETE(Plane)
+DELETE(Vector3D) DELETE(Points) DELETE(BestFitPlane) DELETE(Plane) DELETE(FileOpenOptions)
 void Feature_grab(Obj *o) { ref(o); }
 
 char *DataObject_typeString(Obj *o) { return strdup(o ? o->type : ""); }
@@ -113,6 +114,7 @@ void PropertyMap_setWarnAboutPropertyNotExisting(Obj *map, int warn) { map->warn
 Obj *PropertyMap_getP(Obj *map, const char *name) { return find(map, name); }
 char *Property_typeString(Obj *p) { return strdup(p->valueType); }
 
+void PropertyMap_set__SWIG_1(Obj *map, const char *name, int i) { slot(map, name, T_INT)->ival = i; }
 void PropertyMap_set__SWIG_2(Obj *map, const char *name, int b) { slot(map, name, T_BOOL)->ival = b; }
 void PropertyMap_set__SWIG_3(Obj *map, const char *name, Obj *s) { slot(map, name, T_STRING)->sval = u16dup(s->sval); }
 
@@ -165,6 +167,22 @@ Obj *Database_getCommandStore(Obj *db) {
   if (!commandStore) commandStore = new_obj("geoapi.datamodel.DynamicDataObject");
   return commandStore;
 }
+
+/* ---- FileOpenOptions: a data object of named options ------------------------------------------ */
+
+Obj *new_FileOpenOptions(void) { return new_obj("geoapi.datamodel.FileOpenOptions"); }
+
+/* Its enum constants, read when the wrapper class is first used: the engine's own values are not
+ * known here, so each enum counts from 0 in the order the wrapper lists it. */
+#define CONSTANT(N, V) int FileOpenOptions_##N##_get(void) { return V; }
+CONSTANT(TessellationLODExtraLow, 0) CONSTANT(TessellationLODLow, 1) CONSTANT(TessellationLODMedium, 2)
+CONSTANT(TessellationLODHigh, 3) CONSTANT(TessellationLODExtraHigh, 4) CONSTANT(TessellationLODUserDefined, 5)
+CONSTANT(CADImporter_OutputFormat_OBJ, 0) CONSTANT(CADImporter_OutputFormat_IGES, 1)
+CONSTANT(CADImporter_OutputFormat_STEP203, 2) CONSTANT(CADImporter_OutputFormat_STEP214, 3)
+CONSTANT(CADImporter_OutputFormat_Parasolid, 4) CONSTANT(CADImporter_OutputFormat_STL, 5)
+CONSTANT(CADImporter_OutputFormat_SAT, 6)
+CONSTANT(CADImporter_Policy_Default, 0) CONSTANT(CADImporter_Policy_MinimalProcessing, 1)
+CONSTANT(CADImporter_Policy_FullProcessing, 2) CONSTANT(CADImporter_Policy_Custom, 3)
 
 /* ---- Vector3D --------------------------------------------------------------------------------- */
 

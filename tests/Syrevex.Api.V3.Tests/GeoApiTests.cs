@@ -97,6 +97,18 @@ public class GeoApiTests
             Assert.Null(fit.ResultFeature);
         }
     }
+
+    [Fact]
+    public void FileOpenOptions_KeepTheMeshAndPolyPointTypesApart()
+    {
+        GeoApi.Initialize();
+        using (var options = new FileOpenOptions())
+        {
+            options.MeshPointType = 1;
+            options.PolyPointType = 2;
+            Assert.Equal(new[] { 1, 2 }, new[] { options.MeshPointType, options.PolyPointType });
+        }
+    }
 }
 
 // The add-in menu files and the type registry, which need no engine.
