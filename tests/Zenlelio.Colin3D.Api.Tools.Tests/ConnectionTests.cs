@@ -4,6 +4,7 @@ using System.ServiceModel;
 using Colin3DHost;
 using Xunit;
 using Zenlelio.Colin3D.Api.Base;
+using Zenlelio.Colin3D.Api.Photogrammetry;
 using Zenlelio.Colin3D.Api.TScan;
 
 namespace Zenlelio.Colin3D.Api.Tools.Tests
@@ -98,6 +99,15 @@ namespace Zenlelio.Colin3D.Api.Tools.Tests
             {
                 File.Delete(file);
             }
+        }
+
+        [Fact]
+        public void PhotogrammetryStopRequestRoundTripsAsAStopCallbackRequest()
+        {
+            var stream = new MemoryStream();
+            Persistence.WriteToStream<StopCallbackRequest>(new StopPhotogrammetryAcquisitionCallbackRequest(), stream);
+            stream.Position = 0;
+            Assert.IsType<StopPhotogrammetryAcquisitionCallbackRequest>(Persistence.ReadFromStream<StopCallbackRequest>(stream));
         }
 
         [Theory]
